@@ -88,6 +88,7 @@ public class DressingCostumes : MonoBehaviour
         if (hairs[itemInit] && DressingHairs.isCostumes)
         {
             DressingHairs.prefab = NGUITools.AddChild(Custom.custom.dressingHairs.parent, Resources.Load("Character/Costumes/Hairs/Costumes" + itemInit) as GameObject);
+            DressingHairs.prefabBS = DressingHairs.prefab.GetComponentInChildren<SkinnedMeshRenderer>();
             CharacterManager.characterManager.hairs.SetTexture("_MainTex", Resources.Load("Character/Costumes/Hairs/Textures/Costumes" + itemInit, typeof(Texture2D)) as Texture2D);
         }
 
@@ -96,8 +97,7 @@ public class DressingCostumes : MonoBehaviour
             DressingHats.prefab = NGUITools.AddChild(Custom.custom.dressingHats.parent, Resources.Load("Character/Costumes/Hats/Costumes" + itemInit) as GameObject);
             CharacterManager.characterManager.hats.SetTexture("_MainTex", Resources.Load("Character/Costumes/Hats/Textures/Costumes" + itemInit, typeof(Texture2D)) as Texture2D);
 
-            // With a hat on, hair blend shape 0 is set to full weight on the hair prefab. This
-            // needs prefabBS to be set.
+            // With a hat on, hair blend shape 0 is set to full weight on the hair prefab.
             if (DressingHairs.prefab != null || hairs[itemInit])
             {
                 DressingHairs.prefabBS.SetBlendShapeWeight(0, 100);
@@ -596,6 +596,7 @@ public class DressingCostumes : MonoBehaviour
             if (itemOrder != itemInit || DressingHairs.isCostumes)
             {
                 DressingHairs.prefab = NGUITools.AddChild(Custom.custom.dressingHairs.parent, Resources.Load("Character/Costumes/Hairs/Costumes" + itemOrder) as GameObject);
+                DressingHairs.prefabBS = DressingHairs.prefab.GetComponentInChildren<SkinnedMeshRenderer>();
                 CharacterManager.characterManager.hairs.SetTexture("_MainTex", Resources.Load("Character/Costumes/Hairs/Textures/Costumes" + itemOrder, typeof(Texture2D)) as Texture2D);
             }
             else

@@ -59,6 +59,7 @@ public void Init ()
             NGUITools.SetActive(noDiamonds, false);
         }
     } else {
+     travelCount = 0;
      travelPrice.text = Localization.Get("Free");
     }
 likeBonus = PlayerPrefs.GetInt("Travel_Like_Bonus");

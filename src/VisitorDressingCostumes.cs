@@ -63,6 +63,7 @@ public class VisitorDressingCostumes : MonoBehaviour
         if (hairs[randomCharacter] && VisitorDressingHairs.isCostumes)
         {
             VisitorDressingHairs.prefab = NGUITools.AddChild(VisitorCustom.custom.dressingHairs.parent, Resources.Load("Character/Costumes/Hairs/Costumes" + randomCharacter) as GameObject);
+            VisitorDressingHairs.prefabBS = VisitorDressingHairs.prefab.GetComponentInChildren<SkinnedMeshRenderer>();
             VisitorCharacterManager.characterManager.hairs.SetTexture("_MainTex", Resources.Load("Character/Costumes/Hairs/Textures/Costumes" + randomCharacter, typeof(Texture2D)) as Texture2D);
         }
 
@@ -70,7 +71,7 @@ public class VisitorDressingCostumes : MonoBehaviour
         {
             NGUITools.AddChild(VisitorCustom.custom.dressingHats.parent, Resources.Load("Character/Costumes/Hats/Costumes" + randomCharacter) as GameObject);
             VisitorCharacterManager.characterManager.hats.SetTexture("_MainTex", Resources.Load("Character/Costumes/Hats/Textures/Costumes" + randomCharacter, typeof(Texture2D)) as Texture2D);
-            // Reads prefabBS, which is only assigned by VisitorDressingHairs.Create.
+            // Bends the hair (prefabBS) under the hat.
             if (VisitorDressingHairs.prefab != null || hairs[randomCharacter])
             {
                 VisitorDressingHairs.prefabBS.SetBlendShapeWeight(0, 100);

@@ -1138,8 +1138,9 @@ public class VisitorManager : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Clears the rooms-created flags so the next visit builds them again, and drops the atlas
-	/// material so UnloadUnusedAssets can free it before the main scene loads.
+	/// Clears the rooms-created flags so the next visit builds them again, and the animator's sleep
+	/// flag so that SleepEntry puts the next sleeping visitor to sleep; drops the atlas material so
+	/// UnloadUnusedAssets can free it before the main scene loads.
 	/// </summary>
 	public void Quit () {
 
@@ -1147,6 +1148,7 @@ public class VisitorManager : MonoBehaviour {
 		VisitorCustom.isVisitorKitchenCreated = false;
 		VisitorCustom.isVisitorLivingCreated = false;
 		VisitorCustom.isVisitorRoomCreated = false;
+		VisitorAnimationManager.Quit ();
 
 		visitorAtlas.spriteMaterial = null;
 		visitorAtlas = null;

@@ -1,0 +1,505 @@
+// The _Main scene, core part: loader, bars, levels, pet, managers, games, services, the bath/teeth/wheel triggers; and the level windows.
+using System.Reflection;
+using UnityEngine;
+
+public static partial class MainScene
+{
+	// The pet, and its body collider that the sponge and the shower touch.
+	internal static GameObject Body, Character;
+	static Loader coLoader;
+	static GameObject coIntro, coTeeth, coLevelUpBG;
+	static GameObject[] coDirt;
+	static readonly string[] coWheel = { "Gems", "Gems pack", "Coins", "Coins pack", "Potion Energy", "Sticker", "Replay", "Stop" };
+
+	public static void Core()
+	{
+		Kit.Add<PlayerPrefsInit>();
+		Kit.Add<TimeCompare>();
+		// The controller stays across scene loads (DontDestroyOnLoad in its Awake): a reload of _Main keeps the first one.
+		if (CoFind<Controller>() == null) Kit.Add<Controller>();
+		Loader l = coLoader = Kit.Add<Loader>();
+		GameObject o = l.gameObject;
+		l.loaderGO = l;
+		l.fadeGO = Kit.Add<UISprite>("fade", o);
+		l.avoidDoubleClick = Kit.Go("avoidDoubleClick", o, false);
+		GameObject m = l.menus = Kit.Go("menus", o);
+		l.coinDisplayGO = new[] { CoLabel("coins", m, "0") };
+		l.diamondDisplayGO = new[] { CoLabel("diamonds", m, "0") };
+		// The level label: Loader reads it as levelCurrentLabel, LevelManager writes it as levelLabel.
+		UILabel level = l.levelCurrentLabelGO = CoLabel("level", m, "1");
+		foreach (string b in new[] { "decoLivingButton", "dressingButton", "marketButton", "missionsButton", "albumButton", "stickerButton", "marketSelect" })
+			CoSet(l, b, Kit.Add<UIButton>(b, m));
+		l.particleParent = Kit.Go("particleParent", o);
+		l.connectMenu = Kit.Go("connectMenu", o);
+		foreach (string g in new[] { "menuPromo", "disconnectMenu", "levelBonus", "tutoGame", "tutoAchievement", "levelUpBG", "roomBG", "kitchenBG", "bathroomBG" })
+			CoSet(l, g, Kit.Go(g, o, false));
+		coLevelUpBG = l.levelUpBG;
+		l.livingBG = Kit.Go("livingBG", o);
+
+		IDManager id = Kit.Add<IDManager>();
+		o = id.gameObject;
+		id.idManagerGO = id;
+		foreach (string g in new[] { "policyMenu", "restoreMenu", "specialOfferVignette", "oneShotOfferMenu", "diamondsOneShotOfferMenu", "coinsOneShotOfferMenu", "coinsMenu", "stickersMenu", "noVideoMenu", "noVideoPurchaseMenu", "noVideoNoCoins", "IAPNoCoins1", "IAPNoCoins2", "IAPNoCoins3", "IAPNoCoins4", "IAPNoCoins5", "IAPStickersNoCoins1", "IAPStickersNoCoins2", "IAPStickersNoCoins3" })
+			CoSet(id, g, Kit.Go(g, o, false));
+		id.IAPCoinsX2Menu = Kit.Go("IAPCoinsX2Menu", o);
+		id.connectGoogle = new[] { Kit.Go("connectGoogle", o) };
+		id.diamondAnimation = CoAnim(Kit.Go("diamondAnimation", o, false), "Gift");
+		id.potionAnimation = CoAnim(Kit.Go("potionAnimation", o, false), "Room_Potions");
+		// Store amounts (what each pack gives) and diamond prices of the coin and sticker packs.
+		CoLabels(id, o, "IAPDiamonds1Label=20 IAPDiamonds2Label=110 IAPDiamonds3Label=240 IAPDiamonds4Label=520 IAPDiamonds5Label=1,400 IAPDiamonds6Label=3,000 " +
+			"IAPCoins1Label=500 IAPCoins2Label=1,200 IAPCoins3Label=2,600 IAPCoins4Label=5,500 IAPCoins5Label=12,000 " +
+			"IAPCoins1PriceLabel=5 IAPCoins2PriceLabel=10 IAPCoins3PriceLabel=20 IAPCoins4PriceLabel=40 IAPCoins5PriceLabel=80 " +
+			"IAPStickers1Label=5 IAPStickers2Label=15 IAPStickers3Label=30 IAPStickers1PriceLabel=10 IAPStickers2PriceLabel=25 IAPStickers3PriceLabel=45 " +
+			"noVideoPriceLabel=100 diamondReward=2");
+		string[] packs = { "SpecialOffer", "OneShotOffer", "BigPack", "BunnyPack", "DiamondsOneShotOffer", "CoinsOneShotOffer" };
+		for (int i = 0; i < packs.Length; i++)
+			CoLabels(id, o, "IAP" + packs[i] + "DiamondsLabel=" + (50 + 50 * i) + " IAP" + packs[i] + "CoinsLabel=" + (1000 * (i + 1)) + " IAP" + packs[i] + "PotionsLabel=" + (i + 1));
+
+		CharacterManager cm = Kit.Add<CharacterManager>();
+		cm.characterManagerGO = cm;
+		cm.characterBG = Kit.Go("characterBG", cm.gameObject);
+		Character = cm.character = Kit.Go("Character");
+		cm.onomatopee = CoSprite("onomatopee", cm.gameObject, "Zzz", false).gameObject;
+		Body = CoBox("Body", Character, 0, 0, 2).gameObject;
+
+		BarManager bar = Kit.Add<BarManager>();
+		cm.barGO = bar;
+		// Seconds for a full bar: food empties in 4 h, joy in 6 h, energy in 8 h; sleep refills energy in 1 h, play joy in 10 min.
+		bar.foodSpeed = 14400;
+		bar.joySpeed = 21600;
+		bar.energySpeed = 28800;
+		bar.lifeSpeed = 36000;
+		bar.energyUp_Speed = 3600;
+		bar.joyUp_Speed = 600;
+		bar.lifeUp_Speed = 600;
+		foreach (string n in new[] { "joy", "food", "life", "energy" })
+		{
+			CoSet(bar, n + "Go", CoSprite(n, bar.gameObject, "Bar"));
+			CoSet(bar, n + "LabelGo", CoLabel(n + "Label", bar.gameObject, ""));
+			// The "+" shown for 3 s after a change (by its alpha).
+			UISprite plus = Kit.Add<UISprite>(n + "Percent", bar.gameObject);
+			plus.alpha = 0f;
+			CoSet(bar, n + "PercentGo", plus);
+		}
+
+		LevelManager lm = Kit.Add<LevelManager>();
+		o = lm.gameObject;
+		lm.levelLabel = level;
+		lm.color = CoSprite("levelBar", o, "Bar");
+		lm.boostLabelGO = new[] { CoLabel("boost", o, "0") };
+		lm.boostLabelTutorial = CoLabel("boostTutorial", o, "");
+		lm.diamondsLabel = CoLabel("levelDiamonds", o, "");
+		lm.avoidDoubleClick = l.avoidDoubleClick;
+		lm.particleParent = Kit.Go("levelParticles", o);
+		lm.parent = Kit.Go("levelWindows", o);
+		// Points to pass to leave level i; the bar's fill needs about 3/4 of the next step past it.
+		lm.levelStep = new int[52];
+		for (int i = 0; i < 52; i++) lm.levelStep[i] = 100 * i;
+		// The gift: the cake pays the diamonds collected every fifth level.
+		GameObject gift = Kit.Go("levelGift", o, false);
+		lm.giftAnimation = CoAnim(gift, "Cake");
+		CoButton("levelGift", gift, lm, "OpenGift");
+		lm.levelUpAnimation = CoAnim(Kit.Go("levelUp", o, false), "LevelUp");
+		// The level window: one centred item per level, named by its number, each with its pet pose.
+		GameObject menu = lm.levelMenuGO = Kit.Go("levelMenu", o, false);
+		lm.levelButton = CoButton("levelButton", menu, l, "LevelGraphics");
+		Kit.OnClick(lm.levelButton, lm, "LevelMenu");
+		lm.centerChild = Kit.Add<UICenterOnChild>("levelCenter", menu);
+		lm.center = new UICenterOnClick[51];
+		lm.levelMenuAnimation = new Animation[51];
+		for (int i = 0; i < 51; i++)
+		{
+			lm.center[i] = Kit.Add<UICenterOnClick>("" + i, lm.centerChild.gameObject);
+			lm.levelMenuAnimation[i] = Kit.Add<Animation>("levelPose", lm.center[i].gameObject);
+		}
+		lm.petParent = Kit.Go("levelPet", menu);
+		lm.petAnimation = Kit.Add<Animation>("levelPetAnimation", lm.petParent);
+	}
+
+	public static void Managers()
+	{
+		AnimationManager am = Kit.Add<AnimationManager>();
+		am.animationManagerGO = am;
+		am.clip = Kit.Add<Animator>(Character);
+		// The placements (Intro, Living1..8, Kitchen1..8...) are made on first use.
+		am.placement = Kit.Add<Animation>(Character);
+		am.fat = Kit.Add<SkinnedMeshRenderer>("fat", Character);
+		am.fatDress = Kit.Add<SkinnedMeshRenderer>("fatDress", Character);
+		// The touch spots of the pet (switched off while it grows, dresses or follows the tutorial).
+		string[] touch = { "Head", "Hip", "EarLeft", "EarRight", "FootLeft", "FootRight" };
+		float[] tx = { 0, 1.6f, -1, 1, -0.6f, 0.6f }, ty = { 2, 0, 3.2f, 3.2f, -1.6f, -1.6f };
+		am.enableAnimation = new Collider[touch.Length];
+		for (int i = 0; i < touch.Length; i++)
+		{
+			am.enableAnimation[i] = CoBox(touch[i], Character, tx[i], ty[i], i == 0 ? 1.2f : 0.5f);
+			Kit.OnClick(Kit.Add<UIButton>(am.enableAnimation[i].gameObject), am, touch[i]);
+		}
+		am.foodContainer = CoBox("foodContainer", Character, 0, 5, 1, false);
+
+		VoiceManager v = Kit.Add<VoiceManager>();
+		v.voiceGO = v;
+		v.character = Kit.Add<AudioSource>(Character);
+		v.sleepClip = CoClips("Sleep", 5);
+		v.hungryClip = CoClips("Hungry", 5);
+		v.awakeClip = CoClips("Awake", 3);
+		foreach (string c in new[] { "eat", "body", "head", "full", "showerEnd", "ko", "dressing", "room" })
+			CoSet(v, c + "Clip", CoClips(char.ToUpper(c[0]) + c.Substring(1), 4));
+
+		Sound s = Kit.Add<Sound>();
+		s.soundGO = s;
+		s.bubble = CoClips("Bubble", 3);
+		Kit.Add<CustomSound>();
+		Kit.Add<ParticleManager>();
+
+		NotifsManager n = Kit.Add<NotifsManager>();
+		GameObject o = n.gameObject;
+		n.notifsGO = n;
+		foreach (string c in new[] { "skins", "eyes", "hats", "outfits", "glasses", "shoes", "paintings", "ears", "collars", "costumes", "hairs", "skyLiving" })
+		{
+			GameObject badge = Kit.Go(c + "Badge", o, false);
+			CoSet(n, c, badge);
+			CoSet(n, c + "Label", CoLabel(c + "Label", badge, ""));
+		}
+		foreach (string c in new[] { "shop", "market", "decoLiving", "dressing", "album" })
+		{
+			GameObject badge = Kit.Go(c + "Badge", o, false);
+			CoSet(n, c, new[] { badge });
+			CoSet(n, c + "Label", new[] { CoLabel(c + "Label", badge, "") });
+		}
+		n.wheel = Kit.Go("wheelBadge", o, false);
+		n.travel = Kit.Go("travelBadge", o, false);
+		n.achievement = Kit.Go("achievementBadge", o, false);
+		n.casino = new[] { Kit.Go("casinoBadge", o, false) };
+
+		TutoManager t = Kit.Add<TutoManager>();
+		o = t.gameObject;
+		t.tutoGO = t;
+		t.bars = CoAnim(Kit.Go("bars", o), "Bars");
+		t.notifsMenu = Kit.Go("notifsMenu", o, false);
+		CoButton("notifsYes", t.notifsMenu, t, "NotifsYes");
+		CoButton("notifsNo", t.notifsMenu, t, "NotifsNo");
+		t.intro = coIntro = Kit.Go("intro", o, false);
+		t.menus = new[] { coLoader.menus };
+		// The room buttons (wardrobe group): the tutorial hides them and leads from one to the next.
+		t.living = LivingButton;
+		t.kitchen = KitchenButton;
+		t.bathroom = BathroomButton;
+		t.room = RoomButton;
+		CoWire(KitchenButton, t, "HideArrowKitchen");
+		CoWire(BathroomButton, t, "HideArrowBathroom");
+		CoWire(RoomButton, t, "HideArrowRoom");
+		t.skip = CoButton("skip", o, t, "TutorialEnd").gameObject;
+		t.skip.SetActive(false);
+		foreach (string a in new[] { "Kitchen", "Food", "Bathroom", "Bathtub", "BathtubQuit", "Sponge", "Shower", "Room", "Lamp" })
+			CoSet(t, "arrow" + a, CoSprite("arrow" + a, o, "Arrow", false).gameObject);
+
+		BonusManager b = Kit.Add<BonusManager>();
+		o = b.gameObject;
+		t.bonus = b;
+		b.tutoBonusMenu = Kit.Go("tutoBonusMenu", o, false);
+		CoButton("chooseSkin", b.tutoBonusMenu, t, "ChooseSkin");
+		b.bonusMenu = Kit.Go("bonusMenu", o, false);
+		b.bonusAnimation = CoAnim(b.bonusMenu, "Screen_Visibility");
+		b.bonus = CoLabel("bonus", b.bonusMenu, "");
+		b.coins = CoSprite("bonusCoins", b.bonusMenu, "Coin", false).gameObject;
+		b.diamonds = CoSprite("bonusDiamonds", b.bonusMenu, "Diamond", false).gameObject;
+		b.rewardAnimation = CoAnim(Kit.Go("bonusGift", o, false), "Gift");
+		b.bonusTommorowMenu = Kit.Go("bonusTommorowMenu", o);
+		b.bonusTommorowLabel = CoLabel("bonusTommorow", b.bonusTommorowMenu, "");
+		b.coinsTommorow = CoSprite("coinsTommorow", b.bonusTommorowMenu, "Coin", false).gameObject;
+		b.diamondsTommorow = CoSprite("diamondsTommorow", b.bonusTommorowMenu, "Diamond", false).gameObject;
+		// Nine days; a 0 in coins is a diamonds day. The last two days are the same.
+		b.coinsBonus = new[] { 50, 75, 0, 100, 125, 0, 150, 200, 200 };
+		b.diamondsBonus = new[] { 0, 0, 3, 0, 0, 5, 0, 0, 0 };
+	}
+
+	public static void Games()
+	{
+		ChallengeManager c = Kit.Add<ChallengeManager>();
+		GameObject o = c.gameObject;
+		string[] games = { "Memory", "School", "NinjaStick", "CarrotHop" };
+		c.icone = new GameObject[8];
+		for (int i = 0; i < 8; i++) c.icone[i] = CoSprite(games[i % 4], o, games[i % 4], false).gameObject;
+		c.reward = new[] { 5, 5, 5, 5, 10, 10, 10, 10 };
+		c.scoreToReach = new[] { 10, 20, 15, 30, 25, 50, 40, 75 };
+		c.challengeDone = Kit.Go("challengeDone", o);
+		c.challengeDoneLabel = CoLabel("challengeDoneLabel", c.challengeDone, "");
+		c.wait = Kit.Go("challengeWait", o, false);
+		c.rewardLabel = CoLabel("challengeReward", o, "");
+		c.scoreToReachLabel = CoLabel("challengeScore", o, "");
+		c.challengeTimer = CoLabel("challengeTimer", o, "");
+		c.rewardAnimation = CoAnim(Kit.Go("challengeRewardMenu", o, false), "Screen_Visibility");
+
+		// The wheel stands apart (x 1000); its 8 segments sit on a circle, 45 degrees apart, the first under the pointer.
+		Wheel w = Kit.Add<Wheel>();
+		o = w.gameObject;
+		o.transform.position = new Vector3(1000, 0, 0);
+		w.wheelSpinGO = w;
+		w.AnimationCurve = new AnimationCurve(new Keyframe(0, 0), new Keyframe(1, 1));
+		w.wheel = Kit.Go("wheelDisc", o).transform;
+		w.rewardAnimation = new Animation[8];
+		for (int i = 0; i < 8; i++)
+		{
+			double a = (90 + 45 * i) * System.Math.PI / 180;
+			CoBox(coWheel[i], w.wheel.gameObject, (float)(10 * System.Math.Cos(a)), (float)(10 * System.Math.Sin(a)), 2);
+			w.rewardAnimation[i] = Kit.Add<Animation>("reward" + coWheel[i].Replace(" ", ""), o, false);
+		}
+		w.backMenu = Kit.Go("wheelBack", o);
+		w.priceMenu = Kit.Go("wheelPrice", o, false);
+		w.timerMenu = Kit.Go("wheelTimerMenu", o, false);
+		w.freeSpin = Kit.Go("freeSpin", o, false);
+		w.wheelTimer = CoLabel("wheelTimer", w.timerMenu, "");
+
+		TravelManager tr = Kit.Add<TravelManager>();
+		o = tr.gameObject;
+		foreach (string g in new[] { "noDiamonds", "noInternet", "missionDoneMenu", "bonusQuitMenu" })
+			CoSet(tr, g, Kit.Go(g, o, false));
+		tr.travelPrice = CoLabel("travelPrice", o, "");
+		tr.likeLabel = CoLabel("likeLabel", o, "");
+		tr.travelTimer = CoLabel("travelTimer", o, "");
+		tr.bonusMenu = CoAnim(Kit.Go("travelBonusMenu", o, false), "Screen_Visibility");
+		tr.likeBonusLabel = CoLabel("likeBonusLabel", tr.bonusMenu.gameObject, "");
+	}
+
+	public static void Services()
+	{
+		OptionManager op = Kit.Add<OptionManager>();
+		op.optionsGO = op;
+		op.notificationButton = Kit.Add<UIToggle>("notificationButton", op.gameObject);
+		op.soundButton = Kit.Add<UIToggle>("soundButton", op.gameObject);
+		Kit.Add<RateManager>();
+
+		// The age question: birth years to centre on ("-" for none), then AgeCheck.
+		AgeManager age = Kit.Add<AgeManager>();
+		age.ageMenu = Kit.Go("ageMenu", age.gameObject, false);
+		age.ageAskMenu = Kit.Go("ageAskMenu", age.ageMenu);
+		age.centerChild = Kit.Add<UICenterOnChild>("birthYear", age.ageAskMenu);
+		foreach (string y in new[] { "-", "1970", "1980", "1990", "2000", "2010", "2020" })
+			Kit.Add<UICenterOnClick>(y, age.centerChild.gameObject);
+		CoButton("ageCheck", age.ageAskMenu, age, "AgeCheck");
+		age.coppa = new[] { coLoader.connectMenu };
+
+		PhotoManager ph = Kit.Add<PhotoManager>();
+		ph.menu = new[] { coLoader.menus };
+		ph.photo = Kit.Add<UITexture>("photo", ph.gameObject);
+		ph.menuPhoto = Kit.Go("menuPhoto", ph.gameObject, false);
+		ph.reward = Kit.Go("photoReward", ph.gameObject);
+
+		// The bedroom lamp puts the pet to sleep and wakes it.
+		Lamp lamp = Kit.Add<Lamp>();
+		GameObject o = lamp.gameObject;
+		lamp.lamp = CoSprite("lampLight", o, "Light", false).gameObject;
+		lamp.potionVideoAnimation = CoAnim(Kit.Go("potionVideo", o, false), "Room_Potions");
+		CoButton("potionVideoButton", lamp.potionVideoAnimation.gameObject, CoFind<IDManager>(), "VideoRewardPotion");
+		UIButton sleep = Kit.Add<UIButton>(o);
+		Kit.OnClick(sleep, CoFind<BarManager>(), "Sleep");
+		Kit.OnClick(sleep, lamp, "LampOnOff");
+		Kit.OnClick(sleep, CoFind<AnimationManager>(), "SleepEntry");
+		Kit.OnClick(sleep, lamp, "CheckEnergy");
+
+		// The bathtub: going in and out (the wash itself is the sponge and the shower on the body).
+		DirtManager dirt = Kit.Add<DirtManager>();
+		TutoManager t = CoFind<TutoManager>();
+		AnimationManager am = CoFind<AnimationManager>();
+		IDManager id = CoFind<IDManager>();
+		UIButton tub = CoButton("Bathtub", dirt.gameObject, t, "HideArrowBathtub");
+		Kit.OnClick(tub, am, "BathTub");
+		Kit.OnClick(tub, id, "Bathtub_ScreenAnalytic");
+		UIButton tubQuit = CoButton("BathtubQuit", dirt.gameObject, t, "HideArrowBath");
+		Kit.OnClick(tubQuit, dirt, "bathExit");
+		Kit.OnClick(tubQuit, am, "ShowerExit");
+		Kit.OnClick(tubQuit, am, "Bathroom");
+
+		// The teeth stand apart (x 100): the brush and the laser start above the mouth, the laser dirt below it.
+		TeethManager tm = Kit.Add<TeethManager>();
+		o = coTeeth = tm.gameObject;
+		o.transform.position = new Vector3(100, 0, 0);
+		GameObject brush = Kit.Go("Brush", o);
+		brush.transform.localPosition = new Vector3(0, 10, 0);
+		tm.brushAnimation = CoAnim(brush, "Brush");
+		tm.brushCollider = CoBox("Collider - Brush", brush, 0, 0, 0.2f, false);
+		GameObject laser = Kit.Go("Laser", o);
+		laser.transform.localPosition = new Vector3(0, 12, 0);
+		tm.laserAnimation = CoAnim(laser, "Laser");
+		tm.laserCollider = CoBox("Collider - Laser", laser, 0, 0, 0.2f, false);
+		tm.dirtGO = coDirt = new GameObject[8];
+		for (int i = 0; i < 8; i++)
+		{
+			coDirt[i] = CoBox("TriggerLaser" + (i + 1), o, i - 3.5f, -4, 0.8f).gameObject;
+			Kit.Add<UISprite>(coDirt[i]).spriteName = "Dirt";
+			coDirt[i].SetActive(false);
+		}
+		Loader l = coLoader;
+		UIButton teeth = CoButton("Teeth", o, l, "TeethGraphics");
+		Kit.OnClick(teeth, am, "BathTeeth");
+		Kit.OnClick(teeth, id, "WashTeeth_ScreenAnalytic");
+		UIButton teethQuit = CoButton("TeethQuit", o, tm, "teethExit");
+		Kit.OnClick(teethQuit, am, "TeethBrushExit");
+		Kit.OnClick(teethQuit, l, "TeethGraphicsDestroy");
+		Kit.OnClick(teethQuit, am, "Bathroom");
+		Kit.Add<Trophy>();
+	}
+
+	public static void Triggers()
+	{
+		// Bath tools, beside the body (which is 2 wide at the origin).
+		TriggerShower sh = Kit.Add<TriggerShower>();
+		sh.transform.position = new Vector3(6, 4, 0);
+		sh.showerCollider = CoBox("Collider - Shower", sh.gameObject, 0, 0, 1, false);
+		sh.showerParticle = Kit.Add<ParticleSystem>(CoBox("Particle - Shower", sh.gameObject, 0, 0, 1).gameObject);
+		TriggerSponge sp = Kit.Add<TriggerSponge>();
+		sp.transform.position = new Vector3(6, 0, 0);
+		CoBox("Collider - Sponge", sp.gameObject, 0, 0, 0.5f);
+		Kit.Add<TriggerBubbleBath>(Body);
+		// The teeth halves (brushed left and right, the right one last) and the eyes, around the mouth at x 100.
+		string[] teeth = { "TeethUpLeft", "TeethUpRight", "TeethDownLeft", "TeethDownRight", "EyeLeft", "EyeRight" };
+		for (int i = 0; i < 6; i++)
+		{
+			GameObject g = CoBox(teeth[i], coTeeth, i % 2 == 0 ? -1 : 1, i < 2 ? 1 : i < 4 ? -1 : 4, 1).gameObject;
+			if (i < 4) Kit.Add<TriggerBrush>(g);
+			else Kit.Add<TriggerEye>(g);
+		}
+		foreach (GameObject d in coDirt) Kit.Add<TriggerLaser>(d);
+		// The wheel's pointer, above the wheel's centre.
+		TriggerWheel tw = Kit.Add<TriggerWheel>();
+		tw.transform.position = new Vector3(1000, 10, 0);
+		Kit.Add<BoxCollider>(tw.gameObject).size = new Vector3(2, 2, 2);
+		CoButton("introButton", coIntro, Kit.Add<IntroManager>(coIntro), "Open");
+
+		CityManager city = Kit.Add<CityManager>();
+		city.path = new[] { Kit.Go("path1", city.gameObject), Kit.Go("path2", city.gameObject), Kit.Go("path3", city.gameObject) };
+		city.zoom = Kit.Add<UIProgressBar>("zoom", city.gameObject);
+		city.scale = Kit.Go("cityScale", city.gameObject).transform;
+
+		LevelUpGrowDisplay grow = Kit.Add<LevelUpGrowDisplay>("LevelUpGrowDisplay", coLevelUpBG);
+		grow.growBar = Kit.Add<UIProgressBar>("growBar", grow.gameObject);
+		grow.growLabel = CoLabel("growLabel", grow.gameObject, "");
+		grow.growBarValue = new float[10];
+		for (int i = 0; i < 10; i++) grow.growBarValue[i] = i / 9f;
+		grow.growName = new[] { "", "Baby", "Toddler", "Little", "Child", "Kid", "Teen", "Young", "Adult", "Grown up" };
+
+		// The Loader's buttons that open the other groups' screens.
+		Loader l = coLoader;
+		Custom c = CoFind<Custom>();
+		l.living = LivingButton != null ? LivingButton.GetComponent<UIButton>() : null;
+		l.kitchen = KitchenButton != null ? KitchenButton.GetComponent<UIButton>() : null;
+		l.bathroom = BathroomButton != null ? BathroomButton.GetComponent<UIButton>() : null;
+		l.bedroom = RoomButton != null ? RoomButton.GetComponent<UIButton>() : null;
+		// The kitchen shows the food picker.
+		CoWire(KitchenButton, CoFind<Food>(), "Init");
+		CoWire(l.decoLivingButton, c, "Living");
+		CoWire(l.decoLivingButton, c, "InitDeco");
+		CoWire(l.dressingButton, c, "Pet");
+		CoWire(l.dressingButton, CoFind<AnimationManager>(), "Dressing");
+		CoWire(l.dressingButton, l, "DressingGraphics");
+		CoWire(l.marketButton, CoFind<Market>(), "Init");
+		CoWire(l.missionsButton, CoFind<MissionsManager>(), "Init");
+		CoWire(l.albumButton, CoFind<AlbumManager>(), "Init");
+		CoWire(l.stickerButton, CoFind<AlbumManager>(), "Init");
+		CoWire(l.marketSelect, CoFind<Market>(), "Next");
+	}
+
+	// The reward window of each level: its name is the level; the buttons jump to the level's new items.
+	public static void CorePrefabs()
+	{
+		string[] jumps = { "Skin", "Eye", "Hat", "Outfits", "Glasses", "Hairs", "Collars", "Ears", "Paintings", "Shoes", "Costumes", "Market", "Album", "Quit" };
+		for (int n = 1; n <= 50; n++)
+		{
+			GameObject p = Kit.Prefab("" + n);
+			LevelBonus b = Kit.Add<LevelBonus>(p);
+			b.level = CoLabel("levelNumber", p, "");
+			b.bonus = CoLabel("levelReward", p, "");
+			b.coin = CoSprite("levelCoin", p, "Coin", false).gameObject;
+			b.diamond = CoSprite("levelDiamond", p, "Diamond", false).gameObject;
+			b.locked = CoSprite("levelLocked", p, "Lock", false).gameObject;
+			b.bonusAnimation = new Animation[5];
+			for (int i = 0; i < jumps.Length; i++)
+			{
+				UIButton x = CoButton("Level" + jumps[i], p, b, jumps[i]);
+				if (i < 5) b.bonusAnimation[i] = Kit.Add<Animation>(x.gameObject);
+			}
+			Kit.Register("Level/" + n, p);
+		}
+	}
+
+	static UILabel CoLabel(string name, GameObject parent, string text)
+	{
+		UILabel l = Kit.Add<UILabel>(name, parent);
+		l.text = text;
+		return l;
+	}
+
+	// Labels from "field=text ..." (texts without spaces), set on the component's fields of those names.
+	static void CoLabels(Component c, GameObject parent, string spec)
+	{
+		foreach (string s in spec.Split(' '))
+		{
+			string[] kv = s.Split('=');
+			CoSet(c, kv[0], CoLabel(kv[0], parent, kv[1]));
+		}
+	}
+
+	static UISprite CoSprite(string name, GameObject parent, string sprite, bool active = true)
+	{
+		UISprite s = Kit.Add<UISprite>(name, parent, active);
+		s.spriteName = sprite;
+		return s;
+	}
+
+	static UIButton CoButton(string name, GameObject parent, MonoBehaviour target, string method)
+	{
+		UIButton b = Kit.Add<UIButton>(name, parent);
+		Kit.OnClick(b, target, method);
+		return b;
+	}
+
+	// Adds target.method to a button, unless a group before already made the button call it.
+	static void CoWire(Object button, MonoBehaviour target, string method)
+	{
+		UIButton b = button is GameObject ? ((GameObject)button).GetComponent<UIButton>() : button as UIButton;
+		if (b == null || target == null) return;
+		foreach (EventDelegate d in b.onClick)
+			if (d.target == target && d.methodName == method) return;
+		Kit.OnClick(b, target, method);
+	}
+
+	static Animation CoAnim(GameObject on, params string[] clips)
+	{
+		Animation a = Kit.Add<Animation>(on);
+		foreach (string c in clips) a.AddClip(new AnimationClip() { name = c }, c);
+		return a;
+	}
+
+	// A trigger collider of size x size, at (x, y) under its parent.
+	static BoxCollider CoBox(string name, GameObject parent, float x, float y, float size, bool enabled = true)
+	{
+		GameObject g = Kit.Go(name, parent);
+		g.transform.localPosition = new Vector3(x, y, 0);
+		BoxCollider b = g.AddComponent<BoxCollider>();
+		b.size = new Vector3(size, size, size);
+		b.enabled = enabled;
+		return b;
+	}
+
+	static AudioClip[] CoClips(string name, int count)
+	{
+		AudioClip[] all = new AudioClip[count];
+		for (int i = 0; i < count; i++) all[i] = (AudioClip)Resources.Load("Sounds/" + name + i, typeof(AudioClip));
+		return all;
+	}
+
+	static void CoSet(Component c, string field, object value)
+	{
+		c.GetType().GetField(field, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).SetValue(c, value);
+	}
+
+	static T CoFind<T>() where T : Component
+	{
+		foreach (GameObject g in EngineHost.Objects)
+		{
+			T t = g.GetComponent<T>();
+			if (t != null) return t;
+		}
+		return null;
+	}
+}

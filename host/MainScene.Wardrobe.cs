@@ -1,0 +1,249 @@
+// The _Main scene, wardrobe and decoration part: Custom with its menus, the 11 Dressing* and the 20 room pieces.
+using System.Reflection;
+using UnityEngine;
+
+public static partial class MainScene
+{
+	static Custom custom;
+	// The room buttons (go to the living room, kitchen, bathroom, bedroom), for other groups to reuse.
+	internal static GameObject LivingButton, KitchenButton, BathroomButton, RoomButton;
+
+	public static void Wardrobe()
+	{
+		Custom c = custom = Kit.Add<Custom>();
+		GameObject o = c.gameObject;
+		c.customGO = c;
+		c.itemMenu = Kit.Go("itemMenu", o, false);
+		c.itemNameLabel = Kit.Add<UILabel>("itemNameLabel", c.itemMenu);
+		Btn("NextButton", c.itemMenu, c, "Next");
+		Btn("PreviousButton", c.itemMenu, c, "Previous");
+		GameObject s = c.menuStore = Kit.Go("menuStore", c.itemMenu, false);
+		c.priceLabel = Kit.Add<UILabel>("priceLabel", s);
+		c.coinIcon = Icon("coinIcon", s, "Coin");
+		c.diamondIcon = Icon("diamondIcon", s, "Diamond");
+		c.giftIcon = Icon("giftIcon", s, "Gift");
+		c.lockIcon = Icon("lockIcon", s, "Lock");
+		c.freeIcon = Icon("freeIcon", s, "Free");
+		c.freeIcon.enabled = c.lockIcon.enabled = false;
+		c.purchaseButton = Btn("purchaseButton", s, c, "Purchase", "Buy");
+		c.onButton = Btn("onButton", s, c, "ButtonOff", "On", false);
+		c.offButton = Btn("offButton", s, c, "Purchase", "Off", false);
+		c.itemNew = Icon("itemNew", s, "New", false).gameObject;
+		c.customNoDiamond = Icon("customNoDiamond", s, "NoDiamond", false).gameObject;
+		// A gift item: its button asks for it (Purchase names the item) and offers the video.
+		c.customGift = Btn("customGift", s, c, "Purchase", "Gift", false);
+		Kit.OnClick(c.customGift.GetComponent<UIButton>(), Find<IDManager>(), "VideoRewardCustom");
+		c.levelBoostMenu = Kit.Go("levelBoostMenu", s, false);
+		c.levelBoostLabel = Kit.Add<UILabel>("levelBoostLabel", c.levelBoostMenu);
+		c.levelBoostAnimation = Kit.Add<Animation>(c.levelBoostMenu);
+		c.surprise = Kit.Go("surprise", s, false);
+		c.missionLabel = Kit.Add<UILabel>("missionLabel", c.surprise);
+		c.missionNumberLabel = Kit.Add<UILabel>("missionNumberLabel", c.surprise);
+		c.surpriseIcon = new GameObject[33];
+		for (int i = 0; i < 33; i++) c.surpriseIcon[i] = Icon("surpriseIcon" + i, c.surprise, "Mission" + i, false).gameObject;
+		// Over the purchase button when the level is too low: tapping it opens the unlock menu (Purchase fills it).
+		c.levelRequiredButton = Btn("levelRequiredButton", s, c, "Purchase", "Level", false);
+		c.levelRequiredLabel = Kit.Add<UILabel>("levelRequiredLabel", c.levelRequiredButton);
+		GameObject u = Kit.Go("unlockMenu", c.levelRequiredButton);
+		c.unlockMenuLevelRequiredLabel = Kit.Add<UILabel>("unlockMenuLevelRequiredLabel", u);
+		c.unlockMenuPriceLabel = Kit.Add<UILabel>("unlockMenuPriceLabel", u);
+		c.unlockNoDiamond = Icon("unlockNoDiamond", u, "NoDiamond", false).gameObject;
+		Btn("unlockButton", u, c, "Unlock", "Unlock");
+		// Over it when coins are short: the menu that pays what is missing in diamonds.
+		c.customNoCoin = Btn("customNoCoin", s, c, "Purchase", "NoCoin", false);
+		u = Kit.Go("noCoinsMenu", c.customNoCoin);
+		c.unlockMenuNoCoinsLabel = Kit.Add<UILabel>("unlockMenuNoCoinsLabel", u);
+		c.unlockNoCoins = Icon("unlockNoCoins", u, "NoDiamond", false).gameObject;
+		Btn("noCoinsUnlockButton", u, c, "Unlock", "Unlock");
+		c.hairColorMenu = Kit.Go("hairColorMenu", o, false);
+		c.dressingButtons = Kit.Go("dressingButtons", o);
+		foreach (string n in new[] { "Outfits", "Skins", "Eyes", "Hats", "Glasses", "Shoes", "Paintings", "Ears", "Collars", "Costumes", "Hairs" })
+			Btn(n + "Button", c.dressingButtons, c, n);
+		GameObject d = Kit.Go("decoButtons", o);
+		foreach (string r in new[] { "Living", "Kitchen", "Bathroom", "Room" })
+		{
+			foreach (string p in Parts(r)) Btn(r + p + "Button", d, c, r + p);
+			// Going to a room: the other rooms are destroyed, this one is built, decorating it starts, the pet takes its place.
+			UIButton b = Kit.Add<UIButton>(r + "Button", o);
+			foreach (string x in new[] { "Living", "Kitchen", "Bathroom", "Room" })
+				if (x != r) Kit.OnClick(b, c, "Destroy" + x);
+			Kit.OnClick(b, c, "Create" + r);
+			Kit.OnClick(b, c, r);
+			Kit.OnClick(b, c, "PetCustomShow");
+			if (r == "Living") LivingButton = b.gameObject;
+			else if (r == "Kitchen") KitchenButton = b.gameObject;
+			else if (r == "Bathroom") BathroomButton = b.gameObject;
+			else RoomButton = b.gameObject;
+		}
+	}
+
+	// Items per room piece (index 0 = none), in the order of Parts: the keys PlayerPrefsInit seeds.
+	static readonly int[] Lengths = { 6, 6, 6, 9, 7, 8, 6, 6, 7, 6, 8, 9, 7, 6, 6, 8, 6, 6, 8, 6 };
+
+	static string[] Parts(string room)
+	{
+		switch (room)
+		{
+			case "Living": return new[] { "Sky", "Right", "Left", "Ground", "Carpet" };
+			case "Kitchen": return new[] { "Wall", "Fridge", "Cooker", "Table", "Window" };
+			case "Bathroom": return new[] { "Wall", "Ground", "Carpet", "Sink", "Bathtub" };
+			default: return new[] { "Wall", "Bedside", "Bed", "Pillow", "Lamp" };
+		}
+	}
+
+	public static void Pieces()
+	{
+		GameObject pet = Character;
+		Data(Kit.Add<DressingSkins>(), 12);
+		Data(Kit.Add<DressingEyes>(), 14, 12, 19);
+		DressingHats ha = Kit.Add<DressingHats>();
+		ha.parent = Kit.Go("hatsParent", pet);
+		Data(ha, 11, 13, 20, 26);
+		DressingOutfits ou = Kit.Add<DressingOutfits>();
+		ou.itemGO = Kit.Go("dress", pet, false);
+		ou.dressTypeGO = Kit.Add<SkinnedMeshRenderer>(ou.itemGO);
+		ou.dressTypeGO.sharedMesh = BlendMesh(6);
+		ou.dress = new int[34];
+		for (int i = 3; i < 34; i += 3) ou.dress[i] = 2 + i % 4;
+		Data(ou, 34, 7, 10, 11, 15, 22, 28, 29, 30);
+		DressingGlasses gl = Kit.Add<DressingGlasses>();
+		gl.parent = Kit.Go("glassesParent", pet);
+		Data(gl, 12, 21, 27);
+		Data(Kit.Add<DressingPaintings>(), 11, 18, 25);
+		DressingShoes sh = Kit.Add<DressingShoes>();
+		sh.itemGO = Kit.Go("shoes", pet, false);
+		Data(sh, 16, 16, 17);
+		DressingEars ea = Kit.Add<DressingEars>();
+		ea.parent = Kit.Go("earsParent", pet);
+		Data(ea, 12, 24);
+		DressingCollars co = Kit.Add<DressingCollars>();
+		co.itemGO = Kit.Go("collar", pet, false);
+		Data(co, 12, 23);
+		DressingCostumes cs = Kit.Add<DressingCostumes>();
+		cs.parentExtra = Kit.Go("extraParent", pet);
+		int n = 25;
+		cs.dress = new int[n];
+		cs.hats = new bool[n]; cs.glasses = new bool[n]; cs.shoes = new bool[n];
+		cs.extra = new bool[n]; cs.collars = new bool[n]; cs.hairs = new bool[n];
+		// Costume 1: dress, hat, hair, collar and extra; 2: dress, hair, glasses, shoes; 3: hat and shoes only...
+		for (int i = 1; i < n; i++)
+		{
+			cs.dress[i] = i % 3 == 0 ? 0 : 2 + i % 3;
+			cs.hats[i] = i % 2 == 1;
+			cs.hairs[i] = i % 3 != 0;
+			cs.glasses[i] = i % 4 == 2;
+			cs.shoes[i] = i % 2 == 0 || i % 3 == 0;
+			cs.collars[i] = i % 3 == 1;
+			cs.extra[i] = i % 5 == 1;
+		}
+		Data(cs, n, 1, 2, 3, 4, 5, 6, 8, 9);
+		DressingHairs hr = Kit.Add<DressingHairs>();
+		hr.parent = Kit.Go("hairsParent", pet);
+		Data(hr, 11, 14);
+		for (int i = 1; i < 10; i++) Btn("Color" + i, custom.hairColorMenu, hr, "Color" + i, "Color" + i);
+		// Room pieces: items attach under the piece's own object.
+		int k = 0;
+		foreach (string r in new[] { "Living", "Kitchen", "Bathroom", "Room" })
+			foreach (string p in Parts(r))
+			{
+				Component piece = Kit.Go(r + p).AddComponent(typeof(Custom).Assembly.GetType(r + p));
+				Set(piece, "Parent", piece.gameObject);
+				if (k == 0) Data(piece, Lengths[k++], 31, 32);
+				else Data(piece, Lengths[k++]);
+			}
+	}
+
+	public static void WardrobePrefabs()
+	{
+		Mesh m = BlendMesh(1);
+		for (int i = 1; i < 25; i++)
+		{
+			if (i < 11) Hair("Character/Hairs/Hairs" + i, m);
+			if (i % 3 != 0) Hair("Character/Costumes/Hairs/Costumes" + i, m);
+		}
+		// Room items: a sprite so that the room shows what is placed.
+		int k = 0;
+		foreach (string r in new[] { "Living", "Kitchen", "Bathroom", "Room" })
+			foreach (string p in Parts(r))
+				for (int i = 1, n = Lengths[k++]; i < n; i++)
+				{
+					GameObject item = Kit.Prefab(p + "_" + i);
+					Kit.Add<UISprite>(item).spriteName = r + p + i;
+					Kit.Register("Custom/" + r + "/" + p + "/" + item.name, item);
+				}
+	}
+
+	// A hair prefab: a mesh child whose blend shape 0 fits the hair under a hat.
+	static void Hair(string path, Mesh m)
+	{
+		GameObject p = Kit.Prefab(path.Substring(path.LastIndexOf('/') + 1));
+		Kit.Add<SkinnedMeshRenderer>("Mesh", p).sharedMesh = m;
+		Kit.Register(path, p);
+	}
+
+	static Mesh BlendMesh(int shapes)
+	{
+		return new Mesh() { blendShapeCount = shapes };
+	}
+
+	// Item data of a piece. Item i: 1 coins 100, 2 coins 150, 3 diamonds 3, 4 gift, 5 coins 500, 6 coins 120 at level 3,
+	// 7 diamonds 30, then coins 50*i at level i-4; the last items are the free mission items. Unlock costs the level in
+	// diamonds; items sold for coins boost the level by 0.5.
+	static void Data(Component c, int n, params int[] missions)
+	{
+		int[] coin = new int[n], dia = new int[n], unl = new int[n], lvl = new int[n], sur = new int[n];
+		float[] boost = new float[n];
+		string[] name = new string[n];
+		int[] C = { 0, 100, 150, 0, -1, 500, 120, 0 }, D = { 0, 0, 0, 3, 0, 0, 0, 30 };
+		for (int i = 0; i < n; i++)
+		{
+			int m = i - n + missions.Length;
+			coin[i] = m >= 0 ? 0 : i < 8 ? C[i] : 50 * i;
+			dia[i] = m >= 0 || i >= 8 ? 0 : D[i];
+			lvl[i] = m >= 0 || i < 6 || i == 7 ? 1 : i == 6 ? 3 : i - 4;
+			unl[i] = lvl[i];
+			sur[i] = m >= 0 ? missions[m] : 0;
+			boost[i] = coin[i] > 0 ? 0.5f : 0f;
+			name[i] = c.GetType().Name.Replace("Dressing", "") + i;
+		}
+		Set(c, "priceCoin", coin);
+		Set(c, "priceDiamond", dia);
+		Set(c, "priceUnlock", unl);
+		Set(c, "levelRequired", lvl);
+		Set(c, "surprise", sur);
+		Set(c, "levelBoost", boost);
+		Set(c, "itemName", name);
+	}
+
+	static void Set(Component c, string field, object value)
+	{
+		FieldInfo f = c.GetType().GetField(field);
+		if (f != null) f.SetValue(c, value);
+	}
+
+	static UISprite Icon(string name, GameObject parent, string sprite, bool active = true)
+	{
+		UISprite s = Kit.Add<UISprite>(name, parent, active);
+		s.spriteName = sprite;
+		return s;
+	}
+
+	// A button; with a sprite name, its sprite shows it on screen.
+	static GameObject Btn(string name, GameObject parent, MonoBehaviour target, string method, string sprite = null, bool active = true)
+	{
+		UIButton b = Kit.Add<UIButton>(name, parent, active);
+		Kit.OnClick(b, target, method);
+		if (sprite != null) Kit.Add<UISprite>(b.gameObject).spriteName = sprite;
+		return b.gameObject;
+	}
+
+	static T Find<T>() where T : Component
+	{
+		foreach (GameObject g in EngineHost.Objects)
+		{
+			T t = g.GetComponent<T>();
+			if (t != null) return t;
+		}
+		return null;
+	}
+}

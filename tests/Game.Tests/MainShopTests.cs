@@ -1,0 +1,254 @@
+using System.IO;
+using System.Linq;
+using EasyMobile;
+using UnityEngine;
+using Xunit;
+
+// _Main's feeding, market, shop, missions and album, played through the host's commands.
+public class MainShopTests
+{
+	// A started game with the tutorial skipped: level 1, 200 coins, 5 diamonds, one Fruit1, food bar at a half.
+	static Session Played()
+	{
+		Session s = new Session();
+		s.Do("call TutoManager.TutorialEnd");
+		return s;
+	}
+
+	static GameObject Shown(string name)
+	{
+		return EngineHost.Objects.FirstOrDefault(g => g.name == name && g.activeInHierarchy);
+	}
+
+	static T Get<T>() where T : Component
+	{
+		return EngineHost.Objects.Select(g => g.GetComponent<T>()).First(c => c != null);
+	}
+
+	[Fact]
+	public void FoodDroppedOnTheMouthIsEaten()
+	{
+		Session s = Played();
+		PlayerPrefs.SetInt("Candy3", 2);
+		s.Do("click KitchenButton");
+		Assert.Contains("Food/FoodParent/Fruit1: sprite Fruit1", s.Do("show Food"));
+		s.Do("click FoodNext");
+		Assert.Contains("Food/foodCount: label \"2\"", s.Do("show Food"));
+		s.Do("send Candy3 OnDrag 5,0");
+		s.Do("send Candy3 OnPress false");
+		s.Do("send Mouth OnDrop Candy3");
+		Assert.Equal(1, PlayerPrefs.GetInt("Candy3"));
+		Assert.Equal(21, PlayerPrefs.GetInt("BarLevel"));
+		Assert.Equal(1, PlayerPrefs.GetInt("feeder"));
+		s.Do("wait 1");
+		Assert.Contains("foodLabel: label \"70 %\"", s.Do("show foodLabel"));
+	}
+
+	[Fact]
+	public void NothingLeftShowsTheMarketAFullPetRefusesAndTheEnergyPotionWorks()
+	{
+		Session s = Played();
+		s.Do("click KitchenButton");
+		s.Do("send Mouth OnDrop Fruit1");
+		Assert.NotNull(Shown("FoodMarket"));
+		Assert.Null(Shown("FoodNext"));
+		PlayerPrefs.SetInt("Candy3", 5);
+		PlayerPrefs.SetInt("PotionEnergy", 1);
+		s.Do("click KitchenButton");
+		for (int i = 0; i < 5; i++)
+			s.Do("send Mouth OnDrop Candy3");
+		Assert.Equal(1, PlayerPrefs.GetInt("Candy3"));
+		Assert.Equal(5, PlayerPrefs.GetInt("feeder"));
+		s.Do("click FoodNext");
+		s.Do("send Mouth OnDrop PotionEnergy");
+		Assert.Equal(0, PlayerPrefs.GetInt("PotionEnergy"));
+		s.Do("wait 1");
+		Assert.Contains("energyLabel: label \"99 %\"", s.Do("show energyLabel"));
+	}
+
+	[Fact]
+	public void TheMarketSellsFoodForCoinsAndPotionsForDiamonds()
+	{
+		Session s = Played();
+		s.Do("call Loader.MarketOpen");
+		Assert.NotNull(Shown("MarketFruit"));
+		s.Do("click BuyFruit3");
+		Assert.Equal(190, PlayerPrefs.GetInt("Coins"));
+		Assert.Equal(1, PlayerPrefs.GetInt("Fruit3"));
+		Assert.Equal(1, PlayerPrefs.GetInt("buyer"));
+		s.Do("click BuyFruit1");
+		Assert.NotNull(Shown("noVideoMenu"));
+		Assert.Equal(1, PlayerPrefs.GetInt("Fruit1"));
+		s.Do("click MarketNext");
+		Assert.Contains("lockMenuLevelRequired: label \"2\"", s.Do("show Market"));
+		s.Do("click MarketPrevious");
+		s.Do("click MarketPrevious");
+		Assert.NotNull(Shown("MarketPotion"));
+		Assert.Null(Shown("lockMenu"));
+		s.Do("click BuyPotionEnergy");
+		Assert.Equal(0, PlayerPrefs.GetInt("Diamonds"));
+		Assert.Equal(1, PlayerPrefs.GetInt("PotionEnergy"));
+		Assert.NotNull(Shown("noDiamonds1"));
+	}
+
+	[Fact]
+	public void TooFewCoinsCoverTheDearerFood()
+	{
+		string path = Path.GetTempFileName();
+		Session s = new Session(path);
+		s.Do("call TutoManager.TutorialEnd");
+		PlayerPrefs.SetInt("Coins", 15);
+		s.Do("quit");
+		s = new Session(path);
+		s.Do("call Loader.MarketOpen");
+		Assert.NotNull(Shown("noCoin3"));
+		Assert.Null(Shown("noCoin2"));
+		s.Do("click BuyFruit3");
+		Assert.Equal(5, PlayerPrefs.GetInt("Coins"));
+		Assert.NotNull(Shown("noCoin2"));
+		Assert.Null(Shown("noCoin3"));
+		File.Delete(path);
+	}
+
+	[Fact]
+	public void DiamondsBuyCoinsAndStickersWhileTheStoreSellsNothing()
+	{
+		Session s = Played();
+		s.Do("call IDManager.InitIapCoins");
+		Assert.Null(Shown("IAPNoCoins1"));
+		Assert.NotNull(Shown("IAPNoCoins2"));
+		s.Do("call IDManager.PurchaseCoins1");
+		Assert.Equal(700, PlayerPrefs.GetInt("Coins"));
+		Assert.Equal(0, PlayerPrefs.GetInt("Diamonds"));
+		Assert.NotNull(Shown("IAPNoCoins1"));
+		Assert.Contains("not completed", s.Do("call IDManager.PurchaseBigPack"));
+		Assert.Equal(0, PlayerPrefs.GetInt("Diamonds"));
+		Assert.Contains("IAPBigPackPriceLabel: label \"OFF\"", s.Do("show IAPBigPack"));
+		s.Do("call IDManager.VideoRewardDiamond");
+		Assert.NotNull(Shown("noVideoMenu"));
+		Assert.Equal(0, PlayerPrefs.GetInt("Diamonds"));
+		InAppPurchasing.RaisePurchaseCompleted("com.garvevel.bunny.diamonds1");
+		s.Do("call IDManager.InitIapStickers");
+		Assert.Null(Shown("IAPStickersNoCoins1"));
+		s.Do("call IDManager.PurchaseStickers1");
+		Assert.Equal(10, PlayerPrefs.GetInt("Diamonds"));
+		Assert.InRange(PlayerPrefs.GetInt("Stickers_Won"), 4, 5);
+		Assert.Equal(1, Shown("NewStickers").transform.childCount);
+	}
+
+	[Fact]
+	public void DiamondPacksArePaidOnlyByTheStoreAndPacksFillTheKitchensPotions()
+	{
+		Session s = Played();
+		for (int i = 1; i <= 6; i++)
+			Assert.Contains("not completed", s.Do("call IDManager.PurchaseDiamonds" + i));
+		Assert.Equal(5, PlayerPrefs.GetInt("Diamonds"));
+		InAppPurchasing.RaisePurchaseCompleted("com.garvevel.bunny.diamonds2");
+		Assert.Equal(115, PlayerPrefs.GetInt("Diamonds"));
+		InAppPurchasing.RaisePurchaseCompleted("com.garvevel.bunny.bigpack");
+		Assert.Equal(3, PlayerPrefs.GetInt("PotionEnergy"));
+		s.Do("click KitchenButton");
+		s.Do("click FoodNext");
+		Assert.Contains("Food/FoodParent/PotionEnergy: sprite PotionEnergy", s.Do("show FoodParent"));
+	}
+
+	[Fact]
+	public void TheHundredthMealCompletesTheFeedMissionAndShowsItsReward()
+	{
+		Session s = Played();
+		PlayerPrefs.SetInt("feeder", 99);
+		s.Do("click KitchenButton");
+		s.Do("send Mouth OnDrop Fruit1");
+		Assert.Equal(1, PlayerPrefs.GetInt("Mission11"));
+		Assert.Contains("missionDoneNumber: label \"11\"", s.Do("show missionsDoneMenu"));
+		DressingOutfits outfits = Get<DressingOutfits>();
+		int item = System.Array.IndexOf(outfits.surprise, 11);
+		s.Do("click ShowReward");
+		Assert.Contains("itemNameLabel: label \"" + outfits.itemName[item] + "\"", s.Do("show itemNameLabel"));
+		s.Do("click missionsButton");
+		s.Do("call MissionsManager.Next");
+		Assert.NotNull(Shown("Done11"));
+		Assert.Null(Shown("Mission1"));
+		s.Do("call MissionsManager.Previous");
+		s.Do("call MissionsManager.Previous");
+		Assert.NotNull(Shown("Mission32"));
+	}
+
+	[Fact]
+	public void OnlyUnfinishedHiddenObjectsAreOfferedAndATapFinishesOne()
+	{
+		Session s = Played();
+		for (int m = 19; m <= 30; m++)
+			PlayerPrefs.SetInt("Mission" + m, 1);
+		for (int i = 0; i < 400 && Shown("18") == null; i++)
+			s.Do("call MissionsManager.InitMissions");
+		Assert.NotNull(Shown("18"));
+		Assert.All(Enumerable.Range(19, 12), m => Assert.Null(Shown("" + m)));
+		s.Do("click 18");
+		Assert.Equal(1, PlayerPrefs.GetInt("Mission18"));
+		Assert.True(EngineHost.Objects.First(g => g.name == "Icon18").activeSelf);
+	}
+
+	[Fact]
+	public void WonStickersAreRevealedThenPlacedOnTheirSlot()
+	{
+		Session s = Played();
+		PlayerPrefs.SetInt("Stickers_Won", 2);
+		s.Do("call Loader.AlbumOpen");
+		Assert.Contains("albumIndex: label \"1/20\"", s.Do("show albumIndex"));
+		Assert.NotNull(Shown("reward"));
+		s.Do("click OpenPack");
+		Assert.Equal(1, Shown("NewStickers").transform.childCount);
+		s.Do("wait 5");
+		Assert.Equal(0, PlayerPrefs.GetInt("Stickers_Won"));
+		string name = Shown("Container").transform.GetChild(0).name;
+		string state = name.Replace("_Sticker", "_Notifs_Sticker");
+		Assert.Equal(1, PlayerPrefs.GetInt(state));
+		s.Do("send " + name + " OnPress true");
+		s.Do("send " + name + "#1 OnDrop " + name + "#2");
+		Assert.Equal(2, PlayerPrefs.GetInt(state));
+		Assert.Equal(name, EngineHost.Objects.Last(g => g.name == name).transform.parent.name);
+	}
+
+	[Fact]
+	public void AFullPagePaysItsBonusAndMissionOnce()
+	{
+		Session s = Played();
+		PlayerPrefs.SetInt("Album11_Notifs_Sticker1", 2);
+		PlayerPrefs.SetInt("Album11_Notifs_Sticker2", 1);
+		s.Do("call Loader.AlbumOpen");
+		s.Do("send Album11_Sticker2 OnPress true");
+		s.Do("send Album11_Sticker2#1 OnDrop Album11_Sticker2#2");
+		Assert.Equal(10, PlayerPrefs.GetInt("Diamonds"));
+		Assert.Equal(1, PlayerPrefs.GetInt("Album11_Bonus"));
+		Assert.Equal(1, PlayerPrefs.GetInt("Mission31"));
+		s.Do("click AlbumPrevious");
+		s.Do("click AlbumNext");
+		Assert.Equal(10, PlayerPrefs.GetInt("Diamonds"));
+	}
+
+	[Fact]
+	public void DuplicatesSellPastAlbumFourAndTheOfferSellsStickersForCoins()
+	{
+		Session s = Played();
+		PlayerPrefs.SetInt("Album4_Sticker4", 1);
+		PlayerPrefs.SetInt("Album5_Sticker1", 2);
+		s.Do("call Loader.AlbumOpen");
+		s.Do("click SellOpen");
+		Assert.Equal("Album5_Sticker1", Shown("SellStickers").transform.GetChild(0).name);
+		s.Do("click Sell");
+		s.Do("click Sell");
+		Assert.Equal(0, PlayerPrefs.GetInt("Album5_Sticker1"));
+		Assert.Equal(210, PlayerPrefs.GetInt("Coins"));
+		Assert.Contains("noDuplicate", s.Do("show noDuplicate"));
+		s.Do("click ChangeOpen");
+		DragStickers offered = Shown("ChangeStickers").GetComponentInChildren<DragStickers>();
+		string name = offered.name;
+		int had = PlayerPrefs.GetInt(name);
+		s.Do("click ChangeBuy");
+		Assert.Equal(210 - 50 * offered.stickerRank, PlayerPrefs.GetInt("Coins"));
+		Assert.Equal(had + 1, PlayerPrefs.GetInt(name));
+		Assert.NotEqual(0, PlayerPrefs.GetInt(name.Replace("_Sticker", "_Notifs_Sticker")));
+		Assert.Contains("stickerTimer: label \"04:59:5", s.Do("show stickerTimer"));
+	}
+}
