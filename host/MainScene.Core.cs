@@ -23,10 +23,11 @@ public static partial class MainScene
 		l.fadeGO = Kit.Add<UISprite>("fade", o);
 		l.avoidDoubleClick = Kit.Go("avoidDoubleClick", o, false);
 		GameObject m = l.menus = Kit.Go("menus", o);
-		l.coinDisplayGO = new[] { CoLabel("coins", m, "0") };
-		l.diamondDisplayGO = new[] { CoLabel("diamonds", m, "0") };
+		// The balances and the level stay on screen while the tutorial hides the menus.
+		l.coinDisplayGO = new[] { CoLabel("coins", o, "0") };
+		l.diamondDisplayGO = new[] { CoLabel("diamonds", o, "0") };
 		// The level label: Loader reads it as levelCurrentLabel, LevelManager writes it as levelLabel.
-		UILabel level = l.levelCurrentLabelGO = CoLabel("level", m, "1");
+		UILabel level = l.levelCurrentLabelGO = CoLabel("level", o, "1");
 		foreach (string b in new[] { "decoLivingButton", "dressingButton", "marketButton", "missionsButton", "albumButton", "stickerButton", "marketSelect" })
 			CoSet(l, b, Kit.Add<UIButton>(b, m));
 		l.particleParent = Kit.Go("particleParent", o);
@@ -96,9 +97,9 @@ public static partial class MainScene
 		lm.levelStep = new int[52];
 		for (int i = 0; i < 52; i++) lm.levelStep[i] = 100 * i;
 		// The gift: the cake pays the diamonds collected every fifth level.
-		GameObject gift = Kit.Go("levelGift", o, false);
+		GameObject gift = CoSprite("levelGift", o, "Cake", false).gameObject;
 		lm.giftAnimation = CoAnim(gift, "Cake");
-		CoButton("levelGift", gift, lm, "OpenGift");
+		Kit.OnClick(Kit.Add<UIButton>(gift), lm, "OpenGift");
 		lm.levelUpAnimation = CoAnim(Kit.Go("levelUp", o, false), "LevelUp");
 		// The level window: one centred item per level, named by its number, each with its pet pose.
 		GameObject menu = lm.levelMenuGO = Kit.Go("levelMenu", o, false);
@@ -114,6 +115,11 @@ public static partial class MainScene
 		}
 		lm.petParent = Kit.Go("levelPet", menu);
 		lm.petAnimation = Kit.Add<Animation>("levelPetAnimation", lm.petParent);
+		// The level button of the top menu opens the level window on the current level.
+		UIButton open = CoSprite("levelOpen", m, "Level").gameObject.AddComponent<UIButton>();
+		Kit.OnClick(open, CoShow(open.gameObject, menu), "Activate");
+		Kit.OnClick(open, l, "LevelGraphics");
+		Kit.OnClick(open, lm, "LevelMenu");
 	}
 
 	public static void Managers()
@@ -259,6 +265,8 @@ public static partial class MainScene
 		tr.travelTimer = CoLabel("travelTimer", o, "");
 		tr.bonusMenu = CoAnim(Kit.Go("travelBonusMenu", o, false), "Screen_Visibility");
 		tr.likeBonusLabel = CoLabel("likeBonusLabel", tr.bonusMenu.gameObject, "");
+		// The trip: pays, then leaves for the visit.
+		Kit.OnClick(CoButton("travelButton", o, tr, "Travel"), coLoader, "Visitor");
 	}
 
 	public static void Services()
@@ -291,6 +299,7 @@ public static partial class MainScene
 		lamp.lamp = CoSprite("lampLight", o, "Light", false).gameObject;
 		lamp.potionVideoAnimation = CoAnim(Kit.Go("potionVideo", o, false), "Room_Potions");
 		CoButton("potionVideoButton", lamp.potionVideoAnimation.gameObject, CoFind<IDManager>(), "VideoRewardPotion");
+		Kit.Add<UISprite>(o).spriteName = "Lamp";
 		UIButton sleep = Kit.Add<UIButton>(o);
 		Kit.OnClick(sleep, CoFind<BarManager>(), "Sleep");
 		Kit.OnClick(sleep, lamp, "LampOnOff");
@@ -317,10 +326,12 @@ public static partial class MainScene
 		GameObject brush = Kit.Go("Brush", o);
 		brush.transform.localPosition = new Vector3(0, 10, 0);
 		tm.brushAnimation = CoAnim(brush, "Brush");
+		Kit.Add<UISprite>(brush).spriteName = "Brush";
 		tm.brushCollider = CoBox("Collider - Brush", brush, 0, 0, 0.2f, false);
 		GameObject laser = Kit.Go("Laser", o);
 		laser.transform.localPosition = new Vector3(0, 12, 0);
 		tm.laserAnimation = CoAnim(laser, "Laser");
+		Kit.Add<UISprite>(laser).spriteName = "Laser";
 		tm.laserCollider = CoBox("Collider - Laser", laser, 0, 0, 0.2f, false);
 		tm.dirtGO = coDirt = new GameObject[8];
 		for (int i = 0; i < 8; i++)
@@ -345,10 +356,12 @@ public static partial class MainScene
 		// Bath tools, beside the body (which is 2 wide at the origin).
 		TriggerShower sh = Kit.Add<TriggerShower>();
 		sh.transform.position = new Vector3(6, 4, 0);
+		Kit.Add<UISprite>(sh.gameObject).spriteName = "Shower";
 		sh.showerCollider = CoBox("Collider - Shower", sh.gameObject, 0, 0, 1, false);
 		sh.showerParticle = Kit.Add<ParticleSystem>(CoBox("Particle - Shower", sh.gameObject, 0, 0, 1).gameObject);
 		TriggerSponge sp = Kit.Add<TriggerSponge>();
 		sp.transform.position = new Vector3(6, 0, 0);
+		Kit.Add<UISprite>(sp.gameObject).spriteName = "Sponge";
 		CoBox("Collider - Sponge", sp.gameObject, 0, 0, 0.5f);
 		Kit.Add<TriggerBubbleBath>(Body);
 		// The teeth halves (brushed left and right, the right one last) and the eyes, around the mouth at x 100.
@@ -422,6 +435,13 @@ public static partial class MainScene
 		}
 	}
 
+	static MenuActivate CoShow(GameObject on, GameObject menu)
+	{
+		MenuActivate a = Kit.Add<MenuActivate>(on);
+		a.target = menu;
+		return a;
+	}
+
 	static UILabel CoLabel(string name, GameObject parent, string text)
 	{
 		UILabel l = Kit.Add<UILabel>(name, parent);
@@ -446,9 +466,10 @@ public static partial class MainScene
 		return s;
 	}
 
+	// A button (its sprite named after it) that calls target.method.
 	static UIButton CoButton(string name, GameObject parent, MonoBehaviour target, string method)
 	{
-		UIButton b = Kit.Add<UIButton>(name, parent);
+		UIButton b = CoSprite(name, parent, name).gameObject.AddComponent<UIButton>();
 		Kit.OnClick(b, target, method);
 		return b;
 	}
@@ -501,5 +522,16 @@ public static partial class MainScene
 			if (t != null) return t;
 		}
 		return null;
+	}
+}
+
+// Stand-in for NGUI's UIButtonActivate: a button's delegate that shows a menu.
+public class MenuActivate : MonoBehaviour
+{
+	public GameObject target;
+
+	public void Activate()
+	{
+		NGUITools.SetActive(target, true);
 	}
 }

@@ -7,9 +7,9 @@ public static partial class MainScene
 	static readonly string[] shopKinds = { "Fruit", "Vegetable", "Drink", "Candy", "Dessert", "FastFood", "Special" };
 	static readonly string[] shopPotions = { "PotionEnergy", "PotionFood", "PotionAll", "PotionBaby", "PotionAdult" };
 
-	static UILabel ShopLabel(string name, GameObject parent, string text, bool active = true)
+	static UILabel ShopLabel(string name, GameObject parent, string text)
 	{
-		UILabel l = Kit.Add<UILabel>(name, parent, active);
+		UILabel l = Kit.Add<UILabel>(name, parent);
 		l.text = text;
 		return l;
 	}
@@ -25,8 +25,8 @@ public static partial class MainScene
 	static UIButton ShopButton(string name, GameObject parent, MonoBehaviour target, params string[] methods)
 	{
 		UIButton b = Kit.Add<UIButton>(name, parent);
-		foreach (string m in methods)
-			if (target != null) Kit.OnClick(b, target, m);
+		if (target != null)
+			foreach (string m in methods) Kit.OnClick(b, target, m);
 		return b;
 	}
 
@@ -179,12 +179,11 @@ public static partial class MainScene
 		m.noDiamonds4GO = ShopSprite("noDiamonds4", go, false);
 		m.noDiamonds5GO = ShopSprite("noDiamonds5", go, false);
 		// Panels in Market's order: Fruit, Vegetable, Drink, Candy, Dessert, FastFood, Special, Potion.
-		string[] order = { "Fruit", "Vegetable", "Drink", "Candy", "Dessert", "FastFood", "Special" };
 		m.market = new GameObject[8];
 		m.marketLevelRequiredGO = new[] { 0, 2, 4, 6, 8, 10, 12, 0 };
 		for (int k = 0; k < 7; k++)
 		{
-			string kind = order[k];
+			string kind = shopKinds[k];
 			GameObject panel = m.market[k] = Kit.Go("Market" + kind, go, false);
 			MonoBehaviour c = (MonoBehaviour)panel.AddComponent(typeof(Market).Assembly.GetType("Market" + kind));
 			c.GetType().GetField("price2").SetValue(c, ShopLabel("price2", panel, "" + (10 + 5 * k)));

@@ -102,7 +102,7 @@ public static partial class MainScene
 		DressingOutfits ou = Kit.Add<DressingOutfits>();
 		ou.itemGO = Kit.Go("dress", pet, false);
 		ou.dressTypeGO = Kit.Add<SkinnedMeshRenderer>(ou.itemGO);
-		ou.dressTypeGO.sharedMesh = BlendMesh(6);
+		ou.dressTypeGO.sharedMesh = new Mesh() { blendShapeCount = 6 };
 		ou.dress = new int[34];
 		for (int i = 3; i < 34; i += 3) ou.dress[i] = 2 + i % 4;
 		Data(ou, 34, 7, 10, 11, 15, 22, 28, 29, 30);
@@ -155,7 +155,7 @@ public static partial class MainScene
 
 	public static void WardrobePrefabs()
 	{
-		Mesh m = BlendMesh(1);
+		Mesh m = new Mesh() { blendShapeCount = 1 };
 		for (int i = 1; i < 25; i++)
 		{
 			if (i < 11) Hair("Character/Hairs/Hairs" + i, m);
@@ -179,11 +179,6 @@ public static partial class MainScene
 		GameObject p = Kit.Prefab(path.Substring(path.LastIndexOf('/') + 1));
 		Kit.Add<SkinnedMeshRenderer>("Mesh", p).sharedMesh = m;
 		Kit.Register(path, p);
-	}
-
-	static Mesh BlendMesh(int shapes)
-	{
-		return new Mesh() { blendShapeCount = shapes };
 	}
 
 	// Item data of a piece. Item i: 1 coins 100, 2 coins 150, 3 diamonds 3, 4 gift, 5 coins 500, 6 coins 120 at level 3,

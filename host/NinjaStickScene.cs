@@ -50,7 +50,7 @@ public static class NinjaStickScene
 		l.continueSlider = Kit.Add<UIProgressBar>("ContinueSlider", l.continueMenu);
 		l.continuePriceLabel = Label("ContinuePrice", l.continueMenu);
 		Kit.OnClick(Kit.Add<UIButton>("ContinueVideo", l.continueMenu), l, "VideoRewardContinue");
-		l.continueButton = Kit.Add<UIButton>("Continue", l.continueMenu);
+		l.continueButton = Kit.Add<UIButton>("Continue", l.continueMenu, false);	// pressed by a watched video only
 		l.gameOverMenu = Kit.Go("GameOverMenu", hud, false);
 		l.gameOverScoreLabel = Label("GameOverScore", l.gameOverMenu);
 		l.gameOverCoinsLabel = Label("GameOverCoins", l.gameOverMenu);

@@ -1,5 +1,8 @@
 using System;
 using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Reflection.Emit;
 using System.Text;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -13,6 +16,7 @@ public sealed class Session
 
 	public Session(string prefsPath = null)
 	{
+		FreshStatics();
 		EngineHost.Reset();
 		EngineHost.Out = new Capture(printed);
 		Scenes.Register();
@@ -22,6 +26,28 @@ public sealed class Session
 		SceneManager.LoadScene("_Main");
 		EngineHost.Frame();
 		EngineHost.Out.WriteLine("started " + SceneManager.GetActiveScene().name + ", prefs " + (prefsPath ?? "in memory"));
+	}
+
+	// A start of the program: the statics of the game and of the EasyMobile stand-in (its events) go back to their first
+	// values, as in a new process. TypeInitializer.Invoke would not run an initializer twice, so a dynamic method calls it.
+	static void FreshStatics()
+	{
+		foreach (Type t in typeof(Loader).Assembly.GetTypes().Concat(typeof(EasyMobile.Advertising).Assembly.GetTypes().Where(t => t.Namespace == "EasyMobile")))
+		{
+			if (t.ContainsGenericParameters)
+				continue;
+			foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+				if (!f.IsLiteral && !f.IsInitOnly)
+					f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
+			if (t.TypeInitializer == null || t.Namespace == "EasyMobile")
+				continue;
+			DynamicMethod init = new DynamicMethod("init", null, null, t.Module, true);
+			ILGenerator il = init.GetILGenerator();
+			il.Emit(OpCodes.Call, t.TypeInitializer);
+			il.Emit(OpCodes.Ret);
+			init.Invoke(null, null);
+		}
+		EasyMobile.Notifications.Pending.Clear();
 	}
 
 	// Runs one command line as typed; returns what was printed meanwhile (its result line, Debug.Log lines).

@@ -1379,7 +1379,7 @@ public class AlbumManager : MonoBehaviour
 						this.duplicateOrder = 0;
 						this.albumDuplicateOrder++;
 					}
-					if (PlayerPrefs.GetInt("Album4_Sticker" + m) > 0)
+					else if (PlayerPrefs.GetInt("Album4_Sticker" + m) > 0)
 					{
 						this.duplicateOrder = m + 1;
 						this.isDuplicateExist = true;

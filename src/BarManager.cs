@@ -436,6 +436,7 @@ public class BarManager : MonoBehaviour
 				LevelManager.LevelUp ();
 				
 				IsSleepingFalse ();
+				energyUp = 0;
 			}
 			else
 			{

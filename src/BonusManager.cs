@@ -55,7 +55,7 @@ public class BonusManager : MonoBehaviour
 			}
 
 			// Give Bonus
-			if (TimeCompare.newDay && bonusDay < coinsBonus.Length)
+			else if (TimeCompare.newDay && bonusDay < coinsBonus.Length)
 			{
 				Invoke ("Bonus", 1f);
 			}

@@ -136,38 +136,32 @@ public class IDManager : MonoBehaviour
 
 	public void PurchaseDiamonds1()
 	{
-		Loader.diamondsAdd = int.Parse(this.IAPDiamonds1Label.text.Replace(",", string.Empty));
-		Loader.DiamondsImmediate();
+		Controller.PurchaseDiamonds1();
 	}
 
 	public void PurchaseDiamonds2()
 	{
-		Loader.diamondsAdd = int.Parse(this.IAPDiamonds2Label.text.Replace(",", string.Empty));
-		Loader.DiamondsImmediate();
+		Controller.PurchaseDiamonds2();
 	}
 
 	public void PurchaseDiamonds3()
 	{
-		Loader.diamondsAdd = int.Parse(this.IAPDiamonds3Label.text.Replace(",", string.Empty));
-		Loader.DiamondsImmediate();
+		Controller.PurchaseDiamonds3();
 	}
 
 	public void PurchaseDiamonds4()
 	{
-		Loader.diamondsAdd = int.Parse(this.IAPDiamonds4Label.text.Replace(",", string.Empty));
-		Loader.DiamondsImmediate();
+		Controller.PurchaseDiamonds4();
 	}
 
 	public void PurchaseDiamonds5()
 	{
-		Loader.diamondsAdd = int.Parse(this.IAPDiamonds5Label.text.Replace(",", string.Empty));
-		Loader.DiamondsImmediate();
+		Controller.PurchaseDiamonds5();
 	}
 
 	public void PurchaseDiamonds6()
 	{
-		Loader.diamondsAdd = int.Parse(this.IAPDiamonds6Label.text.Replace(",", string.Empty));
-		Loader.DiamondsImmediate();
+		Controller.PurchaseDiamonds6();
 	}
 
 	public void PurchaseCoinsX2InGames()
@@ -503,7 +497,7 @@ public class IDManager : MonoBehaviour
 		Loader.DiamondsImmediate();
 		Loader.coinsAdd = int.Parse(this.IAPSpecialOfferCoinsLabel.text.Replace(",", string.Empty));
 		Loader.CoinsImmediate();
-		PlayerPrefs.SetInt("Potion_Energy", PlayerPrefs.GetInt("Potion_Energy") + int.Parse(this.IAPSpecialOfferPotionsLabel.text.Replace(",", string.Empty)));
+		PlayerPrefs.SetInt("PotionEnergy", PlayerPrefs.GetInt("PotionEnergy") + int.Parse(this.IAPSpecialOfferPotionsLabel.text.Replace(",", string.Empty)));
 	}
 
 	public void RewardOneShotOffer()
@@ -512,7 +506,7 @@ public class IDManager : MonoBehaviour
 		Loader.DiamondsImmediate();
 		Loader.coinsAdd = int.Parse(this.IAPOneShotOfferCoinsLabel.text.Replace(",", string.Empty));
 		Loader.CoinsImmediate();
-		PlayerPrefs.SetInt("Potion_Energy", PlayerPrefs.GetInt("Potion_Energy") + int.Parse(this.IAPOneShotOfferPotionsLabel.text.Replace(",", string.Empty)));
+		PlayerPrefs.SetInt("PotionEnergy", PlayerPrefs.GetInt("PotionEnergy") + int.Parse(this.IAPOneShotOfferPotionsLabel.text.Replace(",", string.Empty)));
 	}
 
 	public void RewardBigPack()
@@ -521,7 +515,7 @@ public class IDManager : MonoBehaviour
 		Loader.DiamondsImmediate();
 		Loader.coinsAdd = int.Parse(this.IAPBigPackCoinsLabel.text.Replace(",", string.Empty));
 		Loader.CoinsImmediate();
-		PlayerPrefs.SetInt("Potion_Energy", PlayerPrefs.GetInt("Potion_Energy") + int.Parse(this.IAPBigPackPotionsLabel.text.Replace(",", string.Empty)));
+		PlayerPrefs.SetInt("PotionEnergy", PlayerPrefs.GetInt("PotionEnergy") + int.Parse(this.IAPBigPackPotionsLabel.text.Replace(",", string.Empty)));
 	}
 
 	public void RewardBunnyPack()
@@ -530,7 +524,7 @@ public class IDManager : MonoBehaviour
 		Loader.DiamondsImmediate();
 		Loader.coinsAdd = int.Parse(this.IAPBunnyPackCoinsLabel.text.Replace(",", string.Empty));
 		Loader.CoinsImmediate();
-		PlayerPrefs.SetInt("Potion_Energy", PlayerPrefs.GetInt("Potion_Energy") + int.Parse(this.IAPBunnyPackPotionsLabel.text.Replace(",", string.Empty)));
+		PlayerPrefs.SetInt("PotionEnergy", PlayerPrefs.GetInt("PotionEnergy") + int.Parse(this.IAPBunnyPackPotionsLabel.text.Replace(",", string.Empty)));
 	}
 
 	public void RewardDiamondsOneShotOffer()
@@ -539,7 +533,7 @@ public class IDManager : MonoBehaviour
 		Loader.DiamondsImmediate();
 		Loader.coinsAdd = int.Parse(this.IAPDiamondsOneShotOfferCoinsLabel.text.Replace(",", string.Empty));
 		Loader.CoinsImmediate();
-		PlayerPrefs.SetInt("Potion_Energy", PlayerPrefs.GetInt("Potion_Energy") + int.Parse(this.IAPDiamondsOneShotOfferPotionsLabel.text.Replace(",", string.Empty)));
+		PlayerPrefs.SetInt("PotionEnergy", PlayerPrefs.GetInt("PotionEnergy") + int.Parse(this.IAPDiamondsOneShotOfferPotionsLabel.text.Replace(",", string.Empty)));
 	}
 
 	public void RewardCoinsOneShotOffer()
@@ -548,7 +542,7 @@ public class IDManager : MonoBehaviour
 		Loader.DiamondsImmediate();
 		Loader.coinsAdd = int.Parse(this.IAPCoinsOneShotOfferCoinsLabel.text.Replace(",", string.Empty));
 		Loader.CoinsImmediate();
-		PlayerPrefs.SetInt("Potion_Energy", PlayerPrefs.GetInt("Potion_Energy") + int.Parse(this.IAPCoinsOneShotOfferPotionsLabel.text.Replace(",", string.Empty)));
+		PlayerPrefs.SetInt("PotionEnergy", PlayerPrefs.GetInt("PotionEnergy") + int.Parse(this.IAPCoinsOneShotOfferPotionsLabel.text.Replace(",", string.Empty)));
 	}
 
 	public void VideoRewardEnergy()

@@ -124,7 +124,7 @@ public class LevelBonus : MonoBehaviour {
 	/// closes this window.
 	/// </summary>
 	public void Skin () {
-		Loader.buttonNameInvoked = "SkinSelect";
+		Loader.buttonNameInvoked = "SkinsSelect";
 		Loader.loader.DressingOpen ();
 		Destroy ();
 	}

@@ -392,10 +392,10 @@ public class LevelManager : MonoBehaviour {
 
 	public void OpenGift () {
 		Sound.sound.Bonus ();
-		// Credits all pending diamonds and clears the saved amount; levelBonusDiamond itself is
-		// not reset here.
+		// Credits all pending diamonds and clears them, in memory and in the saved amount.
 		Loader.diamondsAdd = levelBonusDiamond;
 		Loader.DiamondsImmediate ();
+		levelBonusDiamond = 0;
 		// on reset le cadeau bonus dans les prefs
 		PlayerPrefs.SetInt ("Level_Diamonds_Bonus", 0);
 	}

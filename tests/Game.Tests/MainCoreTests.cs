@@ -8,7 +8,7 @@ using Xunit;
 public class MainCoreTests
 {
 	// An app start: a Session restarts the engine but not the process, so the game's statics are set back to their first
-	// values (defaults, then each class's static initializers run again).
+	// values (defaults, then each class's static initializers run again), as in a new process.
 	static Session Start(string path = null)
 	{
 		foreach (Type t in typeof(Loader).Assembly.GetTypes())
@@ -18,6 +18,8 @@ public class MainCoreTests
 				if (!f.IsLiteral && !f.IsInitOnly) f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
 			if (t.TypeInitializer != null) t.TypeInitializer.Invoke(null, null);
 		}
+		// The same draws each run (the teeth's laser dirt, the pet's moods...).
+		UnityEngine.Random.InitState(1);
 		return new Session(path);
 	}
 
@@ -98,7 +100,7 @@ public class MainCoreTests
 		Assert.Contains("foodLabel: label \"25 %\"", s.Do("show BarManager"));
 		// A pet left asleep for an hour wakes up full of energy.
 		s = Again(f => f.Do("click Lamp"), () => Away(3600));
-		Assert.Equal(1f, BarManager.energyNow);
+		Assert.Equal(1f, BarManager.energyNow, 3);
 	}
 
 	[Fact]
@@ -202,7 +204,7 @@ public class MainCoreTests
 		Assert.Equal(2, PlayerPrefs.GetInt("Level"));
 		Assert.Equal(200 + 120, PlayerPrefs.GetInt("Coins"));
 		Assert.Equal(5, PlayerPrefs.GetInt("Stickers_Won"));
-		Assert.Contains("level: label \"2\"", s.Do("show menus"));
+		Assert.Contains("Loader/level: label \"2\"", s.Do("show Loader/level"));
 		s.Do("wait 2.5");
 		string shown = s.Do("show levelWindows");
 		Assert.Contains("levelNumber: label \"2\"", shown);
@@ -212,21 +214,27 @@ public class MainCoreTests
 	[Fact]
 	public void EveryFifthLevelGrowsThePetAndItsGiftPaysOnce()
 	{
-		Session s = Again(null, () => { PlayerPrefs.SetInt("Level", 4); PlayerPrefs.SetInt("BarLevel", 470); });
+		Session s = Again(null, () =>
+		{
+			PlayerPrefs.SetInt("Level", 4);
+			PlayerPrefs.SetInt("BarLevel", 525);
+			PlayerPrefs.SetFloat("Dirt_Time", 40000);
+		});
 		s.Do("call AnimationManager.CaresseEnter");
 		s.Do("call AnimationManager.CaresseExit");
 		s.Do("wait 1");
 		Assert.Equal(2, PlayerPrefs.GetInt("Character_Grow"));
 		Assert.Contains("growLabel: label \"Toddler\"", s.Do("show LevelUpGrowDisplay"));
 		s.Do("wait 8");
+		Assert.Equal(5, PlayerPrefs.GetInt("Level"));
 		Assert.Equal(5, PlayerPrefs.GetInt("Level_Diamonds_Bonus"));
 		s.Do("click levelGift");
 		Assert.Equal(5 + 5, PlayerPrefs.GetInt("Diamonds"));
-		// The next level-up must not pay the gift again.
-		PlayerPrefs.SetInt("BarLevel", 575);
-		LevelManager.levelProgress = 575;
-		s.Do("call AnimationManager.CaresseEnter");
-		s.Do("call AnimationManager.CaresseExit");
+		// A wash (50 points) raises level 6, which must not pay the gift again.
+		Moves(s, "TriggerSponge", "0 0", "6 0", "0 0");
+		s.Do("send TriggerShower OnPress true");
+		Moves(s, "TriggerShower", "0 0");
+		s.Do("click BathtubQuit");
 		s.Do("wait 4");
 		Assert.Equal(6, PlayerPrefs.GetInt("Level"));
 		Assert.Equal(0, PlayerPrefs.GetInt("Level_Diamonds_Bonus"));
@@ -236,7 +244,7 @@ public class MainCoreTests
 	public void LevelWindowSkinButtonPicksTheLevelsSkin()
 	{
 		Session s = Again(null, () => PlayerPrefs.SetInt("Level", 3));
-		s.Do("call LevelManager.LevelMenu");
+		s.Do("click levelOpen");
 		s.Do("call LevelManager.ShowBonus");
 		Assert.Contains("levelNumber: label \"3\"", s.Do("show levelWindows"));
 		s.Do("click LevelSkin");

@@ -137,6 +137,21 @@ public class MainShopTests
 	}
 
 	[Fact]
+	public void TheSpecialOfferOfAnEvenBonusDayCountsDown()
+	{
+		string path = Path.GetTempFileName();
+		Session s = new Session(path);
+		s.Do("call TutoManager.TutorialEnd");
+		PlayerPrefs.SetInt("Bonus", 2);
+		s.Do("quit");
+		s = new Session(path);
+		s.Do("wait 3");
+		Assert.Equal(1, PlayerPrefs.GetInt("Special_Offer"));
+		Assert.Contains("offerTimer: label \"29:58\"", s.Do("show offerTimer"));
+		File.Delete(path);
+	}
+
+	[Fact]
 	public void DiamondPacksArePaidOnlyByTheStoreAndPacksFillTheKitchensPotions()
 	{
 		Session s = Played();

@@ -1,3 +1,4 @@
+using EasyMobile;
 using System;
 using System.Globalization;
 using System.Linq;
@@ -136,7 +137,7 @@ public class NinjaStickSceneTests
 		Session s = Start();
 		StickTo(s, Get<NinjaStickRotator>().transform.position.x + 0.25f);
 		s.Do("wait 2.5");
-		s.Do("click Continue");
+		Advertising.RaiseRewardedAdCompleted(RewardedAdNetwork.UnityAds, AdLocation.LocationFromName("rewardedVideo"));
 		s.Do("wait 0.6");
 		Assert.Equal(NinjaStickPlayerController.originalPos, Player().position);
 		Assert.Equal(0, Get<NinjaStickRotator>().transform.localEulerAngles.z, 1);

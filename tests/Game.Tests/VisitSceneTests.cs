@@ -138,7 +138,7 @@ public class VisitSceneTests
 		s.Do("pause");
 		Assert.InRange(PlayerPrefs.GetFloat("Character_BarJoy"), 0.99f, 1f);
 		Assert.Contains("Character_IsPlaying = 0", s.Do("prefs Character_IsPlaying"));
-		Assert.Equal(PlayerPrefs.GetInt("Diamonds").ToString(), Shown(s, "Loader/menus/diamonds"));
+		Assert.Equal(PlayerPrefs.GetInt("Diamonds").ToString(), Loader.diamondDisplay[0].text);
 		Assert.Contains("Stickers_Won = " + PlayerPrefs.GetInt("Stickers_Won"), s.Do("prefs Stickers_Won"));
 	}
 

@@ -1,0 +1,278 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+// The start of _Main (first and second start, time away, unknown names) and its daily bonus, wheel, challenge and travel.
+public class MainStartTests
+{
+	// An app start: the game's statics go back to their first values, as in a new process.
+	static Session Start(string path = null)
+	{
+		foreach (Type t in typeof(Loader).Assembly.GetTypes())
+		{
+			if (t.ContainsGenericParameters) continue;
+			foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+				if (!f.IsLiteral && !f.IsInitOnly) f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
+			if (t.TypeInitializer != null) t.TypeInitializer.Invoke(null, null);
+		}
+		return new Session(path);
+	}
+
+	static string NewPath()
+	{
+		string path = Path.GetTempFileName();
+		File.Delete(path);
+		return path;
+	}
+
+	// Goes to the background and quits; then the saved time is moved back and "Today" set, and the game starts again.
+	static Session Restart(Session s, string path, double away, bool newDay)
+	{
+		s.Do("pause");
+		s.Do("quit");
+		PlayerPrefs.SetString("sysString", DateTime.Now.AddSeconds(-away).ToBinary().ToString());
+		PlayerPrefs.SetInt("Today", newDay ? DateTime.Today.Day % 28 + 1 : DateTime.Today.Day);
+		PlayerPrefs.Save();
+		return Start(path);
+	}
+
+	// Time passes in the background.
+	static void Away(Session s, double seconds)
+	{
+		s.Do("pause");
+		PlayerPrefs.SetString("sysString", DateTime.Now.AddSeconds(-seconds).ToBinary().ToString());
+		s.Do("resume");
+	}
+
+	[Fact]
+	public void AnHourAwayOnAnotherDayLowersFoodAndMakesANewDay()
+	{
+		string path = NewPath();
+		Session s = Start(path);
+		s.Do("call TutoManager.TutorialEnd");
+		s.Do("pause");
+		float food = PlayerPrefs.GetFloat("Character_BarFood");
+		s = Restart(s, path, 3600, true);
+		Assert.InRange(TimeCompare.timeDiff, 3599f, 3605f);
+		Assert.True(TimeCompare.newDay);
+		Assert.Equal(food - TimeCompare.timeDiff / CharacterManager.bar.foodSpeed, BarManager.foodNow, 3);
+		Assert.Equal(DateTime.Today.Day, PlayerPrefs.GetInt("Today"));
+		s = Restart(s, path, 60, false);
+		Assert.False(TimeCompare.newDay);
+		Assert.InRange(TimeCompare.timeDiff, 59f, 65f);
+		// Back from the background on the same day: the time spent there, no new day.
+		Away(s, 600);
+		Assert.InRange(TimeCompare.timeDiff, 599f, 605f);
+		Assert.False(TimeCompare.newDay);
+		File.Delete(path);
+	}
+
+	[Fact]
+	public void FirstStartSeedsTheSaveAndBeginsTheTutorial()
+	{
+		string path = NewPath();
+		Session s = Start(path);
+		Assert.True(TutoManager.isTutoEnable);
+		Assert.True(TutoManager.tuto.intro.activeInHierarchy);
+		string shown = s.Do("show Loader");
+		Assert.Contains("coins: label \"200\"", shown);
+		Assert.Contains("diamonds: label \"5\"", shown);
+		Assert.Contains("level: label \"1\"", shown);
+		s.Do("quit");
+		Assert.Contains("Tuto\ti\t1", File.ReadAllLines(path));
+		Assert.Contains("Coins\ti\t200", File.ReadAllLines(path));
+		File.Delete(path);
+	}
+
+	[Fact]
+	public void SecondStartKeepsBalancesAndProgress()
+	{
+		string path = NewPath();
+		Session s = Start(path);
+		s.Do("call TutoManager.TutorialEnd");
+		s.Do("click chooseSkin");
+		s.Do("wait 1.1");
+		s.Do("quit");
+		s = Start(path);
+		File.Delete(path);
+		Assert.False(TutoManager.isTutoEnable);
+		Assert.False(TutoManager.tuto.intro.activeInHierarchy);
+		Assert.Contains("coins: label \"250\"", s.Do("show Loader"));
+		Assert.Equal(1, PlayerPrefs.GetInt("Bonus"));
+	}
+
+	[Fact]
+	public void UnknownNamesAreToldInOneLineAndTheHostGoesOn()
+	{
+		Session s = Start();
+		string[] bad = { "click Nowhere", "send Nowhere OnClick", "move Nowhere 1 2", "call Nothing.Init", "call Wheel.Fly" };
+		string[] told = { "no object named Nowhere", "no object named Nowhere", "no object named Nowhere", "no type Nothing", "no method Wheel.Fly" };
+		for (int i = 0; i < bad.Length; i++)
+			Assert.Equal(told[i], s.Do(bad[i]).TrimEnd());
+		Assert.Contains("Coins = 200", s.Do("prefs Coins"));
+		Assert.Contains("called Wheel.Init", s.Do("call Wheel.Init"));
+	}
+
+	[Fact]
+	public void DailyBonusPaysOnceANewDay()
+	{
+		string path = NewPath();
+		Session s = Start(path);
+		s.Do("call TutoManager.TutorialEnd");
+		s.Do("click chooseSkin");
+		s.Do("wait 1.1");
+		// Day 2 pays 75 coins and shows day 3's 3 diamonds.
+		s = Restart(s, path, 60, true);
+		s.Do("wait 1.1");
+		string shown = s.Do("show BonusManager");
+		Assert.Contains("bonus: label \"+75\"", shown);
+		Assert.Contains("bonusTommorow: label \"+3\"", shown);
+		Assert.Contains("diamondsTommorow: sprite Diamond", shown);
+		Assert.Equal(325, PlayerPrefs.GetInt("Coins"));
+		// The same day pays nothing.
+		s = Restart(s, path, 60, false);
+		s.Do("wait 1.1");
+		Assert.DoesNotContain("bonusMenu", s.Do("show BonusManager"));
+		Assert.Equal(325, PlayerPrefs.GetInt("Coins"));
+		s = Restart(s, path, 60, true);
+		s.Do("wait 1.1");
+		Assert.Equal(8, PlayerPrefs.GetInt("Diamonds"));
+		Assert.Contains("bonusTommorow: label \"+100\"", s.Do("show BonusManager"));
+		File.Delete(path);
+	}
+
+	[Fact]
+	public void BackAfterThreeDaysPastTheLastBonusPaysTheLastButOneOnce()
+	{
+		string path = NewPath();
+		Session s = Start(path);
+		s.Do("call TutoManager.TutorialEnd");
+		PlayerPrefs.SetInt("Bonus", 9);
+		s = Restart(s, path, 4 * 86400, true);
+		s.Do("wait 1.5");
+		File.Delete(path);
+		Assert.Equal(400, PlayerPrefs.GetInt("Coins"));
+		Assert.Equal(7, PlayerPrefs.GetInt("Bonus"));
+	}
+
+	static T Find<T>() where T : Component
+	{
+		return EngineHost.Objects.Select(g => g.GetComponent<T>()).First(c => c != null);
+	}
+
+	static readonly string[] segments = { "Gems", "Gems pack", "Coins", "Coins pack", "Potion Energy", "Sticker", "Replay", "Stop" };
+
+	// Spins with a seed; returns the segment nearest the pointer once the wheel stopped.
+	static string Spin(Session s, int seed)
+	{
+		UnityEngine.Random.InitState(seed);
+		s.Do("call Wheel.Spin");
+		s.Do("wait 3.1");
+		Vector3 pointer = Find<TriggerWheel>().transform.position;
+		return EngineHost.Objects.Where(g => segments.Contains(g.name)).OrderBy(g => (g.transform.position - pointer).magnitude).First().name;
+	}
+
+	[Fact]
+	public void WheelPaysTheSegmentUnderThePointerAndStartsADayTimer()
+	{
+		Session s = Start();
+		s.Do("call TutoManager.TutorialEnd");
+		string under = Spin(s, 18);
+		Assert.Equal("Gems pack", under);
+		Assert.Equal(under, Wheel.rewardName);
+		Assert.Equal(10, PlayerPrefs.GetInt("Diamonds"));
+		Assert.Equal(1, PlayerPrefs.GetInt("wheelOfFortune"));
+		Assert.Equal(1, PlayerPrefs.GetInt("WheelCount"));
+		s.Do("wait 2");
+		Assert.Contains("wheelTimer: label \"23:59:57\"", s.Do("show wheelTimer"));
+	}
+
+	[Fact]
+	public void WheelReplayKeepsItFreeAndTheTimerRunsWhileAway()
+	{
+		string path = NewPath();
+		Session s = Start(path);
+		s.Do("call TutoManager.TutorialEnd");
+		Assert.Equal("Replay", Spin(s, 11));
+		Assert.Equal(0, PlayerPrefs.GetInt("WheelCount"));
+		Assert.True(Wheel.wheelSpin.priceMenu.activeSelf);
+		Assert.Equal("Stop", Spin(s, 18));
+		Assert.Equal(5, PlayerPrefs.GetInt("Diamonds"));
+		Assert.Equal(200, PlayerPrefs.GetInt("Coins"));
+		Assert.Equal(2, PlayerPrefs.GetInt("wheelOfFortune"));
+		// An hour away is taken off the day; at its end the wheel is free again.
+		s = Restart(s, path, 3600, false);
+		s.Do("wait 0.1");
+		Assert.Contains("wheelTimer: label \"22:59:5", s.Do("show wheelTimer"));
+		s = Restart(s, path, 86400, false);
+		s.Do("wait 0.1");
+		File.Delete(path);
+		Assert.Equal(0, PlayerPrefs.GetInt("WheelCount"));
+		Assert.True(Wheel.wheelSpin.priceMenu.activeSelf);
+	}
+
+	[Fact]
+	public void ChallengePaysOnceItsGameReachedTheTargetThenAnotherStarts()
+	{
+		Session s = Start();
+		s.Do("call TutoManager.TutorialEnd");
+		string shown = s.Do("show ChallengeManager");
+		Assert.Contains("ChallengeManager/Memory: sprite Memory", shown);
+		Assert.Contains("challengeReward: label \"+5\"", shown);
+		Assert.Contains("challengeScore: label \"10\"", shown);
+		Assert.Contains("challengeTimer: label \"09:59:59\"", shown);
+		s.Do("call ChallengeManager.GetReward");
+		Assert.Equal(5, PlayerPrefs.GetInt("Diamonds"));
+		s.Do("call Loader.GameMemory");
+		for (int i = 0; i < 10; i++) s.Do("call LoaderGame.Score");
+		s.Do("call LoaderGame.Quit");
+		s.Do("call ChallengeManager.GetReward");
+		s.Do("call ChallengeManager.GetReward");
+		s.Do("wait 1");
+		Assert.Equal(10, PlayerPrefs.GetInt("Diamonds"));
+		Assert.Equal(1, PlayerPrefs.GetInt("challenger"));
+		Assert.Contains("challengeTimer: label \"02:59:59\"", s.Do("show ChallengeManager"));
+		// Three hours later another game's challenge opens.
+		Away(s, 10800);
+		s.Do("wait 1");
+		int next = PlayerPrefs.GetInt("Challenge_Index");
+		ChallengeManager c = Find<ChallengeManager>();
+		Assert.NotEqual(0, next);
+		Assert.Equal(0, PlayerPrefs.GetInt("Challenge_Done"));
+		Assert.Equal(new[] { c.icone[next] }, c.icone.Where(g => g.activeSelf));
+		shown = s.Do("show ChallengeManager");
+		Assert.Contains("challengeScore: label \"" + c.scoreToReach[next] + "\"", shown);
+		Assert.Contains("challengeTimer: label \"09:59:59\"", shown);
+	}
+
+	[Fact]
+	public void TravelIsFreeThenCostsDiamondsUntilItsTimerEnds()
+	{
+		Session s = Start();
+		s.Do("call TutoManager.TutorialEnd");
+		int[] diamondsAfter = { 5, 4, 2 };
+		for (int trip = 0; trip < 3; trip++)
+		{
+			s.Do("call TravelManager.Init");
+			Assert.Contains("travelPrice: label \"" + (trip == 0 ? "Free" : "" + trip) + "\"", s.Do("show TravelManager"));
+			Assert.Contains("scene Visit_Player", s.Do("click travelButton") + s.Do("show Nothing"));
+			Assert.Equal(diamondsAfter[trip], PlayerPrefs.GetInt("Diamonds"));
+			s.Do("click Quit");
+		}
+		Assert.Equal(3, PlayerPrefs.GetInt("traveler"));
+		s.Do("call TravelManager.Init");
+		string shown = s.Do("show TravelManager");
+		Assert.Contains("travelPrice: label \"3\"", shown);
+		Assert.Contains("likeLabel: label \"0\"", shown);
+		Assert.True(Find<TravelManager>().noDiamonds.activeSelf);
+		// Five hours later the next trip is free again.
+		Away(s, 18000);
+		s.Do("wait 0.1");
+		s.Do("call TravelManager.Init");
+		Assert.Contains("travelPrice: label \"Free\"", s.Do("show TravelManager"));
+		Assert.False(Find<TravelManager>().noDiamonds.activeSelf);
+	}
+}
