@@ -117,7 +117,9 @@ public static partial class MainScene
 		lm.petAnimation = Kit.Add<Animation>("levelPetAnimation", lm.petParent);
 		// The level button of the top menu opens the level window on the current level.
 		UIButton open = CoSprite("levelOpen", m, "Level").gameObject.AddComponent<UIButton>();
-		Kit.OnClick(open, CoShow(open.gameObject, menu), "Activate");
+		MenuActivate show = Kit.Add<MenuActivate>(open.gameObject);
+		show.target = menu;
+		Kit.OnClick(open, show, "Activate");
 		Kit.OnClick(open, l, "LevelGraphics");
 		Kit.OnClick(open, lm, "LevelMenu");
 	}
@@ -184,7 +186,7 @@ public static partial class MainScene
 		t.notifsMenu = Kit.Go("notifsMenu", o, false);
 		CoButton("notifsYes", t.notifsMenu, t, "NotifsYes");
 		CoButton("notifsNo", t.notifsMenu, t, "NotifsNo");
-		t.intro = coIntro = Kit.Go("intro", o, false);
+		t.intro = coIntro = Kit.Go("IntroManager", o, false);
 		t.menus = new[] { coLoader.menus };
 		// The room buttons (wardrobe group): the tutorial hides them and leads from one to the next.
 		t.living = LivingButton;
@@ -433,13 +435,6 @@ public static partial class MainScene
 			}
 			Kit.Register("Level/" + n, p);
 		}
-	}
-
-	static MenuActivate CoShow(GameObject on, GameObject menu)
-	{
-		MenuActivate a = Kit.Add<MenuActivate>(on);
-		a.target = menu;
-		return a;
 	}
 
 	static UILabel CoLabel(string name, GameObject parent, string text)

@@ -1,24 +1,14 @@
 using System;
 using System.IO;
-using System.Reflection;
 using UnityEngine;
 using Xunit;
 
 // The _Main jobs of the core group: tutorial, bars and time away, bath, teeth, sleep, touch, level-ups.
 public class MainCoreTests
 {
-	// An app start: a Session restarts the engine but not the process, so the game's statics are set back to their first
-	// values (defaults, then each class's static initializers run again), as in a new process.
+	// An app start with the same random draws each run (the teeth's laser dirt, the pet's moods...).
 	static Session Start(string path = null)
 	{
-		foreach (Type t in typeof(Loader).Assembly.GetTypes())
-		{
-			if (t.ContainsGenericParameters) continue;
-			foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-				if (!f.IsLiteral && !f.IsInitOnly) f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
-			if (t.TypeInitializer != null) t.TypeInitializer.Invoke(null, null);
-		}
-		// The same draws each run (the teeth's laser dirt, the pet's moods...).
 		UnityEngine.Random.InitState(1);
 		return new Session(path);
 	}

@@ -2,8 +2,6 @@ using System;
 using System.Globalization;
 using System.IO;
 using System.Linq;
-using System.Reflection;
-using System.Reflection.Emit;
 using EasyMobile;
 using UnityEngine;
 using Xunit;
@@ -12,22 +10,8 @@ using Xunit;
 // notifications and badges, language.
 public class MainServicesTests
 {
-	// An app start: the game's statics go back to their first values, as in a new process (reflection's
-	// TypeInitializer.Invoke would not run an initializer twice, so a dynamic method calls it).
 	static Session Start(string path = null)
 	{
-		foreach (Type t in typeof(Loader).Assembly.GetTypes())
-		{
-			if (t.ContainsGenericParameters) continue;
-			foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-				if (!f.IsLiteral && !f.IsInitOnly) f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
-			if (t.TypeInitializer == null) continue;
-			DynamicMethod d = new DynamicMethod("init", null, null, t.Module, true);
-			ILGenerator il = d.GetILGenerator();
-			il.Emit(OpCodes.Call, t.TypeInitializer);
-			il.Emit(OpCodes.Ret);
-			d.Invoke(null, null);
-		}
 		return new Session(path);
 	}
 

@@ -1,26 +1,12 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using UnityEngine;
 using Xunit;
 
 // The start of _Main (first and second start, time away, unknown names) and its daily bonus, wheel, challenge and travel.
 public class MainStartTests
 {
-	// An app start: the game's statics go back to their first values, as in a new process.
-	static Session Start(string path = null)
-	{
-		foreach (Type t in typeof(Loader).Assembly.GetTypes())
-		{
-			if (t.ContainsGenericParameters) continue;
-			foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-				if (!f.IsLiteral && !f.IsInitOnly) f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
-			if (t.TypeInitializer != null) t.TypeInitializer.Invoke(null, null);
-		}
-		return new Session(path);
-	}
-
 	static string NewPath()
 	{
 		string path = Path.GetTempFileName();
@@ -36,7 +22,7 @@ public class MainStartTests
 		PlayerPrefs.SetString("sysString", DateTime.Now.AddSeconds(-away).ToBinary().ToString());
 		PlayerPrefs.SetInt("Today", newDay ? DateTime.Today.Day % 28 + 1 : DateTime.Today.Day);
 		PlayerPrefs.Save();
-		return Start(path);
+		return new Session(path);
 	}
 
 	// Time passes in the background.
@@ -51,7 +37,7 @@ public class MainStartTests
 	public void AnHourAwayOnAnotherDayLowersFoodAndMakesANewDay()
 	{
 		string path = NewPath();
-		Session s = Start(path);
+		Session s = new Session(path);
 		s.Do("call TutoManager.TutorialEnd");
 		s.Do("pause");
 		float food = PlayerPrefs.GetFloat("Character_BarFood");
@@ -74,7 +60,7 @@ public class MainStartTests
 	public void FirstStartSeedsTheSaveAndBeginsTheTutorial()
 	{
 		string path = NewPath();
-		Session s = Start(path);
+		Session s = new Session(path);
 		Assert.True(TutoManager.isTutoEnable);
 		Assert.True(TutoManager.tuto.intro.activeInHierarchy);
 		string shown = s.Do("show Loader");
@@ -91,12 +77,12 @@ public class MainStartTests
 	public void SecondStartKeepsBalancesAndProgress()
 	{
 		string path = NewPath();
-		Session s = Start(path);
+		Session s = new Session(path);
 		s.Do("call TutoManager.TutorialEnd");
 		s.Do("click chooseSkin");
 		s.Do("wait 1.1");
 		s.Do("quit");
-		s = Start(path);
+		s = new Session(path);
 		File.Delete(path);
 		Assert.False(TutoManager.isTutoEnable);
 		Assert.False(TutoManager.tuto.intro.activeInHierarchy);
@@ -107,7 +93,7 @@ public class MainStartTests
 	[Fact]
 	public void UnknownNamesAreToldInOneLineAndTheHostGoesOn()
 	{
-		Session s = Start();
+		Session s = new Session();
 		string[] bad = { "click Nowhere", "send Nowhere OnClick", "move Nowhere 1 2", "call Nothing.Init", "call Wheel.Fly" };
 		string[] told = { "no object named Nowhere", "no object named Nowhere", "no object named Nowhere", "no type Nothing", "no method Wheel.Fly" };
 		for (int i = 0; i < bad.Length; i++)
@@ -120,7 +106,7 @@ public class MainStartTests
 	public void DailyBonusPaysOnceANewDay()
 	{
 		string path = NewPath();
-		Session s = Start(path);
+		Session s = new Session(path);
 		s.Do("call TutoManager.TutorialEnd");
 		s.Do("click chooseSkin");
 		s.Do("wait 1.1");
@@ -148,8 +134,9 @@ public class MainStartTests
 	public void BackAfterThreeDaysPastTheLastBonusPaysTheLastButOneOnce()
 	{
 		string path = NewPath();
-		Session s = Start(path);
+		Session s = new Session(path);
 		s.Do("call TutoManager.TutorialEnd");
+		// Past the table's end and back after four days: day 8 again (200 coins), paid once, not by both branches.
 		PlayerPrefs.SetInt("Bonus", 9);
 		s = Restart(s, path, 4 * 86400, true);
 		s.Do("wait 1.5");
@@ -178,7 +165,7 @@ public class MainStartTests
 	[Fact]
 	public void WheelPaysTheSegmentUnderThePointerAndStartsADayTimer()
 	{
-		Session s = Start();
+		Session s = new Session();
 		s.Do("call TutoManager.TutorialEnd");
 		string under = Spin(s, 18);
 		Assert.Equal("Gems pack", under);
@@ -194,7 +181,7 @@ public class MainStartTests
 	public void WheelReplayKeepsItFreeAndTheTimerRunsWhileAway()
 	{
 		string path = NewPath();
-		Session s = Start(path);
+		Session s = new Session(path);
 		s.Do("call TutoManager.TutorialEnd");
 		Assert.Equal("Replay", Spin(s, 11));
 		Assert.Equal(0, PlayerPrefs.GetInt("WheelCount"));
@@ -217,7 +204,7 @@ public class MainStartTests
 	[Fact]
 	public void ChallengePaysOnceItsGameReachedTheTargetThenAnotherStarts()
 	{
-		Session s = Start();
+		Session s = new Session();
 		s.Do("call TutoManager.TutorialEnd");
 		string shown = s.Do("show ChallengeManager");
 		Assert.Contains("ChallengeManager/Memory: sprite Memory", shown);
@@ -251,7 +238,7 @@ public class MainStartTests
 	[Fact]
 	public void TravelIsFreeThenCostsDiamondsUntilItsTimerEnds()
 	{
-		Session s = Start();
+		Session s = new Session();
 		s.Do("call TutoManager.TutorialEnd");
 		int[] diamondsAfter = { 5, 4, 2 };
 		for (int trip = 0; trip < 3; trip++)

@@ -142,9 +142,10 @@ public class VisitSceneTests
 		Assert.Contains("Stickers_Won = " + PlayerPrefs.GetInt("Stickers_Won"), s.Do("prefs Stickers_Won"));
 	}
 
-	// Each trip costs a diamond more than the last: 0, 1, 2; then 3 is more than the 2 left.
+	// Each trip costs a diamond more than the last: 0, 1, 2; then 3 is more than the 2 left. After the 5 h timer the trip
+	// is free again (the price shown and the one taken were not reset together).
 	[Fact]
-	public void EachTripCostsMoreUntilTheDiamondsRunShort()
+	public void EachTripCostsMoreUntilTheDiamondsRunShortThenTheTimerMakesItFree()
 	{
 		Session s = Start();
 		for (int price = 0; price < 3; price++)
@@ -157,6 +158,15 @@ public class VisitSceneTests
 		s.Do("call TravelManager.Init");
 		Assert.Equal("3", Shown(s, "TravelManager/travelPrice"));
 		Assert.True(Obj("noDiamonds").activeSelf);
+		s.Do("pause");
+		PlayerPrefs.SetString("sysString", DateTime.Now.AddHours(-5).ToBinary().ToString());
+		s.Do("resume");
+		s.Do("wait 1");
+		s.Do("call TravelManager.Init");
+		Assert.Equal("Free", Shown(s, "TravelManager/travelPrice"));
+		Assert.False(Obj("noDiamonds").activeSelf);
+		s.Do("call TravelManager.Travel");
+		Assert.Contains("Diamonds = 2", s.Do("prefs Diamonds"));
 	}
 
 	// A costume with hair and a hat bends its own hair under the hat (VisitorDressingCostumes never set prefabBS).
@@ -171,7 +181,7 @@ public class VisitSceneTests
 			Transform hair = Obj("hairsParent").transform.Cast<Transform>().LastOrDefault();
 			if (hair != null && hair.name.StartsWith("Costumes") && Children("hatsParent").Contains(hair.name))
 			{
-				Assert.Equal(100f, hair.GetComponentInChildren<SkinnedMeshRenderer>().GetBlendShapeWeight(0));
+				Assert.Equal(100f, hair.gameObject.GetComponentsInChildren<SkinnedMeshRenderer>(true)[0].GetBlendShapeWeight(0));
 				return;
 			}
 		}
