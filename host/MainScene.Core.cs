@@ -31,8 +31,9 @@ public static partial class MainScene
 		foreach (string b in new[] { "decoLivingButton", "dressingButton", "marketButton", "missionsButton", "albumButton", "stickerButton", "marketSelect" })
 			CoSet(l, b, Kit.Add<UIButton>(b, m));
 		l.particleParent = Kit.Go("particleParent", o);
-		l.connectMenu = Kit.Go("connectMenu", o);
-		foreach (string g in new[] { "menuPromo", "disconnectMenu", "levelBonus", "tutoGame", "tutoAchievement", "levelUpBG", "roomBG", "kitchenBG", "bathroomBG" })
+		l.connectMenu = CoSprite("connectMenu", o, "connectMenu").gameObject;
+		l.disconnectMenu = CoSprite("disconnectMenu", o, "disconnectMenu", false).gameObject;
+		foreach (string g in new[] { "menuPromo", "levelBonus", "tutoGame", "tutoAchievement", "levelUpBG", "roomBG", "kitchenBG", "bathroomBG" })
 			CoSet(l, g, Kit.Go(g, o, false));
 		coLevelUpBG = l.levelUpBG;
 		l.livingBG = Kit.Go("livingBG", o);
@@ -41,7 +42,7 @@ public static partial class MainScene
 		o = id.gameObject;
 		id.idManagerGO = id;
 		foreach (string g in new[] { "policyMenu", "restoreMenu", "specialOfferVignette", "oneShotOfferMenu", "diamondsOneShotOfferMenu", "coinsOneShotOfferMenu", "coinsMenu", "stickersMenu", "noVideoMenu", "noVideoPurchaseMenu", "noVideoNoCoins", "IAPNoCoins1", "IAPNoCoins2", "IAPNoCoins3", "IAPNoCoins4", "IAPNoCoins5", "IAPStickersNoCoins1", "IAPStickersNoCoins2", "IAPStickersNoCoins3" })
-			CoSet(id, g, Kit.Go(g, o, false));
+			CoSet(id, g, CoSprite(g, o, g, false).gameObject);
 		id.IAPCoinsX2Menu = Kit.Go("IAPCoinsX2Menu", o);
 		id.connectGoogle = new[] { Kit.Go("connectGoogle", o) };
 		id.diamondAnimation = CoAnim(Kit.Go("diamondAnimation", o, false), "Gift");
@@ -100,7 +101,7 @@ public static partial class MainScene
 		GameObject gift = CoSprite("levelGift", o, "Cake", false).gameObject;
 		lm.giftAnimation = CoAnim(gift, "Cake");
 		Kit.OnClick(Kit.Add<UIButton>(gift), lm, "OpenGift");
-		lm.levelUpAnimation = CoAnim(Kit.Go("levelUp", o, false), "LevelUp");
+		lm.levelUpAnimation = CoAnim(CoSprite("levelUp", o, "LevelUp", false).gameObject, "LevelUp");
 		// The level window: one centred item per level, named by its number, each with its pet pose.
 		GameObject menu = lm.levelMenuGO = Kit.Go("levelMenu", o, false);
 		lm.levelButton = CoButton("levelButton", menu, l, "LevelGraphics");
@@ -174,10 +175,10 @@ public static partial class MainScene
 			CoSet(n, c, new[] { badge });
 			CoSet(n, c + "Label", new[] { CoLabel(c + "Label", badge, "") });
 		}
-		n.wheel = Kit.Go("wheelBadge", o, false);
-		n.travel = Kit.Go("travelBadge", o, false);
-		n.achievement = Kit.Go("achievementBadge", o, false);
-		n.casino = new[] { Kit.Go("casinoBadge", o, false) };
+		n.wheel = CoSprite("wheelBadge", o, "Badge", false).gameObject;
+		n.travel = CoSprite("travelBadge", o, "Badge", false).gameObject;
+		n.achievement = CoSprite("achievementBadge", o, "Badge", false).gameObject;
+		n.casino = new[] { CoSprite("casinoBadge", o, "Badge", false).gameObject };
 
 		TutoManager t = Kit.Add<TutoManager>();
 		o = t.gameObject;
@@ -231,12 +232,13 @@ public static partial class MainScene
 		c.reward = new[] { 5, 5, 5, 5, 10, 10, 10, 10 };
 		c.scoreToReach = new[] { 10, 20, 15, 30, 25, 50, 40, 75 };
 		c.challengeDone = Kit.Go("challengeDone", o);
-		c.challengeDoneLabel = CoLabel("challengeDoneLabel", c.challengeDone, "");
-		c.wait = Kit.Go("challengeWait", o, false);
+		c.wait = CoSprite("challengeWait", o, "Wait", false).gameObject;
 		c.rewardLabel = CoLabel("challengeReward", o, "");
 		c.scoreToReachLabel = CoLabel("challengeScore", o, "");
 		c.challengeTimer = CoLabel("challengeTimer", o, "");
-		c.rewardAnimation = CoAnim(Kit.Go("challengeRewardMenu", o, false), "Screen_Visibility");
+		// The reward popup shows the diamonds paid.
+		c.rewardAnimation = CoAnim(CoSprite("challengeRewardMenu", o, "Reward", false).gameObject, "Screen_Visibility");
+		c.challengeDoneLabel = CoLabel("challengeDoneLabel", c.rewardAnimation.gameObject, "");
 
 		// The wheel stands apart (x 1000); its 8 segments sit on a circle, 45 degrees apart, the first under the pointer.
 		Wheel w = Kit.Add<Wheel>();
@@ -253,15 +255,16 @@ public static partial class MainScene
 			w.rewardAnimation[i] = Kit.Add<Animation>("reward" + coWheel[i].Replace(" ", ""), o, false);
 		}
 		w.backMenu = Kit.Go("wheelBack", o);
-		w.priceMenu = Kit.Go("wheelPrice", o, false);
+		w.priceMenu = CoSprite("wheelPrice", o, "Price", false).gameObject;
 		w.timerMenu = Kit.Go("wheelTimerMenu", o, false);
-		w.freeSpin = Kit.Go("freeSpin", o, false);
+		w.freeSpin = CoSprite("freeSpin", o, "FreeSpin", false).gameObject;
 		w.wheelTimer = CoLabel("wheelTimer", w.timerMenu, "");
 
 		TravelManager tr = Kit.Add<TravelManager>();
 		o = tr.gameObject;
-		foreach (string g in new[] { "noDiamonds", "noInternet", "missionDoneMenu", "bonusQuitMenu" })
+		foreach (string g in new[] { "noInternet", "missionDoneMenu", "bonusQuitMenu" })
 			CoSet(tr, g, Kit.Go(g, o, false));
+		tr.noDiamonds = CoSprite("noDiamonds", o, "NoDiamonds", false).gameObject;
 		tr.travelPrice = CoLabel("travelPrice", o, "");
 		tr.likeLabel = CoLabel("likeLabel", o, "");
 		tr.travelTimer = CoLabel("travelTimer", o, "");
@@ -292,8 +295,8 @@ public static partial class MainScene
 		PhotoManager ph = Kit.Add<PhotoManager>();
 		ph.menu = new[] { coLoader.menus };
 		ph.photo = Kit.Add<UITexture>("photo", ph.gameObject);
-		ph.menuPhoto = Kit.Go("menuPhoto", ph.gameObject, false);
-		ph.reward = Kit.Go("photoReward", ph.gameObject);
+		ph.menuPhoto = CoSprite("menuPhoto", ph.gameObject, "menuPhoto", false).gameObject;
+		ph.reward = CoSprite("photoReward", ph.gameObject, "Diamond").gameObject;
 
 		// The bedroom lamp puts the pet to sleep and wakes it.
 		Lamp lamp = Kit.Add<Lamp>();
@@ -381,10 +384,12 @@ public static partial class MainScene
 		Kit.Add<BoxCollider>(tw.gameObject).size = new Vector3(2, 2, 2);
 		CoButton("introButton", coIntro, Kit.Add<IntroManager>(coIntro), "Open");
 
+		// The map (scaled by the zoom slider) with the paths that the bunnies walk.
 		CityManager city = Kit.Add<CityManager>();
-		city.path = new[] { Kit.Go("path1", city.gameObject), Kit.Go("path2", city.gameObject), Kit.Go("path3", city.gameObject) };
 		city.zoom = Kit.Add<UIProgressBar>("zoom", city.gameObject);
-		city.scale = Kit.Go("cityScale", city.gameObject).transform;
+		GameObject map = Kit.Go("cityScale", city.gameObject);
+		city.scale = map.transform;
+		city.path = new[] { Kit.Go("path1", map), Kit.Go("path2", map), Kit.Go("path3", map) };
 
 		LevelUpGrowDisplay grow = Kit.Add<LevelUpGrowDisplay>("LevelUpGrowDisplay", coLevelUpBG);
 		grow.growBar = Kit.Add<UIProgressBar>("growBar", grow.gameObject);
@@ -434,6 +439,13 @@ public static partial class MainScene
 				if (i < 5) b.bonusAnimation[i] = Kit.Add<Animation>(x.gameObject);
 			}
 			Kit.Register("Level/" + n, p);
+		}
+		// The city's bunnies, one look per folder.
+		for (int n = 1; n <= 8; n++)
+		{
+			GameObject b = Kit.Prefab("Bunny");
+			Kit.Add<UISprite>(b).spriteName = "Bunny" + n;
+			Kit.Register("City/" + n + "/Bunny", b);
 		}
 	}
 

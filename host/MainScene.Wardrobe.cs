@@ -32,7 +32,10 @@ public static partial class MainScene
 		c.customNoDiamond = Icon("customNoDiamond", s, "NoDiamond", false).gameObject;
 		// A gift item: its button asks for it (Purchase names the item) and offers the video.
 		c.customGift = Btn("customGift", s, c, "Purchase", "Gift", false);
-		Kit.OnClick(c.customGift.GetComponent<UIButton>(), Find<IDManager>(), "VideoRewardCustom");
+		IDManager id = Find<IDManager>();
+		Kit.OnClick(c.customGift.GetComponent<UIButton>(), id, "VideoRewardCustom");
+		// With no video, the no-video menu offers the gift item for coins.
+		Btn("noVideoPurchaseButton", id.noVideoPurchaseMenu, id, "NoVideoPurchase", "Buy");
 		c.levelBoostMenu = Kit.Go("levelBoostMenu", s, false);
 		c.levelBoostLabel = Kit.Add<UILabel>("levelBoostLabel", c.levelBoostMenu);
 		c.levelBoostAnimation = Kit.Add<Animation>(c.levelBoostMenu);
@@ -44,14 +47,14 @@ public static partial class MainScene
 		// Over the purchase button when the level is too low: tapping it opens the unlock menu (Purchase fills it).
 		c.levelRequiredButton = Btn("levelRequiredButton", s, c, "Purchase", "Level", false);
 		c.levelRequiredLabel = Kit.Add<UILabel>("levelRequiredLabel", c.levelRequiredButton);
-		GameObject u = Kit.Go("unlockMenu", c.levelRequiredButton);
+		GameObject u = Menu("unlockMenu", c.levelRequiredButton);
 		c.unlockMenuLevelRequiredLabel = Kit.Add<UILabel>("unlockMenuLevelRequiredLabel", u);
 		c.unlockMenuPriceLabel = Kit.Add<UILabel>("unlockMenuPriceLabel", u);
 		c.unlockNoDiamond = Icon("unlockNoDiamond", u, "NoDiamond", false).gameObject;
 		Btn("unlockButton", u, c, "Unlock", "Unlock");
 		// Over it when coins are short: the menu that pays what is missing in diamonds.
 		c.customNoCoin = Btn("customNoCoin", s, c, "Purchase", "NoCoin", false);
-		u = Kit.Go("noCoinsMenu", c.customNoCoin);
+		u = Menu("noCoinsMenu", c.customNoCoin);
 		c.unlockMenuNoCoinsLabel = Kit.Add<UILabel>("unlockMenuNoCoinsLabel", u);
 		c.unlockNoCoins = Icon("unlockNoCoins", u, "NoDiamond", false).gameObject;
 		Btn("noCoinsUnlockButton", u, c, "Unlock", "Unlock");
@@ -155,12 +158,17 @@ public static partial class MainScene
 
 	public static void WardrobePrefabs()
 	{
+		// Worn items that are objects: a sprite shows them on the pet; a hair has a mesh child whose blend shape 0
+		// fits it under a hat.
 		Mesh m = new Mesh() { blendShapeCount = 1 };
-		for (int i = 1; i < 25; i++)
-		{
-			if (i < 11) Hair("Character/Hairs/Hairs" + i, m);
-			if (i % 3 != 0) Hair("Character/Costumes/Hairs/Costumes" + i, m);
-		}
+		foreach (string p in new[] { "Hats/Hats", "Glasses/Glasses", "Ears/Ears", "Hairs/Hairs", "Costumes/Hats/Costumes", "Costumes/Glasses/Costumes", "Costumes/Extra/Costumes", "Costumes/Hairs/Costumes" })
+			for (int i = 1; i < 25; i++)
+			{
+				GameObject g = Kit.Prefab(p.Substring(p.LastIndexOf('/') + 1) + i);
+				Kit.Add<UISprite>(g).spriteName = p.Remove(p.LastIndexOf('/')).Replace("/", "") + i;
+				if (p.Contains("Hairs/")) Kit.Add<SkinnedMeshRenderer>("Mesh", g).sharedMesh = m;
+				Kit.Register("Character/" + p + i, g);
+			}
 		// Room items: a sprite so that the room shows what is placed.
 		int k = 0;
 		foreach (string r in new[] { "Living", "Kitchen", "Bathroom", "Room" })
@@ -171,14 +179,6 @@ public static partial class MainScene
 					Kit.Add<UISprite>(item).spriteName = r + p + i;
 					Kit.Register("Custom/" + r + "/" + p + "/" + item.name, item);
 				}
-	}
-
-	// A hair prefab: a mesh child whose blend shape 0 fits the hair under a hat.
-	static void Hair(string path, Mesh m)
-	{
-		GameObject p = Kit.Prefab(path.Substring(path.LastIndexOf('/') + 1));
-		Kit.Add<SkinnedMeshRenderer>("Mesh", p).sharedMesh = m;
-		Kit.Register(path, p);
 	}
 
 	// Item data of a piece. Item i: 1 coins 100, 2 coins 150, 3 diamonds 3, 4 gift, 5 coins 500, 6 coins 120 at level 3,
@@ -230,6 +230,15 @@ public static partial class MainScene
 		Kit.OnClick(b, target, method);
 		if (sprite != null) Kit.Add<UISprite>(b.gameObject).spriteName = sprite;
 		return b.gameObject;
+	}
+
+	// A menu that the button it sits on opens, once Purchase has filled it.
+	static GameObject Menu(string name, GameObject button)
+	{
+		MenuActivate a = Kit.Add<MenuActivate>(button);
+		a.target = Icon(name, button, name, false).gameObject;
+		Kit.OnClick(button.GetComponent<UIButton>(), a, "Activate");
+		return a.target;
 	}
 
 	static T Find<T>() where T : Component

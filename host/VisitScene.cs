@@ -37,7 +37,7 @@ public static class VisitScene
 		am.fatDress = Kit.Add<SkinnedMeshRenderer>("fatDress", pet);
 		Kit.Add<VisitorDirtManager>();
 		VisitorLamp lamp = Kit.Add<VisitorLamp>();
-		lamp.lamp = Kit.Go("lampLight", lamp.gameObject, false);
+		lamp.lamp = Sprite("lampLight", lamp.gameObject, "LampLight", false).gameObject;
 
 		VisitorVoiceManager v = Kit.Add<VisitorVoiceManager>();
 		v.voiceGO = v;
@@ -176,6 +176,8 @@ public static class VisitScene
 	{
 		UIButton b = Kit.Add<UIButton>(name, parent);
 		if (target != null) Kit.OnClick(b, target, method);
+		// A sprite of its name, so that show lists what the player can tap (the chest goes once opened).
+		Kit.Add<UISprite>(b.gameObject).spriteName = name;
 		return b;
 	}
 

@@ -81,7 +81,8 @@ public class MainCoreTests
 	[Fact]
 	public void BarsMoveEachSecondAndFallWhileAway()
 	{
-		Session s = Again(f => f.Do("wait 10"), () => Away(3600));
+		// SaveBar stores the bars every 10 s (the first start seeds food at 0.8).
+		Session s = Again(f => { f.Do("wait 10"); Assert.Equal(0.5f, PlayerPrefs.GetFloat("Character_BarFood"), 2); }, () => Away(3600));
 		// Saved after 10 s (food 0.5 falls 1/14400 a second), then an hour away: food -3600/14400, joy -3600/21600, energy -3600/28800.
 		Assert.Equal(0.5f - 10 / 14400f - 0.25f, BarManager.foodNow, 3);
 		Assert.Equal(0.75f - 10 / 21600f - 1 / 6f, BarManager.joyNow, 3);
@@ -143,6 +144,7 @@ public class MainCoreTests
 	{
 		Session s = Start();
 		s.Do("call TutoManager.TutorialEnd");
+		s.Do("click RoomButton");
 		s.Do("click Lamp");
 		Assert.Contains("lampLight", s.Do("show lamp"));
 		float e = BarManager.energyNow;
@@ -185,24 +187,7 @@ public class MainCoreTests
 	}
 
 	[Fact]
-	public void LevelUpPaysCoinsStickersAndShowsTheLevelWindow()
-	{
-		Session s = Again(null, () => PlayerPrefs.SetInt("BarLevel", 170));
-		s.Do("call AnimationManager.CaresseEnter");
-		s.Do("call AnimationManager.CaresseExit");
-		s.Do("wait 4");
-		Assert.Equal(2, PlayerPrefs.GetInt("Level"));
-		Assert.Equal(200 + 120, PlayerPrefs.GetInt("Coins"));
-		Assert.Equal(5, PlayerPrefs.GetInt("Stickers_Won"));
-		Assert.Contains("Loader/level: label \"2\"", s.Do("show Loader/level"));
-		s.Do("wait 2.5");
-		string shown = s.Do("show levelWindows");
-		Assert.Contains("levelNumber: label \"2\"", shown);
-		Assert.Contains("levelReward: label \"+120\"", shown);
-	}
-
-	[Fact]
-	public void EveryFifthLevelGrowsThePetAndItsGiftPaysOnce()
+	public void LevelUpsPayGrowThePetAndShowTheLevelWindowAndTheGiftPaysOnce()
 	{
 		Session s = Again(null, () =>
 		{
@@ -220,7 +205,7 @@ public class MainCoreTests
 		Assert.Equal(5, PlayerPrefs.GetInt("Level_Diamonds_Bonus"));
 		s.Do("click levelGift");
 		Assert.Equal(5 + 5, PlayerPrefs.GetInt("Diamonds"));
-		// A wash (50 points) raises level 6, which must not pay the gift again.
+		// A wash (5 coins, 50 points) raises level 6: 100 + 10 x 6 coins, 5 stickers more, no gift again.
 		Moves(s, "TriggerSponge", "0 0", "6 0", "0 0");
 		s.Do("send TriggerShower OnPress true");
 		Moves(s, "TriggerShower", "0 0");
@@ -228,6 +213,13 @@ public class MainCoreTests
 		s.Do("wait 4");
 		Assert.Equal(6, PlayerPrefs.GetInt("Level"));
 		Assert.Equal(0, PlayerPrefs.GetInt("Level_Diamonds_Bonus"));
+		Assert.Equal(200 + 150 + 5 + 160, PlayerPrefs.GetInt("Coins"));
+		Assert.Equal(10, PlayerPrefs.GetInt("Stickers_Won"));
+		Assert.Contains("Loader/level: label \"6\"", s.Do("show Loader/level"));
+		s.Do("wait 2.5");
+		string shown = s.Do("show levelWindows");
+		Assert.Contains("levelNumber: label \"6\"", shown);
+		Assert.Contains("levelReward: label \"+160\"", shown);
 	}
 
 	[Fact]

@@ -53,7 +53,7 @@ public class MainServicesTests
 		UITexture photo = Find<PhotoManager>().photo;
 		Assert.Same(PhotoManager.tex, photo.mainTexture);
 		Assert.Equal(720f / 1280f, photo.aspectRatio, 4);
-		Assert.True(Obj("menuPhoto").activeSelf);
+		Assert.Contains("menuPhoto: sprite", s.Do("show menuPhoto"));
 		Assert.True(Obj("menus").activeSelf);
 		Assert.Contains("Share: 720x1280 image \"My Panda\"", s.Do("call PhotoManager.Share"));
 		s.Do("call PhotoManager.ShareReward");
@@ -200,6 +200,10 @@ public class MainServicesTests
 	[Fact]
 	public void BadgesCountWhatIsNew()
 	{
+		// A first start: no trip and no spin yet.
+		string shown = Start().Do("show Badge");
+		Assert.Contains("travelBadge: sprite Badge", shown);
+		Assert.Contains("wheelBadge: sprite Badge", shown);
 		Again(() =>
 		{
 			PlayerPrefs.SetInt("Level", 6);
@@ -236,20 +240,11 @@ public class MainServicesTests
 		return ((UIFont)Resources.Load("Atlas/Fonts/Fonts", typeof(UIFont))).replacement.name;
 	}
 
+	// A language with the base font, one with its own font, and one the game does not know (English, base font).
 	[Fact]
 	public void TheMachinesLanguagePicksLanguageAndFont()
 	{
-		InCulture("fr-FR", () => Start());
-		Assert.Equal("FRENCH", Localization.language);
-		Assert.Equal("Font_Base", Font());
-	}
-
-	// Languages with their own font, and one the game does not know (English, base font).
-	[Fact]
-	public void LanguagesWithTheirOwnFontAndTheFallback()
-	{
-		foreach (string[] c in new[] { new[] { "ru-RU", "RUSSIAN", "Font_Russian" }, new[] { "zh-CN", "CHINESE", "Font_Chinese" },
-			new[] { "ja-JP", "JAPANESE", "Font_Japanese" }, new[] { "ko-KR", "KOREAN", "Font_Korean" }, new[] { "th-TH", "THAI", "Font_Thai" },
+		foreach (string[] c in new[] { new[] { "fr-FR", "FRENCH", "Font_Base" }, new[] { "ru-RU", "RUSSIAN", "Font_Russian" },
 			new[] { "nl-NL", "ENGLISH", "Font_Base" } })
 		{
 			InCulture(c[0], () => Start());

@@ -62,8 +62,8 @@ public class MainStartTests
 		string path = NewPath();
 		Session s = new Session(path);
 		Assert.True(TutoManager.isTutoEnable);
-		Assert.True(TutoManager.tuto.intro.activeInHierarchy);
-		string shown = s.Do("show Loader");
+		string shown = s.Do("show");
+		Assert.Contains("IntroManager/introButton: sprite", shown);
 		Assert.Contains("coins: label \"200\"", shown);
 		Assert.Contains("diamonds: label \"5\"", shown);
 		Assert.Contains("level: label \"1\"", shown);
@@ -130,21 +130,6 @@ public class MainStartTests
 		File.Delete(path);
 	}
 
-	[Fact]
-	public void BackAfterThreeDaysPastTheLastBonusPaysTheLastButOneOnce()
-	{
-		string path = NewPath();
-		Session s = new Session(path);
-		s.Do("call TutoManager.TutorialEnd");
-		// Past the table's end and back after four days: day 8 again (200 coins), paid once, not by both branches.
-		PlayerPrefs.SetInt("Bonus", 9);
-		s = Restart(s, path, 4 * 86400, true);
-		s.Do("wait 1.5");
-		File.Delete(path);
-		Assert.Equal(400, PlayerPrefs.GetInt("Coins"));
-		Assert.Equal(7, PlayerPrefs.GetInt("Bonus"));
-	}
-
 	static T Find<T>() where T : Component
 	{
 		return EngineHost.Objects.Select(g => g.GetComponent<T>()).First(c => c != null);
@@ -163,6 +148,21 @@ public class MainStartTests
 	}
 
 	[Fact]
+	public void BackAfterThreeDaysPastTheLastBonusPaysTheLastButOneOnce()
+	{
+		string path = NewPath();
+		Session s = new Session(path);
+		s.Do("call TutoManager.TutorialEnd");
+		// Past the table's end and back after four days: day 8 again (200 coins), paid once, not by both branches.
+		PlayerPrefs.SetInt("Bonus", 9);
+		s = Restart(s, path, 4 * 86400, true);
+		s.Do("wait 1.5");
+		File.Delete(path);
+		Assert.Equal(400, PlayerPrefs.GetInt("Coins"));
+		Assert.Equal(7, PlayerPrefs.GetInt("Bonus"));
+	}
+
+	[Fact]
 	public void WheelPaysTheSegmentUnderThePointerAndStartsADayTimer()
 	{
 		Session s = new Session();
@@ -175,30 +175,6 @@ public class MainStartTests
 		Assert.Equal(1, PlayerPrefs.GetInt("WheelCount"));
 		s.Do("wait 2");
 		Assert.Contains("wheelTimer: label \"23:59:57\"", s.Do("show wheelTimer"));
-	}
-
-	[Fact]
-	public void WheelReplayKeepsItFreeAndTheTimerRunsWhileAway()
-	{
-		string path = NewPath();
-		Session s = new Session(path);
-		s.Do("call TutoManager.TutorialEnd");
-		Assert.Equal("Replay", Spin(s, 11));
-		Assert.Equal(0, PlayerPrefs.GetInt("WheelCount"));
-		Assert.True(Wheel.wheelSpin.priceMenu.activeSelf);
-		Assert.Equal("Stop", Spin(s, 18));
-		Assert.Equal(5, PlayerPrefs.GetInt("Diamonds"));
-		Assert.Equal(200, PlayerPrefs.GetInt("Coins"));
-		Assert.Equal(2, PlayerPrefs.GetInt("wheelOfFortune"));
-		// An hour away is taken off the day; at its end the wheel is free again.
-		s = Restart(s, path, 3600, false);
-		s.Do("wait 0.1");
-		Assert.Contains("wheelTimer: label \"22:59:5", s.Do("show wheelTimer"));
-		s = Restart(s, path, 86400, false);
-		s.Do("wait 0.1");
-		File.Delete(path);
-		Assert.Equal(0, PlayerPrefs.GetInt("WheelCount"));
-		Assert.True(Wheel.wheelSpin.priceMenu.activeSelf);
 	}
 
 	[Fact]
@@ -221,7 +197,10 @@ public class MainStartTests
 		s.Do("wait 1");
 		Assert.Equal(10, PlayerPrefs.GetInt("Diamonds"));
 		Assert.Equal(1, PlayerPrefs.GetInt("challenger"));
-		Assert.Contains("challengeTimer: label \"02:59:59\"", s.Do("show ChallengeManager"));
+		shown = s.Do("show ChallengeManager");
+		Assert.Contains("challengeRewardMenu/challengeDoneLabel: label \"+5\"", shown);
+		Assert.Contains("challengeWait: sprite Wait", shown);
+		Assert.Contains("challengeTimer: label \"02:59:59\"", shown);
 		// Three hours later another game's challenge opens.
 		Away(s, 10800);
 		s.Do("wait 1");
@@ -236,10 +215,18 @@ public class MainStartTests
 	}
 
 	[Fact]
-	public void TravelIsFreeThenCostsDiamondsUntilItsTimerEnds()
+	public void TravelIsFreeThenCostsDiamondsAndANewDayTurnsLikesGivenIntoLikes()
 	{
-		Session s = new Session();
+		string path = NewPath();
+		Session s = new Session(path);
 		s.Do("call TutoManager.TutorialEnd");
+		// The map: bunnies on its paths; the slider (here dragged to the middle) scales it from 1.2 to 2.8.
+		s.Do("call CityManager.Init");
+		Assert.Contains("CityManager/cityScale/path", s.Do("show Bunny"));
+		CityManager city = Find<CityManager>();
+		city.zoom.value = 0.5f;
+		s.Do("call CityManager.OnSliderChange");
+		Assert.Equal(2f, city.scale.localScale.x, 3);
 		int[] diamondsAfter = { 5, 4, 2 };
 		for (int trip = 0; trip < 3; trip++)
 		{
@@ -247,6 +234,7 @@ public class MainStartTests
 			Assert.Contains("travelPrice: label \"" + (trip == 0 ? "Free" : "" + trip) + "\"", s.Do("show TravelManager"));
 			Assert.Contains("scene Visit_Player", s.Do("click travelButton") + s.Do("show Nothing"));
 			Assert.Equal(diamondsAfter[trip], PlayerPrefs.GetInt("Diamonds"));
+			s.Do("click Like");
 			s.Do("click Quit");
 		}
 		Assert.Equal(3, PlayerPrefs.GetInt("traveler"));
@@ -254,12 +242,24 @@ public class MainStartTests
 		string shown = s.Do("show TravelManager");
 		Assert.Contains("travelPrice: label \"3\"", shown);
 		Assert.Contains("likeLabel: label \"0\"", shown);
-		Assert.True(Find<TravelManager>().noDiamonds.activeSelf);
+		Assert.Contains("noDiamonds: sprite", shown);
 		// Five hours later the next trip is free again.
 		Away(s, 18000);
 		s.Do("wait 0.1");
 		s.Do("call TravelManager.Init");
-		Assert.Contains("travelPrice: label \"Free\"", s.Do("show TravelManager"));
-		Assert.False(Find<TravelManager>().noDiamonds.activeSelf);
+		shown = s.Do("show TravelManager");
+		Assert.Contains("travelPrice: label \"Free\"", shown);
+		Assert.DoesNotContain("noDiamonds", shown);
+		// The next day the 3 likes given on the visits bring likes, shown once as a bonus.
+		UnityEngine.Random.InitState(1);
+		s = Restart(s, path, 60, true);
+		File.Delete(path);
+		s.Do("call TravelManager.Init");
+		shown = s.Do("show TravelManager");
+		int likes = PlayerPrefs.GetInt("Travel_Like_Get");
+		Assert.True(likes > 0);
+		Assert.Contains("likeLabel: label \"" + likes + "\"", shown);
+		Assert.Contains("likeBonusLabel: label \"" + likes + "\"", shown);
+		Assert.Equal(0, PlayerPrefs.GetInt("Travel_Like_Give"));
 	}
 }

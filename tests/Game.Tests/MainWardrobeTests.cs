@@ -30,6 +30,9 @@ public class MainWardrobeTests
 		Session s = new Session();
 		s.Do("call Loader.DressingOpen");
 		s.Do("click HairsButton");
+		s.Do("click PreviousButton");
+		Assert.Contains("itemNameLabel: label \"Hairs10\"", s.Do("show itemMenu"));
+		s.Do("click NextButton");
 		string shown = s.Do("show menuStore");
 		Assert.Contains("itemNameLabel: label \"Hairs1\"", s.Do("show itemMenu"));
 		Assert.Contains("priceLabel: label \"100\"", shown);
@@ -87,15 +90,24 @@ public class MainWardrobeTests
 		s.Do("click HatsButton");
 		s.Do("click NextButton");
 		s.Do("click NextButton");
-		Assert.Contains("diamondIcon: sprite Diamond", s.Do("show menuStore"));
+		string shown = s.Do("show menuStore");
+		Assert.Contains("diamondIcon: sprite Diamond", shown);
+		Assert.Contains("itemNew: sprite New", shown);
 		s.Do("click purchaseButton");
 		Assert.Equal(2, PlayerPrefs.GetInt("Diamonds"));
 		Assert.Equal(3, PlayerPrefs.GetInt("Character_Custom_HatsInit"));
+		// Back in the category, the worn hat shows.
+		s.Do("click EyesButton");
+		s.Do("click HatsButton");
+		Assert.Contains("itemNameLabel: label \"Hats3\"", s.Do("show itemMenu"));
+		Assert.Contains("hatsParent/Hats3: sprite Hats3", s.Do("show Character"));
 		s.Do("click NextButton");
 		s.Do("click customGift");
 		Assert.Equal(0, PlayerPrefs.GetInt("Character_Custom_Hats4"));
-		Assert.Contains("noVideoPriceLabel: label \"100\"", s.Do("show noVideo"));
-		s.Do("call IDManager.NoVideoPurchase");
+		shown = s.Do("show noVideo");
+		Assert.Contains("noVideoMenu: sprite", shown);
+		Assert.DoesNotContain("noVideoNoCoins", shown);
+		s.Do("click noVideoPurchaseButton");
 		Assert.Equal(100, PlayerPrefs.GetInt("Coins"));
 		Assert.Equal(1, PlayerPrefs.GetInt("Character_Custom_Hats4"));
 		Assert.Equal(4, PlayerPrefs.GetInt("Character_Custom_HatsInit"));
@@ -112,7 +124,8 @@ public class MainWardrobeTests
 		s.Do("click HatsButton");
 		for (int i = 0; i < 4; i++) s.Do("click NextButton");
 		Assert.Contains("customNoCoin: sprite NoCoin", s.Do("show menuStore"));
-		s.Do("click purchaseButton");
+		Assert.DoesNotContain("noCoinsMenu", s.Do("show menuStore"));
+		s.Do("click customNoCoin");
 		Assert.Equal(200, PlayerPrefs.GetInt("Coins"));
 		// 300 coins short: 300 / 75 + 1 = 5 diamonds, and the coins left go too.
 		Assert.Contains("unlockMenuNoCoinsLabel: label \"5\"", s.Do("show noCoinsMenu"));

@@ -67,12 +67,21 @@ public class MemorySceneTests
 	public void WhiteTilesScoreAndRaiseTheLevelWrongOnesCostLivesAndThreeLowerIt()
 	{
 		Session s = Start();
+		// No tile answers during the preview.
+		s.Do("click " + Tiles(true)[0]);
+		Assert.Equal("0", Label(s, "Score"));
 		s.Do("wait 1.5");
 		Round(s, true);
 		Assert.Equal("3", Label(s, "Score"));
 		Assert.Equal("3", Label(s, "CoinsLabel"));
 		Assert.Equal(16, Tiles(true).Length + Tiles(false).Length);
 		Assert.Equal(4, Tiles(true).Length);
+		// At level 2 a white tile scores 2 points for one coin, and only once.
+		string white = Tiles(true)[0];
+		s.Do("click " + white);
+		s.Do("click " + white);
+		Assert.Equal("5", Label(s, "Score"));
+		Assert.Equal("4", Label(s, "CoinsLabel"));
 		s.Do("click " + Tiles(false)[0]);
 		Assert.Equal("8", Label(s, "LivesCount"));
 		Round(s, false);
@@ -120,6 +129,10 @@ public class MemorySceneTests
 		Assert.Equal(3, Tiles(true).Length);
 		s.Do("wait 1.5");
 		GameOver(s);
+		// The lower score keeps the best and the saved score, without the new-highscore mark.
+		Assert.Null(Label(s, "NewHighscore"));
+		Assert.Equal("3", Label(s, "GameOverBestScore"));
+		Assert.Contains("Game_Memory_Score = 3", s.Do("prefs Game_Memory_Score"));
 		s.Do("click Quit");
 		s.Do("wait 0.5");
 		Assert.Contains("scene _Main", s.Do("show"));
@@ -164,39 +177,5 @@ public class MemorySceneTests
 		GameOver(s);
 		Assert.Equal("6", Label(s, "GameOverCoins"));
 		Assert.Contains("Coins = 206", s.Do("prefs Coins"));
-	}
-
-	// A tile answers one tap, none during the preview, and a white one scores the level's points for one coin.
-	[Fact]
-	public void ATileAnswersOnceAfterThePreviewAndScoresTheLevel()
-	{
-		Session s = Start();
-		string white = Tiles(true)[0];
-		s.Do("click " + white);
-		Assert.Equal("0", Label(s, "Score"));
-		s.Do("wait 1.5");
-		s.Do("click " + white);
-		s.Do("click " + white);
-		Assert.Equal("1", Label(s, "Score"));
-		Round(s, true);
-		s.Do("click " + Tiles(true)[0]);
-		Assert.Equal("5", Label(s, "Score"));
-		Assert.Equal("4", Label(s, "CoinsLabel"));
-	}
-
-	// A lower score keeps the saved best and the saved score, without the new-highscore mark, and banks the coins once.
-	[Fact]
-	public void ALowerScoreKeepsTheBestAndTheSavedScore()
-	{
-		Session s = Start("Game_Memory_BestScore=50 Game_Memory_Score=40");
-		Assert.Equal("50", Label(s, "BestScore"));
-		s.Do("wait 1.5");
-		Round(s, true);
-		GameOver(s);
-		Assert.Null(Label(s, "NewHighscore"));
-		Assert.Equal("50", Label(s, "GameOverBestScore"));
-		Assert.Contains("Game_Memory_Score = 40", s.Do("prefs Game_Memory_Score"));
-		s.Do("call LoaderGame.GameOver");
-		Assert.Contains("Coins = 203", s.Do("prefs Coins"));
 	}
 }

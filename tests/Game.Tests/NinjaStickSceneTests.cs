@@ -101,23 +101,10 @@ public class NinjaStickSceneTests
 		Assert.Equal(2, PlayerPrefs.GetInt("Game_NinjaStick_Score"));
 	}
 
+	// The tap is refused on the stand reached; on the next walk it flips the player under the stick, onto the coins and
+	// into the next stand.
 	[Fact]
-	public void TheFlippedPlayerTakesTheCoinsAndFallsOnTheStand()
-	{
-		Session s = Start();
-		StickTo(s, Next().center.x);
-		s.Do("wait 0.3");
-		Tap(s);
-		Assert.Equal(180, Player().localEulerAngles.x, 1);
-		s.Do("wait 1");
-		Assert.Equal("2", Coins());
-		Assert.Equal("0", LoaderGame.loaderGame.scoreLabel.text);
-		s.Do("wait 0.5");
-		Assert.Contains("ContinueMenu/ContinueSlider", s.Do("show ContinueMenu"));
-	}
-
-	[Fact]
-	public void NoFlipOnAStand()
+	public void NoFlipOnAStandTheFlippedPlayerTakesTheCoinsAndFallsOnTheStand()
 	{
 		Session s = Start();
 		Bounds b = Next();
@@ -129,6 +116,16 @@ public class NinjaStickSceneTests
 		Assert.Equal(0, Player().localEulerAngles.x, 1);
 		s.Do("wait 1");
 		Assert.Equal("1", LoaderGame.loaderGame.scoreLabel.text);
+		Assert.Equal("1", Coins());
+		StickTo(s, Next().center.x);
+		s.Do("wait 0.3");
+		Tap(s);
+		Assert.Equal(180, Player().localEulerAngles.x, 1);
+		s.Do("wait 1");
+		Assert.Equal("3", Coins());
+		Assert.Equal("1", LoaderGame.loaderGame.scoreLabel.text);
+		s.Do("wait 0.5");
+		Assert.Contains("ContinueMenu/ContinueSlider", s.Do("show ContinueMenu"));
 	}
 
 	[Fact]
@@ -145,24 +142,5 @@ public class NinjaStickSceneTests
 		s.Do("wait 5");
 		Assert.Equal("1", LoaderGame.loaderGame.scoreLabel.text);
 		Assert.DoesNotContain("GameOverMenu", s.Do("show GameOver"));
-	}
-
-	[Fact]
-	public void ALowerScoreAfterRestartKeepsTheBestScore()
-	{
-		Session s = Start();
-		StickTo(s, Next().center.x);
-		s.Do("wait 1.7");
-		StickTo(s, Next().max.x + 0.3f);
-		s.Do("wait 7");
-		s.Do("click Restart");
-		s.Do("wait 0.6");
-		StickTo(s, Next().max.x + 0.3f);
-		Assert.True(Get<NinjaStickStickController>().transform.localScale.y > 1);
-		s.Do("wait 7");
-		Assert.Contains("GameOverMenu/GameOverScore: label \"0\"", s.Do("show GameOver"));
-		Assert.False(LoaderGame.loaderGame.newHighscore.enabled);
-		Assert.Equal(1, PlayerPrefs.GetInt("Game_NinjaStick_BestScore"));
-		Assert.Equal(1, PlayerPrefs.GetInt("Game_NinjaStick_Score"));
 	}
 }

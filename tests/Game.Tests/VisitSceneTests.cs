@@ -34,7 +34,7 @@ public class VisitSceneTests
 	// From _Main: the travel menu, the trip, the visit; returns what was printed.
 	static string Visit(Session s)
 	{
-		return s.Do("call TravelManager.Init") + s.Do("call TravelManager.Travel") + s.Do("call Loader.Visitor") + s.Do("wait 0.5");
+		return s.Do("call TravelManager.Init") + s.Do("click travelButton") + s.Do("wait 0.5");
 	}
 
 	// Visits (and goes home) until the visitor sleeps; the visitor is random, one in ten sleeps.
@@ -79,8 +79,9 @@ public class VisitSceneTests
 		s.Do("click Like");
 		Assert.Equal((like + 1).ToString(), Shown(s, "VisitorManager/like"));
 		Assert.Contains("Travel_Like_Give = 1", s.Do("prefs Travel_Like_Give"));
+		Assert.Equal("coffer", Shown(s, "VisitorManager/coffer"));
 		s.Do("click coffer");
-		Assert.False(Obj("coffer").activeSelf);
+		Assert.Null(Shown(s, "VisitorManager/coffer"));
 		string won = Shown(s, "VisitorManager/rewardLabel");
 		if (Shown(s, "VisitorManager/sticker") == "Sticker")
 		{
@@ -116,8 +117,8 @@ public class VisitSceneTests
 		Assert.False(Obj("Character").activeSelf);
 		s.Do("click RoomButton");
 		Assert.True(Obj("Character").activeSelf);
-		Assert.True(Obj("lampLight").activeSelf);
-		Assert.False(Obj("onomatopee").activeSelf);
+		Assert.Equal("LampLight", Shown(s, "VisitorLamp/lampLight"));
+		Assert.Null(Shown(s, "VisitorCharacterManager/onomatopee"));
 		s.Do("click LivingButton");
 		Assert.False(Obj("Character").activeSelf);
 		Assert.Equal("Zzz", Shown(s, "VisitorCharacterManager/onomatopee"));
@@ -140,33 +141,6 @@ public class VisitSceneTests
 		Assert.Contains("Character_IsPlaying = 0", s.Do("prefs Character_IsPlaying"));
 		Assert.Equal(PlayerPrefs.GetInt("Diamonds").ToString(), Loader.diamondDisplay[0].text);
 		Assert.Contains("Stickers_Won = " + PlayerPrefs.GetInt("Stickers_Won"), s.Do("prefs Stickers_Won"));
-	}
-
-	// Each trip costs a diamond more than the last: 0, 1, 2; then 3 is more than the 2 left. After the 5 h timer the trip
-	// is free again (the price shown and the one taken were not reset together).
-	[Fact]
-	public void EachTripCostsMoreUntilTheDiamondsRunShortThenTheTimerMakesItFree()
-	{
-		Session s = Start();
-		for (int price = 0; price < 3; price++)
-		{
-			Visit(s);
-			s.Do("click Quit");
-			s.Do("wait 0.5");
-		}
-		Assert.Contains("Diamonds = 2", s.Do("prefs Diamonds"));
-		s.Do("call TravelManager.Init");
-		Assert.Equal("3", Shown(s, "TravelManager/travelPrice"));
-		Assert.True(Obj("noDiamonds").activeSelf);
-		s.Do("pause");
-		PlayerPrefs.SetString("sysString", DateTime.Now.AddHours(-5).ToBinary().ToString());
-		s.Do("resume");
-		s.Do("wait 1");
-		s.Do("call TravelManager.Init");
-		Assert.Equal("Free", Shown(s, "TravelManager/travelPrice"));
-		Assert.False(Obj("noDiamonds").activeSelf);
-		s.Do("call TravelManager.Travel");
-		Assert.Contains("Diamonds = 2", s.Do("prefs Diamonds"));
 	}
 
 	// A costume with hair and a hat bends its own hair under the hat (VisitorDressingCostumes never set prefabBS).
