@@ -532,13 +532,14 @@ public static partial class MainScene
 	}
 }
 
-// Stand-in for NGUI's UIButtonActivate: a button's delegate that shows a menu.
+// Stand-in for NGUI's UIButtonActivate: a button's delegate that shows (or closes) a menu.
 public class MenuActivate : MonoBehaviour
 {
 	public GameObject target;
+	public bool state = true;
 
 	public void Activate()
 	{
-		NGUITools.SetActive(target, true);
+		NGUITools.SetActive(target, state);
 	}
 }

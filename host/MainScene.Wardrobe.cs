@@ -232,12 +232,16 @@ public static partial class MainScene
 		return b.gameObject;
 	}
 
-	// A menu that the button it sits on opens, once Purchase has filled it.
+	// A menu that the button it sits on opens, once Purchase has filled it, and its close button.
 	static GameObject Menu(string name, GameObject button)
 	{
 		MenuActivate a = Kit.Add<MenuActivate>(button);
 		a.target = Icon(name, button, name, false).gameObject;
 		Kit.OnClick(button.GetComponent<UIButton>(), a, "Activate");
+		MenuActivate close = Kit.Add<MenuActivate>(name + "Close", a.target);
+		close.target = a.target;
+		close.state = false;
+		Kit.OnClick(Kit.Add<UIButton>(close.gameObject), close, "Activate");
 		return a.target;
 	}
 
