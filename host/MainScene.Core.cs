@@ -128,12 +128,7 @@ public static partial class MainScene
 	public static void Managers()
 	{
 		AnimationManager am = Kit.Add<AnimationManager>();
-		am.animationManagerGO = am;
-		am.clip = Kit.Add<Animator>(Character);
-		// The placements (Intro, Living1..8, Kitchen1..8...) are made on first use.
-		am.placement = Kit.Add<Animation>(Character);
-		am.fat = Kit.Add<SkinnedMeshRenderer>("fat", Character);
-		am.fatDress = Kit.Add<SkinnedMeshRenderer>("fatDress", Character);
+		PetAnimation(am, Character);
 		// The touch spots of the pet (switched off while it grows, dresses or follows the tutorial).
 		string[] touch = { "Head", "Hip", "EarLeft", "EarRight", "FootLeft", "FootRight" };
 		float[] tx = { 0, 1.6f, -1, 1, -0.6f, 0.6f }, ty = { 2, 0, 3.2f, 3.2f, -1.6f, -1.6f };
@@ -146,11 +141,7 @@ public static partial class MainScene
 		am.foodContainer = CoBox("foodContainer", Character, 0, 5, 1, false);
 
 		VoiceManager v = Kit.Add<VoiceManager>();
-		v.voiceGO = v;
-		v.character = Kit.Add<AudioSource>(Character);
-		v.sleepClip = CoClips("Sleep", 5);
-		v.hungryClip = CoClips("Hungry", 5);
-		v.awakeClip = CoClips("Awake", 3);
+		PetVoice(v, Character);
 		foreach (string c in new[] { "eat", "body", "head", "full", "showerEnd", "ko", "dressing", "room" })
 			CoSet(v, c + "Clip", CoClips(char.ToUpper(c[0]) + c.Substring(1), 4));
 
@@ -507,6 +498,27 @@ public static partial class MainScene
 		b.size = new Vector3(size, size, size);
 		b.enabled = enabled;
 		return b;
+	}
+
+	// The animation manager's animator, placements and fat meshes on the pet: _Main's pet and the visitor (VisitScene).
+	internal static void PetAnimation(MonoBehaviour am, GameObject pet)
+	{
+		CoSet(am, "animationManagerGO", am);
+		CoSet(am, "clip", Kit.Add<Animator>(pet));
+		// The placements (Intro, Living1..8, Kitchen1..8...) are made on first use.
+		CoSet(am, "placement", Kit.Add<Animation>(pet));
+		CoSet(am, "fat", Kit.Add<SkinnedMeshRenderer>("fat", pet));
+		CoSet(am, "fatDress", Kit.Add<SkinnedMeshRenderer>("fatDress", pet));
+	}
+
+	// The voice manager's audio source on the pet and its sleep, hungry and awake clips: _Main's pet and the visitor.
+	internal static void PetVoice(MonoBehaviour v, GameObject pet)
+	{
+		CoSet(v, "voiceGO", v);
+		CoSet(v, "character", Kit.Add<AudioSource>(pet));
+		CoSet(v, "sleepClip", CoClips("Sleep", 5));
+		CoSet(v, "hungryClip", CoClips("Hungry", 5));
+		CoSet(v, "awakeClip", CoClips("Awake", 3));
 	}
 
 	static AudioClip[] CoClips(string name, int count)

@@ -63,12 +63,12 @@ public static partial class MainScene
 		foreach (string n in new[] { "Outfits", "Skins", "Eyes", "Hats", "Glasses", "Shoes", "Paintings", "Ears", "Collars", "Costumes", "Hairs" })
 			Btn(n + "Button", c.dressingButtons, c, n);
 		GameObject d = Kit.Go("decoButtons", o);
-		foreach (string r in new[] { "Living", "Kitchen", "Bathroom", "Room" })
+		foreach (string r in Rooms)
 		{
 			foreach (string p in Parts(r)) Btn(r + p + "Button", d, c, r + p);
 			// Going to a room: the other rooms are destroyed, this one is built, decorating it starts, the pet takes its place.
 			UIButton b = Kit.Add<UIButton>(r + "Button", o);
-			foreach (string x in new[] { "Living", "Kitchen", "Bathroom", "Room" })
+			foreach (string x in Rooms)
 				if (x != r) Kit.OnClick(b, c, "Destroy" + x);
 			Kit.OnClick(b, c, "Create" + r);
 			Kit.OnClick(b, c, r);
@@ -80,10 +80,12 @@ public static partial class MainScene
 		}
 	}
 
-	// Items per room piece (index 0 = none), in the order of Parts: the keys PlayerPrefsInit seeds.
-	static readonly int[] Lengths = { 6, 6, 6, 9, 7, 8, 6, 6, 7, 6, 8, 9, 7, 6, 6, 8, 6, 6, 8, 6 };
+	// The rooms, and the items per room piece (index 0 = none) in the order of Parts: the keys PlayerPrefsInit seeds.
+	// The visitor's rooms (VisitScene) have the same pieces and items.
+	internal static readonly string[] Rooms = { "Living", "Kitchen", "Bathroom", "Room" };
+	internal static readonly int[] Lengths = { 6, 6, 6, 9, 7, 8, 6, 6, 7, 6, 8, 9, 7, 6, 6, 8, 6, 6, 8, 6 };
 
-	static string[] Parts(string room)
+	internal static string[] Parts(string room)
 	{
 		switch (room)
 		{
@@ -103,12 +105,7 @@ public static partial class MainScene
 		ha.parent = Kit.Go("hatsParent", pet);
 		Data(ha, 11, 13, 20, 26);
 		DressingOutfits ou = Kit.Add<DressingOutfits>();
-		ou.itemGO = Kit.Go("dress", pet, false);
-		ou.dressTypeGO = Kit.Add<SkinnedMeshRenderer>(ou.itemGO);
-		ou.dressTypeGO.sharedMesh = new Mesh() { blendShapeCount = 6 };
-		ou.dress = new int[34];
-		for (int i = 3; i < 34; i += 3) ou.dress[i] = 2 + i % 4;
-		Data(ou, 34, 7, 10, 11, 15, 22, 28, 29, 30);
+		Data(ou, Outfits(ou, pet), 7, 10, 11, 15, 22, 28, 29, 30);
 		DressingGlasses gl = Kit.Add<DressingGlasses>();
 		gl.parent = Kit.Go("glassesParent", pet);
 		Data(gl, 12, 21, 27);
@@ -124,29 +121,14 @@ public static partial class MainScene
 		Data(co, 12, 23);
 		DressingCostumes cs = Kit.Add<DressingCostumes>();
 		cs.parentExtra = Kit.Go("extraParent", pet);
-		int n = 25;
-		cs.dress = new int[n];
-		cs.hats = new bool[n]; cs.glasses = new bool[n]; cs.shoes = new bool[n];
-		cs.extra = new bool[n]; cs.collars = new bool[n]; cs.hairs = new bool[n];
-		// Costume 1: dress, hat, hair, collar and extra; 2: dress, hair, glasses, shoes; 3: hat and shoes only...
-		for (int i = 1; i < n; i++)
-		{
-			cs.dress[i] = i % 3 == 0 ? 0 : 2 + i % 3;
-			cs.hats[i] = i % 2 == 1;
-			cs.hairs[i] = i % 3 != 0;
-			cs.glasses[i] = i % 4 == 2;
-			cs.shoes[i] = i % 2 == 0 || i % 3 == 0;
-			cs.collars[i] = i % 3 == 1;
-			cs.extra[i] = i % 5 == 1;
-		}
-		Data(cs, n, 1, 2, 3, 4, 5, 6, 8, 9);
+		Data(cs, Costumes(cs), 1, 2, 3, 4, 5, 6, 8, 9);
 		DressingHairs hr = Kit.Add<DressingHairs>();
 		hr.parent = Kit.Go("hairsParent", pet);
 		Data(hr, 11, 14);
 		for (int i = 1; i < 10; i++) Btn("Color" + i, custom.hairColorMenu, hr, "Color" + i, "Color" + i);
 		// Room pieces: items attach under the piece's own object.
 		int k = 0;
-		foreach (string r in new[] { "Living", "Kitchen", "Bathroom", "Room" })
+		foreach (string r in Rooms)
 			foreach (string p in Parts(r))
 			{
 				Component piece = Kit.Go(r + p).AddComponent(typeof(Custom).Assembly.GetType(r + p));
@@ -171,7 +153,7 @@ public static partial class MainScene
 			}
 		// Room items: a sprite so that the room shows what is placed.
 		int k = 0;
-		foreach (string r in new[] { "Living", "Kitchen", "Bathroom", "Room" })
+		foreach (string r in Rooms)
 			foreach (string p in Parts(r))
 				for (int i = 1, n = Lengths[k++]; i < n; i++)
 				{
@@ -195,7 +177,7 @@ public static partial class MainScene
 			int m = i - n + missions.Length;
 			coin[i] = m >= 0 ? 0 : i < 8 ? C[i] : 50 * i;
 			dia[i] = m >= 0 || i >= 8 ? 0 : D[i];
-			lvl[i] = m >= 0 || i < 6 || i == 7 ? 1 : i == 6 ? 3 : i - 4;
+			lvl[i] = ItemLevel(i, m >= 0);
 			unl[i] = lvl[i];
 			sur[i] = m >= 0 ? missions[m] : 0;
 			boost[i] = coin[i] > 0 ? 0.5f : 0f;
@@ -208,6 +190,54 @@ public static partial class MainScene
 		Set(c, "surprise", sur);
 		Set(c, "levelBoost", boost);
 		Set(c, "itemName", name);
+	}
+
+	// Level of item i: 1 for the first six, the eighth and the mission items, 3 for the seventh, then i - 4.
+	internal static int ItemLevel(int i, bool mission)
+	{
+		return mission || i < 6 || i == 7 ? 1 : i == 6 ? 3 : i - 4;
+	}
+
+	// The outfits' dress object on the pet, with its 6 shapes, and the shape of each outfit (every third one has one);
+	// _Main's pet and the visitor's. Returns the number of outfits.
+	internal static int Outfits(Component outfits, GameObject pet)
+	{
+		GameObject item = Kit.Go("dress", pet, false);
+		SkinnedMeshRenderer shape = Kit.Add<SkinnedMeshRenderer>(item);
+		shape.sharedMesh = new Mesh() { blendShapeCount = 6 };
+		int[] dress = new int[34];
+		for (int i = 3; i < 34; i += 3) dress[i] = 2 + i % 4;
+		CoSet(outfits, "itemGO", item);
+		CoSet(outfits, "dressTypeGO", shape);
+		CoSet(outfits, "dress", dress);
+		return dress.Length;
+	}
+
+	// The costume table, _Main's and the visitor's. Costume 1: dress, hat, hair, collar and extra; 2: dress, hair,
+	// glasses, shoes; 3: hat and shoes only... Returns the number of costumes.
+	internal static int Costumes(Component costumes)
+	{
+		int n = 25;
+		int[] dress = new int[n];
+		bool[] hats = new bool[n], glasses = new bool[n], shoes = new bool[n], extra = new bool[n], collars = new bool[n], hairs = new bool[n];
+		for (int i = 1; i < n; i++)
+		{
+			dress[i] = i % 3 == 0 ? 0 : 2 + i % 3;
+			hats[i] = i % 2 == 1;
+			hairs[i] = i % 3 != 0;
+			glasses[i] = i % 4 == 2;
+			shoes[i] = i % 2 == 0 || i % 3 == 0;
+			collars[i] = i % 3 == 1;
+			extra[i] = i % 5 == 1;
+		}
+		CoSet(costumes, "dress", dress);
+		CoSet(costumes, "hats", hats);
+		CoSet(costumes, "glasses", glasses);
+		CoSet(costumes, "shoes", shoes);
+		CoSet(costumes, "extra", extra);
+		CoSet(costumes, "collars", collars);
+		CoSet(costumes, "hairs", hairs);
+		return n;
 	}
 
 	static void Set(Component c, string field, object value)

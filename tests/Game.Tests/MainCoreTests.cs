@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -17,18 +16,12 @@ public class MainCoreTests
 	// is started again from the same file.
 	static Session Again(Action<Session> first, Action change)
 	{
-		string path = Path.GetTempFileName();
-		File.Delete(path);
-		Session s = Start(path);
-		s.Do("call TutoManager.TutorialEnd");
-		first?.Invoke(s);
-		s.Do("pause");
-		s.Do("quit");
-		change();
-		PlayerPrefs.Save();
-		s = Start(path);
-		File.Delete(path);
-		return s;
+		return Play.Again(s =>
+		{
+			s.Do("call TutoManager.TutorialEnd");
+			first?.Invoke(s);
+			s.Do("pause");
+		}, change, Start);
 	}
 
 	static void Away(double seconds)

@@ -1,10 +1,10 @@
 using System;
 using System.Globalization;
-using System.IO;
 using System.Linq;
 using EasyMobile;
 using UnityEngine;
 using Xunit;
+using static Play;
 
 // The _Main jobs of the services group: photo, achievements and leaderboards, options, rating and age gate,
 // notifications and badges, language.
@@ -19,35 +19,18 @@ public class MainServicesTests
 	// changed; a second start from the same file.
 	static Session Again(Action change)
 	{
-		string path = Path.GetTempFileName();
-		File.Delete(path);
-		Session s = Start(path);
-		s.Do("call TutoManager.TutorialEnd");
-		s.Do("send 1990 OnClick");
-		s.Do("click ageCheck");
-		s.Do("quit");
-		change?.Invoke();
-		PlayerPrefs.Save();
-		s = Start(path);
-		File.Delete(path);
-		return s;
-	}
-
-	static GameObject Obj(string name)
-	{
-		return EngineHost.Objects.First(g => g.name == name);
-	}
-
-	static T Find<T>() where T : Component
-	{
-		return EngineHost.Objects.Select(g => g.GetComponent<T>()).First(c => c != null);
+		return Play.Again(s =>
+		{
+			s.Do("call TutoManager.TutorialEnd");
+			s.Do("send 1990 OnClick");
+			s.Do("click ageCheck");
+		}, change, Start);
 	}
 
 	[Fact]
 	public void PhotoShowsThePreviewSharesAndPaysFiveDiamonds()
 	{
-		Session s = Start();
-		s.Do("call TutoManager.TutorialEnd");
+		Session s = Played();
 		int diamonds = PlayerPrefs.GetInt("Diamonds");
 		s.Do("call PhotoManager.Screehshot");
 		UITexture photo = Find<PhotoManager>().photo;
@@ -75,8 +58,7 @@ public class MainServicesTests
 	[Fact]
 	public void AchievementsAndLeaderboardAskToConnectAndShowNothing()
 	{
-		Session s = Start();
-		s.Do("call TutoManager.TutorialEnd");
+		Session s = Played();
 		foreach (string call in new[] { "call Trophy.Reussites", "call TravelManager.ShowLeaderBoars", "call IDManager.Connect" })
 		{
 			string o = s.Do(call);
@@ -106,8 +88,7 @@ public class MainServicesTests
 	public void OptionsMuteNotificationsAndAddresses()
 	{
 		AudioListener.pause = false;
-		Session s = Start();
-		s.Do("call TutoManager.TutorialEnd");
+		Session s = Played();
 		OptionManager op = Find<OptionManager>();
 		s.Do("call OptionManager.MuteSound");
 		Assert.True(AudioListener.pause);

@@ -1,30 +1,12 @@
-using System.IO;
 using System.Linq;
 using EasyMobile;
 using UnityEngine;
 using Xunit;
+using static Play;
 
 // _Main's feeding, market, shop, missions and album, played through the host's commands.
 public class MainShopTests
 {
-	// A started game with the tutorial skipped: level 1, 200 coins, 5 diamonds, one Fruit1, food bar at a half.
-	static Session Played()
-	{
-		Session s = new Session();
-		s.Do("call TutoManager.TutorialEnd");
-		return s;
-	}
-
-	static GameObject Shown(string name)
-	{
-		return EngineHost.Objects.FirstOrDefault(g => g.name == name && g.activeInHierarchy);
-	}
-
-	static T Get<T>() where T : Component
-	{
-		return EngineHost.Objects.Select(g => g.GetComponent<T>()).First(c => c != null);
-	}
-
 	[Fact]
 	public void FoodDroppedOnTheMouthIsEaten()
 	{
@@ -94,12 +76,7 @@ public class MainShopTests
 	[Fact]
 	public void TooFewCoinsCoverTheDearerFood()
 	{
-		string path = Path.GetTempFileName();
-		Session s = new Session(path);
-		s.Do("call TutoManager.TutorialEnd");
-		PlayerPrefs.SetInt("Coins", 15);
-		s.Do("quit");
-		s = new Session(path);
+		Session s = Again(f => { f.Do("call TutoManager.TutorialEnd"); PlayerPrefs.SetInt("Coins", 15); }, null);
 		s.Do("call Loader.MarketOpen");
 		Assert.NotNull(Shown("noCoin3"));
 		Assert.Null(Shown("noCoin2"));
@@ -107,7 +84,6 @@ public class MainShopTests
 		Assert.Equal(5, PlayerPrefs.GetInt("Coins"));
 		Assert.NotNull(Shown("noCoin2"));
 		Assert.Null(Shown("noCoin3"));
-		File.Delete(path);
 	}
 
 	[Fact]
@@ -139,16 +115,10 @@ public class MainShopTests
 	[Fact]
 	public void TheSpecialOfferOfAnEvenBonusDayCountsDown()
 	{
-		string path = Path.GetTempFileName();
-		Session s = new Session(path);
-		s.Do("call TutoManager.TutorialEnd");
-		PlayerPrefs.SetInt("Bonus", 2);
-		s.Do("quit");
-		s = new Session(path);
+		Session s = Again(f => { f.Do("call TutoManager.TutorialEnd"); PlayerPrefs.SetInt("Bonus", 2); }, null);
 		s.Do("wait 3");
 		Assert.Equal(1, PlayerPrefs.GetInt("Special_Offer"));
 		Assert.Contains("offerTimer: label \"29:58\"", s.Do("show offerTimer"));
-		File.Delete(path);
 	}
 
 	[Fact]
@@ -176,7 +146,7 @@ public class MainShopTests
 		s.Do("send Mouth OnDrop Fruit1");
 		Assert.Equal(1, PlayerPrefs.GetInt("Mission11"));
 		Assert.Contains("missionDoneNumber: label \"11\"", s.Do("show missionsDoneMenu"));
-		DressingOutfits outfits = Get<DressingOutfits>();
+		DressingOutfits outfits = Find<DressingOutfits>();
 		int item = System.Array.IndexOf(outfits.surprise, 11);
 		s.Do("click ShowReward");
 		Assert.Contains("itemNameLabel: label \"" + outfits.itemName[item] + "\"", s.Do("show itemNameLabel"));

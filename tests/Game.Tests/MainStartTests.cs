@@ -3,17 +3,11 @@ using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
+using static Play;
 
 // The start of _Main (first and second start, time away, unknown names) and its daily bonus, wheel, challenge and travel.
 public class MainStartTests
 {
-	static string NewPath()
-	{
-		string path = Path.GetTempFileName();
-		File.Delete(path);
-		return path;
-	}
-
 	// Goes to the background and quits; then the saved time is moved back and "Today" set, and the game starts again.
 	static Session Restart(Session s, string path, double away, bool newDay)
 	{
@@ -76,14 +70,12 @@ public class MainStartTests
 	[Fact]
 	public void SecondStartKeepsBalancesAndProgress()
 	{
-		string path = NewPath();
-		Session s = new Session(path);
-		s.Do("call TutoManager.TutorialEnd");
-		s.Do("click chooseSkin");
-		s.Do("wait 1.1");
-		s.Do("quit");
-		s = new Session(path);
-		File.Delete(path);
+		Session s = Again(f =>
+		{
+			f.Do("call TutoManager.TutorialEnd");
+			f.Do("click chooseSkin");
+			f.Do("wait 1.1");
+		}, null);
 		Assert.False(TutoManager.isTutoEnable);
 		Assert.False(TutoManager.tuto.intro.activeInHierarchy);
 		Assert.Contains("coins: label \"250\"", s.Do("show Loader"));
@@ -128,11 +120,6 @@ public class MainStartTests
 		Assert.Equal(8, PlayerPrefs.GetInt("Diamonds"));
 		Assert.Contains("bonusTommorow: label \"+100\"", s.Do("show BonusManager"));
 		File.Delete(path);
-	}
-
-	static T Find<T>() where T : Component
-	{
-		return EngineHost.Objects.Select(g => g.GetComponent<T>()).First(c => c != null);
 	}
 
 	static readonly string[] segments = { "Gems", "Gems pack", "Coins", "Coins pack", "Potion Energy", "Sticker", "Replay", "Stop" };

@@ -1,28 +1,10 @@
-using System.IO;
-using System.Linq;
 using UnityEngine;
 using Xunit;
+using static Play;
 
 // _Main's wardrobe, room decoration and rooms, played through the host's commands.
 public class MainWardrobeTests
 {
-	// A started game with the tutorial skipped: level 1, 200 coins, 5 diamonds, in the living room.
-	static Session Played()
-	{
-		Session s = new Session();
-		s.Do("call TutoManager.TutorialEnd");
-		return s;
-	}
-
-	static GameObject Shown(string name, string parent = null)
-	{
-		return EngineHost.Objects.FirstOrDefault(g => g.name == name && g.activeInHierarchy && (parent == null || g.transform.parent.name == parent));
-	}
-
-	static T Get<T>() where T : Component
-	{
-		return EngineHost.Objects.Select(g => g.GetComponent<T>()).First(c => c != null);
-	}
 
 	[Fact]
 	public void WardrobeBuysAndWearsHairColoursAndACostume()
@@ -66,20 +48,15 @@ public class MainWardrobeTests
 	[Fact]
 	public void CostumeWithHairAndHatIsWornAgainOnTheNextStart()
 	{
-		string path = Path.GetTempFileName();
-		try {
-			Session s = new Session(path);
-			s.Do("call Loader.DressingOpen");
-			s.Do("click CostumesButton");
-			s.Do("click purchaseButton");
-			s.Do("quit");
-			new Session(path);
-			GameObject hair = Shown("Costumes1", "hairsParent");
-			Assert.Equal(100f, hair.GetComponentInChildren<SkinnedMeshRenderer>().GetBlendShapeWeight(0));
-			Assert.NotNull(Shown("Costumes1", "extraParent"));
-		} finally {
-			File.Delete(path);
-		}
+		Again(f =>
+		{
+			f.Do("call Loader.DressingOpen");
+			f.Do("click CostumesButton");
+			f.Do("click purchaseButton");
+		}, null);
+		GameObject hair = Shown("Costumes1", "hairsParent");
+		Assert.Equal(100f, hair.GetComponentInChildren<SkinnedMeshRenderer>().GetBlendShapeWeight(0));
+		Assert.NotNull(Shown("Costumes1", "extraParent"));
 	}
 
 	[Fact]
@@ -184,7 +161,7 @@ public class MainWardrobeTests
 	public void RoomsSwapTheirPiecesAndThePetsPlace()
 	{
 		Session s = Played();
-		Animation placement = Get<AnimationManager>().placement;
+		Animation placement = Find<AnimationManager>().placement;
 		Assert.NotNull(Shown("Sky_1", "LivingSky"));
 		s.Do("click KitchenButton");
 		Assert.Null(Shown("Sky_1"));

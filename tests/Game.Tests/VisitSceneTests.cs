@@ -3,15 +3,11 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
+using static Play;
 
 // A visit to a random pet, entered from _Main after the tutorial as the player does (the travel menu, then the trip).
 public class VisitSceneTests
 {
-	static GameObject Obj(string name)
-	{
-		return EngineHost.Objects.First(g => g.name == name);
-	}
-
 	static string[] Children(string name)
 	{
 		return Obj(name).transform.Cast<Transform>().Select(t => t.name).ToArray();
@@ -25,8 +21,7 @@ public class VisitSceneTests
 
 	static Session Start()
 	{
-		Session s = new Session();
-		s.Do("call TutoManager.TutorialEnd");
+		Session s = Played();
 		s.Do("wait 0.5");
 		return s;
 	}
