@@ -52,6 +52,7 @@ public static class Play
 		PlayerPrefs.Save();
 		s = start(path);
 		File.Delete(path);
+		EngineHost.PrefsPath = null;	// later saves (a pause) stay in memory
 		return s;
 	}
 }
