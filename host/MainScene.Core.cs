@@ -377,7 +377,9 @@ public static partial class MainScene
 
 		// The map (scaled by the zoom slider) with the paths that the bunnies walk.
 		CityManager city = Kit.Add<CityManager>();
-		city.zoom = Kit.Add<UIProgressBar>("zoom", city.gameObject);
+		city.zoom = Kit.Add<UISlider>("zoom", city.gameObject);
+		city.zoom.value = 0f;
+		city.zoom.onChange.Add(new EventDelegate(city, "OnSliderChange"));
 		GameObject map = Kit.Go("cityScale", city.gameObject);
 		city.scale = map.transform;
 		city.path = new[] { Kit.Go("path1", map), Kit.Go("path2", map), Kit.Go("path3", map) };

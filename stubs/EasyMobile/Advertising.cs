@@ -1,4 +1,4 @@
-// Stand-in for EasyMobile's Advertising: no ad network here, so no ad is ever ready and none is shown; a banner only keeps a flag.
+// Stand-in for EasyMobile's Advertising: no ad network here, so no ad is ever ready and none is shown (banners neither).
 using System;
 using UnityEngine;
 
@@ -9,7 +9,7 @@ namespace EasyMobile {
 	public enum BannerAdSize { SmartBanner }
 
 	public class AdLocation {
-		public readonly string Name;
+		internal readonly string Name;
 
 		AdLocation(string name) { Name = name; }
 
@@ -24,8 +24,6 @@ namespace EasyMobile {
 		public static event Action<RewardedAdNetwork, AdLocation> RewardedAdCompleted;
 		public static event Action<RewardedAdNetwork, AdLocation> RewardedAdSkipped;
 #pragma warning restore 67
-
-		public static bool IsBannerShown { get; private set; }
 
 		public static bool IsRewardedAdReady(RewardedAdNetwork network, AdLocation location) { return false; }
 
@@ -44,9 +42,9 @@ namespace EasyMobile {
 			Debug.Log("Ad: no interstitial ad to show (" + location + ")");
 		}
 
-		public static void ShowBannerAd(BannerAdPosition position, BannerAdSize size) { IsBannerShown = true; }
+		public static void ShowBannerAd(BannerAdPosition position, BannerAdSize size) { }
 
-		public static void HideBannerAd() { IsBannerShown = false; }
+		public static void HideBannerAd() { }
 
 		// Test hook: only a test's own call may raise it (no start, setting or host command does).
 		public static void RaiseRewardedAdCompleted(RewardedAdNetwork network, AdLocation location) {

@@ -3,14 +3,11 @@ using UnityEngine;
 
 namespace EasyMobile {
 	public class RatingDialogContent {
-		public readonly string Title, Message, LowRatingMessage, RateNowButtonText, LaterButtonText, RefuseButtonText,
-			StoreRatingTitle, CancelButtonText, FeedbackButtonText;
+		internal readonly string Title, Message;
 
 		public RatingDialogContent(string title, string message, string lowRatingMessage, string rateNowButtonText,
 			string laterButtonText, string refuseButtonText, string storeRatingTitle, string cancelButtonText, string feedbackButtonText) {
-			Title = title; Message = message; LowRatingMessage = lowRatingMessage; RateNowButtonText = rateNowButtonText;
-			LaterButtonText = laterButtonText; RefuseButtonText = refuseButtonText; StoreRatingTitle = storeRatingTitle;
-			CancelButtonText = cancelButtonText; FeedbackButtonText = feedbackButtonText;
+			Title = title; Message = message;
 		}
 	}
 

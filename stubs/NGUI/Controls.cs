@@ -17,11 +17,26 @@ public class UIToggle : MonoBehaviour
 public class UIProgressBar : MonoBehaviour
 {
 	[SerializeField] float mValue = 1f;
+	// Run when the value changes (a scene wires them, e.g. to a zoom slider's handler).
+	public List<EventDelegate> onChange = new List<EventDelegate>();
 
 	public float value
 	{
 		get { return mValue; }
-		set { mValue = Mathf.Clamp(value, 0f, 1f); }
+		set
+		{
+			float v = Mathf.Clamp(value, 0f, 1f);
+			if (v == mValue)
+				return;
+			mValue = v;
+			EventDelegate.Execute(onChange);
+		}
+	}
+
+	// The player's drag along the bar (UICamera's OnDrag); the delta's x is in bar lengths.
+	void OnDrag(Vector2 delta)
+	{
+		value += delta.x;
 	}
 }
 
@@ -31,9 +46,9 @@ public class UISlider : UIProgressBar
 
 public class UIPlaySound : MonoBehaviour
 {
-	public AudioClip audioClip;
-	public float volume = 1f;
-	public float pitch = 1f;
+	internal AudioClip audioClip = null;
+	internal float volume = 1f;
+	internal float pitch = 1f;
 
 	public void Play()
 	{
@@ -51,9 +66,9 @@ public class UICenterOnChild : MonoBehaviour
 	public delegate void OnCenterCallback(GameObject centeredObject);
 
 	public OnCenterCallback onCenter;
-	public GameObject centeredObject { get; private set; }
+	internal GameObject centeredObject { get; private set; }
 
-	public void CenterOn(Transform target)
+	internal void CenterOn(Transform target)
 	{
 		centeredObject = target.gameObject;
 		if (onCenter != null) onCenter(centeredObject);

@@ -3,15 +3,15 @@ using UnityEngine;
 
 public class TweenAlpha : MonoBehaviour
 {
-	public float from = 1f;
-	public float to = 1f;
-	public float duration = 1f;
-	public float delay;
+	internal float from = 1f;
+	internal float to = 1f;
+	internal float duration = 1f;
+	internal float delay;
 	float mElapsed;
 	float mAlpha = 1f;
 
 	// The alpha of the UIWidget on this object (kept here when there is none).
-	public float value
+	internal float value
 	{
 		get { UIWidget w = GetComponent<UIWidget>(); return w != null ? w.alpha : mAlpha; }
 		set { UIWidget w = GetComponent<UIWidget>(); if (w != null) w.alpha = value; mAlpha = value; }

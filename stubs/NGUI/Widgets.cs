@@ -24,7 +24,6 @@ public class UILabel : UIWidget
 public class UISprite : UIWidget
 {
 	public string spriteName = "";
-	public UIAtlas atlas;
 	[SerializeField] float mFillAmount = 1f;
 
 	public float fillAmount

@@ -4,9 +4,9 @@ using System;
 using System.Collections.Generic;
 
 namespace UnityEngine {
-	// length in seconds: 1 unless the host sets it.
+	// length in seconds: 1.
 	public class AnimationClip : Object {
-		public float length = 1f;
+		internal float length = 1f;
 	}
 
 	// Time runs from where it stands at speed while playing; past the end (or below 0 when reversed) it stops and rewinds to 0.
@@ -15,8 +15,8 @@ namespace UnityEngine {
 		float speed_ = 1f, t0, anchor;
 		bool playing;
 
-		public string name { get; internal set; }
-		public float length { get { return clip.length; } }
+		internal string name { get; set; }
+		internal float length { get { return clip.length; } }
 		public float speed { get { return speed_; } set { t0 = time; anchor = Time.time; speed_ = value; } }
 		public float time { get { Advance(); return playing ? t0 + (Time.time - anchor) * speed_ : t0; } set { Advance(); t0 = value; anchor = Time.time; } }
 		internal bool isPlaying { get { Advance(); return playing; } }
@@ -32,7 +32,7 @@ namespace UnityEngine {
 
 	// States are made on first use of a name (with the default clip if it has that name, else a 1 s clip); AddClip is for the host.
 	public class Animation : Behaviour {
-		public AnimationClip clip;
+		internal AnimationClip clip;
 		List<AnimationState> states = new List<AnimationState>();
 
 		public AnimationState this[string name] {
@@ -61,8 +61,6 @@ namespace UnityEngine {
 			s.Play();
 			return true;
 		}
-
-		public void Stop() { foreach (AnimationState s in states) s.Stop(); }
 	}
 
 	// Parameters are kept; there is no state machine, so no state is ever current by name.
@@ -83,13 +81,13 @@ namespace UnityEngine {
 	}
 
 	public struct Keyframe {
-		public float time, value;
+		internal float time, value;
 		public Keyframe(float time, float value) { this.time = time; this.value = value; }
 	}
 
 	// Linear between keys (sorted by time), clamped to the first and last key; no keys gives 0.
 	public class AnimationCurve {
-		public Keyframe[] keys;
+		internal Keyframe[] keys;
 
 		public AnimationCurve(params Keyframe[] keys) {
 			this.keys = (Keyframe[])keys.Clone();

@@ -11,8 +11,7 @@ namespace UnityEngine {
 
 	public static class Debug {
 		public static void Log(object message) { EngineHost.Out.WriteLine(message == null ? "Null" : message.ToString()); }
-		public static void LogWarning(object message) { Log("Warning: " + message); }
-		public static void LogError(object message) { Log("Error: " + message); }
+		internal static void LogError(object message) { Log("Error: " + message); }
 	}
 
 	public enum SystemLanguage {

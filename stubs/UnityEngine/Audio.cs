@@ -13,7 +13,7 @@ namespace UnityEngine {
 	public class AudioSource : Behaviour {
 		public AudioClip clip;
 		public float pitch = 1f;
-		public bool loop;
+		internal bool loop = false;
 		bool playing;
 		float end, oneShotEnd;
 
@@ -26,7 +26,7 @@ namespace UnityEngine {
 			end = Time.time + Length(clip);
 		}
 
-		public void PlayOneShot(AudioClip clip, float volumeScale) {
+		internal void PlayOneShot(AudioClip clip, float volumeScale) {
 			if (clip != null && isActiveAndEnabled) oneShotEnd = System.Math.Max(oneShotEnd, Time.time + Length(clip));
 		}
 

@@ -8,7 +8,7 @@ using System.Reflection;
 namespace UnityEngine {
 	public static class EngineHost {
 		public static System.IO.TextWriter Out = Console.Out;
-		public static Func<string, Type, Object> AssetResolver;
+		internal static Func<string, Type, Object> AssetResolver;
 		public static string PrefsPath;
 		public static IEnumerable<GameObject> Objects { get { return Engine.objects.FindAll(g => !g.asset && !g.destroyed); } }
 

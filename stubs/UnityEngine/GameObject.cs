@@ -10,7 +10,6 @@ namespace UnityEngine {
 		internal bool activeSelf_ = true, asset, keep;
 		Transform transform_;
 
-		public GameObject() : this("New Game Object") { }
 		public GameObject(string name) : this(name, false) { }
 		internal GameObject(string name, bool asAsset) {
 			this.name = name;
@@ -20,7 +19,6 @@ namespace UnityEngine {
 		}
 
 		public Transform transform { get { return transform_; } }
-		public GameObject gameObject { get { return this; } }
 		public bool activeSelf { get { return activeSelf_; } internal set { activeSelf_ = value; } }
 		public bool activeInHierarchy { get { return !destroyed && !asset && activeSelf_ && (transform_.parent_ == null || transform_.parent_.gameObject.activeInHierarchy); } }
 		internal bool ActiveChain { get { return activeSelf_ && (transform_.parent_ == null || transform_.parent_.gameObject.ActiveChain); } }
@@ -47,7 +45,7 @@ namespace UnityEngine {
 		}
 
 		public T GetComponent<T>() { foreach (Component c in components) if (c is T) return (T)(object)c; return default(T); }
-		public Component GetComponent(Type type) { foreach (Component c in components) if (type.IsInstanceOfType(c)) return c; return null; }
+		internal Component GetComponent(Type type) { foreach (Component c in components) if (type.IsInstanceOfType(c)) return c; return null; }
 		public T[] GetComponents<T>() { var r = new List<T>(); foreach (Component c in components) if (c is T) r.Add((T)(object)c); return r.ToArray(); }
 		public T GetComponentInChildren<T>() { T[] a = GetComponentsInChildren<T>(false); return a.Length > 0 ? a[0] : default(T); }
 		public T[] GetComponentsInChildren<T>() { return GetComponentsInChildren<T>(false); }
@@ -60,11 +58,6 @@ namespace UnityEngine {
 			if (!all && !t.gameObject.ActiveChain) return;
 			foreach (Component c in t.gameObject.components) if (c is T) r.Add((T)(object)c);
 			foreach (Transform ch in t.children) Collect(ch, all, r);
-		}
-
-		public static GameObject Find(string name) {
-			foreach (GameObject g in Engine.objects) if (g.activeInHierarchy && g.name == name) return g;
-			return null;
 		}
 
 		public void SendMessage(string method) { SendMessage(method, null, SendMessageOptions.RequireReceiver); }

@@ -6,10 +6,10 @@ namespace UnityEngine {
 		public Vector3 center;
 		public Vector3 size;
 
-		public Bounds(Vector3 center, Vector3 size) { this.center = center; this.size = size; }
+		internal Bounds(Vector3 center, Vector3 size) { this.center = center; this.size = size; }
 		public Vector3 min { get { return center - size * 0.5f; } }
 		public Vector3 max { get { return center + size * 0.5f; } }
-		public bool Intersects(Bounds b) { return Overlap2D(b) && min.z <= b.max.z && max.z >= b.min.z; }
+		internal bool Intersects(Bounds b) { return Overlap2D(b) && min.z <= b.max.z && max.z >= b.min.z; }
 		internal bool Overlap2D(Bounds b) { return min.x <= b.max.x && max.x >= b.min.x && min.y <= b.max.y && max.y >= b.min.y; }
 
 		// World axis-aligned box of a local box (center, size) on t: scaled by lossyScale, rotated, moved to t's position.

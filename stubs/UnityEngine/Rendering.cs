@@ -19,7 +19,7 @@ namespace UnityEngine {
 	}
 
 	public struct Color32 {
-		public byte r, g, b, a;
+		internal byte r, g, b, a;
 
 		public Color32(byte r, byte g, byte b, byte a) { this.r = r; this.g = g; this.b = b; this.a = a; }
 		public static implicit operator Color(Color32 c) { return new Color(c.r / 255f, c.g / 255f, c.b / 255f, c.a / 255f); }
@@ -30,12 +30,12 @@ namespace UnityEngine {
 	}
 
 	public class Texture : Object {
-		public int width, height;
+		internal int width, height;
 	}
 
 	public class Texture2D : Texture {
-		public Texture2D() { }
-		public Texture2D(int width, int height) { this.width = width; this.height = height; }
+		internal Texture2D() { }
+		internal Texture2D(int width, int height) { this.width = width; this.height = height; }
 	}
 
 	// Textures by shader property name ("_MainTex", "_Skin", ...); a texture set to null reads back null.
@@ -84,10 +84,9 @@ namespace UnityEngine {
 		}
 	}
 
-	// Plays from Play until Stop.
+	// Nothing is emitted: Play and Stop keep no state.
 	public class ParticleSystem : Component {
-		public bool isPlaying { get; private set; }
-		public void Play() { isPlaying = true; }
-		public void Stop() { isPlaying = false; }
+		public void Play() { }
+		public void Stop() { }
 	}
 }

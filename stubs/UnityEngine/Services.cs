@@ -20,9 +20,8 @@ namespace UnityEngine.Purchasing {
 		public string isoCurrencyCode { get; private set; }
 		public decimal localizedPrice { get; private set; }
 
-		public ProductMetadata(string priceString, string currencyCode, decimal price) {
-			localizedPriceString = priceString; isoCurrencyCode = currencyCode; localizedPrice = price;
-		}
+		// The store sends none.
+		ProductMetadata() { }
 	}
 }
 

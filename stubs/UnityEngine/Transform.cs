@@ -7,11 +7,11 @@ namespace UnityEngine {
 		internal Transform parent_;
 		internal readonly List<Transform> children = new List<Transform>();
 		public Vector3 localPosition { get; set; }
-		public Quaternion localRotation { get; set; } = Quaternion.identity;
+		internal Quaternion localRotation { get; set; } = Quaternion.identity;
 		public Vector3 localScale { get; set; } = Vector3.one;
 
 		public Transform parent { get { return parent_; } set { SetParent(value, true); } }
-		public Transform root { get { return parent_ == null ? this : parent_.root; } }
+		internal Transform root { get { return parent_ == null ? this : parent_.root; } }
 		public int childCount { get { return children.Count; } }
 		public Transform GetChild(int index) { return children[index]; }
 		public IEnumerator GetEnumerator() { return children.ToArray().GetEnumerator(); }
@@ -49,11 +49,11 @@ namespace UnityEngine {
 		}
 
 		static float Div(float a, float b) { return b == 0 ? 0 : a / b; }
-		public Vector3 TransformPoint(Vector3 p) {
+		internal Vector3 TransformPoint(Vector3 p) {
 			p = localRotation * Vector3.Scale(p, localScale) + localPosition;
 			return parent_ == null ? p : parent_.TransformPoint(p);
 		}
-		public Vector3 InverseTransformPoint(Vector3 p) {
+		internal Vector3 InverseTransformPoint(Vector3 p) {
 			if (parent_ != null) p = parent_.InverseTransformPoint(p);
 			p = Quaternion.Inverse(localRotation) * (p - localPosition);
 			return new Vector3(Div(p.x, localScale.x), Div(p.y, localScale.y), Div(p.z, localScale.z));
@@ -85,6 +85,6 @@ namespace UnityEngine {
 			}
 		}
 		static float Norm(float a) { a %= 360; return (a < 0 ? a + 360 : a) + 0f; }
-		public Vector3 lossyScale { get { return parent_ == null ? localScale : Vector3.Scale(parent_.lossyScale, localScale); } }
+		internal Vector3 lossyScale { get { return parent_ == null ? localScale : Vector3.Scale(parent_.lossyScale, localScale); } }
 	}
 }

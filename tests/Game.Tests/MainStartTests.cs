@@ -211,8 +211,7 @@ public class MainStartTests
 		s.Do("call CityManager.Init");
 		Assert.Contains("CityManager/cityScale/path", s.Do("show Bunny"));
 		CityManager city = Find<CityManager>();
-		city.zoom.value = 0.5f;
-		s.Do("call CityManager.OnSliderChange");
+		s.Do("send zoom OnDrag 0.5,0");
 		Assert.Equal(2f, city.scale.localScale.x, 3);
 		int[] diamondsAfter = { 5, 4, 2 };
 		for (int trip = 0; trip < 3; trip++)
