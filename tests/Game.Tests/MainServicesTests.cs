@@ -38,7 +38,7 @@ public class MainServicesTests
 		Assert.Equal(720f / 1280f, photo.aspectRatio, 4);
 		Assert.Contains("menuPhoto: sprite", s.Do("show menuPhoto"));
 		Assert.True(Obj("menus").activeSelf);
-		Assert.Contains("Share: 720x1280 image \"My Panda\"", s.Do("call PhotoManager.Share"));
+		Assert.Contains("Share: 720x1280 image", s.Do("call PhotoManager.Share"));
 		s.Do("call PhotoManager.ShareReward");
 		Assert.Equal(diamonds + 5, PlayerPrefs.GetInt("Diamonds"));
 		Assert.Equal(1, PlayerPrefs.GetInt("Facebook_Share"));

@@ -103,7 +103,7 @@ public class MainShopTests
 		s.Do("call IDManager.VideoRewardDiamond");
 		Assert.NotNull(Shown("noVideoMenu"));
 		Assert.Equal(0, PlayerPrefs.GetInt("Diamonds"));
-		InAppPurchasing.RaisePurchaseCompleted("com.garvevel.bunny.diamonds1");
+		Paid("diamonds1");
 		s.Do("call IDManager.InitIapStickers");
 		Assert.Null(Shown("IAPStickersNoCoins1"));
 		s.Do("call IDManager.PurchaseStickers1");
@@ -128,9 +128,9 @@ public class MainShopTests
 		for (int i = 1; i <= 6; i++)
 			Assert.Contains("not completed", s.Do("call IDManager.PurchaseDiamonds" + i));
 		Assert.Equal(5, PlayerPrefs.GetInt("Diamonds"));
-		InAppPurchasing.RaisePurchaseCompleted("com.garvevel.bunny.diamonds2");
+		Paid("diamonds2");
 		Assert.Equal(115, PlayerPrefs.GetInt("Diamonds"));
-		InAppPurchasing.RaisePurchaseCompleted("com.garvevel.bunny.bigpack");
+		Paid("bigpack");
 		Assert.Equal(3, PlayerPrefs.GetInt("PotionEnergy"));
 		s.Do("click KitchenButton");
 		s.Do("click FoodNext");

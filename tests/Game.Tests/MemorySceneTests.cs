@@ -3,6 +3,7 @@ using System.Text.RegularExpressions;
 using EasyMobile;
 using UnityEngine;
 using Xunit;
+using static Play;
 
 // The memory game, entered from _Main as the player does; the white tiles are random, so taps aim at the tiles found.
 public class MemorySceneTests
@@ -168,7 +169,7 @@ public class MemorySceneTests
 		Assert.False(Shown("ContinueMenu"));
 		Assert.False(Shown("GameOverMenu"));
 		Assert.Equal("9", Label(s, "LivesCount"));
-		InAppPurchasing.RaisePurchaseCompleted("com.garvevel.bunny.coinsx2ingames");
+		Paid("coinsx2ingames");
 		Assert.Contains("Game_CoinX2 = 1", s.Do("prefs Game_CoinX2"));
 		Assert.False(Shown("IAPCoinsX2Menu"));
 		// Two misses of the round were made before the continue: the next one ends the round.

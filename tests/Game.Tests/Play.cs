@@ -55,4 +55,10 @@ public static class Play
 		EngineHost.PrefsPath = null;	// later saves (a pause) stay in memory
 		return s;
 	}
+
+	// The store completes the purchase of the product whose id ends with that name (a test's own call, never the host's).
+	public static void Paid(string product)
+	{
+		EasyMobile.InAppPurchasing.RaisePurchaseCompleted(EasyMobile.EM_Settings.InAppPurchasing.Products.Select(p => p.Name).Single(n => n.EndsWith("." + product)));
+	}
 }
