@@ -44,7 +44,7 @@ static class Commands
 			string done = Act(w, o);
 			if (done != null) {
 				o.WriteLine(done);
-				if (w[0] != "quit")
+				if (w[0] != "quit" && w[0] != "wait")
 					EngineHost.Frame();
 			}
 		} catch (Fail e) {
@@ -63,6 +63,8 @@ static class Commands
 		switch (w[0]) {
 		case "click":
 			GameObject button = Find(Need(w, 1), true);
+			if (button.GetComponent<UIButton>() == null && !Receives(button, "OnClick"))
+				throw new Fail(w[1] + " is no button");
 			foreach (UIButton b in button.GetComponents<UIButton>())
 				EventDelegate.Execute(b.onClick);
 			button.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
@@ -71,6 +73,8 @@ static class Commands
 			return Call(Need(w, 1), w.Length > 2 ? w[2] : null);
 		case "send":
 			GameObject to = Find(Need(w, 1), true);
+			if (!Receives(to, Need(w, 2)))
+				throw new Fail("no receiver of " + w[2] + " on " + w[1]);
 			if (w.Length > 3)
 				to.SendMessage(Need(w, 2), Arg(w[3], null), SendMessageOptions.DontRequireReceiver);
 			else
@@ -123,12 +127,26 @@ static class Commands
 			.FirstOrDefault(x => x.Name == tm[1] && x.GetParameters().Length == n);
 		if (m == null)
 			throw new Fail("no method " + name + (n == 0 ? "" : " with one argument"));
+		// The rewards of a purchase or a watched ad and the signed-in handler: only the store's and the ads' completions
+		// (Controller.OnTransactionComplete, HandleShowResult) and a sign-in reach them, never a button.
+		if ((type == typeof(IDManager) || type == typeof(LoaderGame)) && m.Name.StartsWith("Reward") || type == typeof(Controller) && m.Name == "LoginSucceeded")
+			throw new Fail(name + " is reached by the store, an ad or a sign-in only");
 		Component target = m.IsStatic ? null : EngineHost.Objects.Where(go => go.activeInHierarchy)
-			.SelectMany(go => go.GetComponents<Component>()).FirstOrDefault(type.IsInstanceOfType);
+			.SelectMany(go => go.GetComponents<Component>()).FirstOrDefault(c => type.IsInstanceOfType(c) && (!(c is Behaviour) || ((Behaviour)c).enabled));
 		if (target == null && !m.IsStatic)
 			throw new Fail("no active " + tm[0]);
 		object result = m.Invoke(target, n == 0 ? null : new[] { Arg(arg, m.GetParameters()[0].ParameterType) });
 		return "called " + name + (arg == null ? "" : " " + arg) + (m.ReturnType == typeof(void) ? "" : " = " + result);
+	}
+
+	// Whether a component of the object has a method of that name (any access), as SendMessage looks for one.
+	static bool Receives(GameObject go, string method)
+	{
+		foreach (Component c in go.GetComponents<Component>())
+			for (Type t = c.GetType(); t != null; t = t.BaseType)
+				if (t.GetMethods(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.DeclaredOnly).Any(x => x.Name == method))
+					return true;
+		return false;
 	}
 
 	// OBJ or NAME#K: the K-th active object of that name, in creation order.

@@ -127,6 +127,8 @@ public class MainShopTests
 		Session s = Played();
 		for (int i = 1; i <= 6; i++)
 			Assert.Contains("not completed", s.Do("call IDManager.PurchaseDiamonds" + i));
+		// No command reaches the store's rewards.
+		Assert.Contains("store, an ad or a sign-in only", s.Do("call IDManager.RewardDiamonds6"));
 		Assert.Equal(5, PlayerPrefs.GetInt("Diamonds"));
 		Paid("diamonds2");
 		Assert.Equal(115, PlayerPrefs.GetInt("Diamonds"));

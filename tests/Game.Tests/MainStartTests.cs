@@ -236,6 +236,9 @@ public class MainStartTests
 		shown = s.Do("show TravelManager");
 		Assert.Contains("travelPrice: label \"Free\"", shown);
 		Assert.DoesNotContain("noDiamonds", shown);
+		s.Do("click travelButton");
+		Assert.Equal(2, PlayerPrefs.GetInt("Diamonds"));
+		s.Do("click Quit");
 		// The next day the 3 likes given on the visits bring likes, shown once as a bonus.
 		UnityEngine.Random.InitState(1);
 		s = Restart(s, path, 60, true);

@@ -124,7 +124,7 @@ public class NinjaStickSceneTests
 		s.Do("wait 1");
 		Assert.Equal("3", Coins());
 		Assert.Equal("1", LoaderGame.loaderGame.scoreLabel.text);
-		s.Do("wait 0.5");
+		s.Do("wait 1");
 		Assert.Contains("ContinueMenu/ContinueSlider", s.Do("show ContinueMenu"));
 	}
 
