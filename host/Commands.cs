@@ -65,6 +65,9 @@ static class Commands
 			GameObject button = Find(Need(w, 1), true);
 			if (button.GetComponent<UIButton>() == null && !Receives(button, "OnClick"))
 				throw new Fail(w[1] + " is no button");
+			Cover over = EngineHost.Objects.Where(go => go.activeInHierarchy).Select(go => go.GetComponent<Cover>()).FirstOrDefault(c => c != null && c.covered.Contains(button));
+			if (over != null)
+				throw new Fail(w[1] + " is covered by " + over.name);
 			foreach (UIButton b in button.GetComponents<UIButton>())
 				EventDelegate.Execute(b.onClick);
 			button.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);

@@ -48,4 +48,10 @@ public static class Kit
 		EngineHost.MakeAsset(prefab);
 		EngineHost.RegisterAsset(path, prefab);
 	}
+
+	// Puts a Cover on an overlay: while it shows, it takes the taps of these buttons.
+	public static void Cover(GameObject overlay, params GameObject[] buttons)
+	{
+		overlay.AddComponent<Cover>().covered = buttons;
+	}
 }

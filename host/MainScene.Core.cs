@@ -43,6 +43,11 @@ public static partial class MainScene
 		id.idManagerGO = id;
 		foreach (string g in new[] { "policyMenu", "restoreMenu", "specialOfferVignette", "oneShotOfferMenu", "diamondsOneShotOfferMenu", "coinsOneShotOfferMenu", "coinsMenu", "stickersMenu", "noVideoMenu", "noVideoPurchaseMenu", "noVideoNoCoins", "IAPNoCoins1", "IAPNoCoins2", "IAPNoCoins3", "IAPNoCoins4", "IAPNoCoins5", "IAPStickersNoCoins1", "IAPStickersNoCoins2", "IAPStickersNoCoins3" })
 			CoSet(id, g, CoSprite(g, o, g, false).gameObject);
+		// The coin and sticker packs bought with diamonds, each under its IAP(Stickers)NoCoins overlay.
+		for (int i = 1; i <= 5; i++)
+			Kit.Cover(CoField<GameObject>(id, "IAPNoCoins" + i), CoButton("PurchaseCoins" + i, id.coinsMenu, id, "PurchaseCoins" + i).gameObject);
+		for (int i = 1; i <= 3; i++)
+			Kit.Cover(CoField<GameObject>(id, "IAPStickersNoCoins" + i), CoButton("PurchaseStickers" + i, id.stickersMenu, id, "PurchaseStickers" + i).gameObject);
 		id.IAPCoinsX2Menu = Kit.Go("IAPCoinsX2Menu", o);
 		id.connectGoogle = new[] { Kit.Go("connectGoogle", o) };
 		id.diamondAnimation = CoAnim(Kit.Go("diamondAnimation", o, false), "Gift");
@@ -262,7 +267,9 @@ public static partial class MainScene
 		tr.bonusMenu = CoAnim(Kit.Go("travelBonusMenu", o, false), "Screen_Visibility");
 		tr.likeBonusLabel = CoLabel("likeBonusLabel", tr.bonusMenu.gameObject, "");
 		// The trip: pays, then leaves for the visit.
-		Kit.OnClick(CoButton("travelButton", o, tr, "Travel"), coLoader, "Visitor");
+		UIButton travel = CoButton("travelButton", o, tr, "Travel");
+		Kit.OnClick(travel, coLoader, "Visitor");
+		Kit.Cover(tr.noDiamonds, travel.gameObject);
 	}
 
 	public static void Services()
@@ -530,6 +537,11 @@ public static partial class MainScene
 		return all;
 	}
 
+	static T CoField<T>(Component c, string field)
+	{
+		return (T)c.GetType().GetField(field).GetValue(c);
+	}
+
 	static void CoSet(Component c, string field, object value)
 	{
 		c.GetType().GetField(field, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).SetValue(c, value);
@@ -556,4 +568,10 @@ public class MenuActivate : MonoBehaviour
 	{
 		NGUITools.SetActive(target, state);
 	}
+}
+
+// Stand-in for an NGUI overlay's collider: while it shows, the taps on the buttons under it land on it.
+public class Cover : MonoBehaviour
+{
+	public GameObject[] covered;
 }

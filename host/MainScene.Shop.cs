@@ -146,7 +146,7 @@ public static partial class MainScene
 		a.changeStickersParent = Kit.Go("ChangeStickers", a.changeStickersMenu);
 		a.changePrice = ShopLabel("changePrice", a.changeStickersMenu, "50");
 		a.changeStickersNoCoins = ShopSprite("changeStickersNoCoins", a.changeStickersMenu, false);
-		ShopButton("ChangeBuy", a.changeStickersMenu, a, "ChangeStickers");
+		Kit.Cover(a.changeStickersNoCoins, ShopButton("ChangeBuy", a.changeStickersMenu, a, "ChangeStickers").gameObject);
 		ShopButton("ChangeNext", a.changeStickersMenu, a, "NextChangeStickers");
 		ShopButton("ChangePrevious", a.changeStickersMenu, a, "PreviousChangeStickers");
 		a.noChange = ShopLabel("noChange", go, "No sticker");
@@ -181,6 +181,9 @@ public static partial class MainScene
 		// Panels in Market's order: Fruit, Vegetable, Drink, Candy, Dessert, FastFood, Special, Potion.
 		m.market = new GameObject[8];
 		m.marketLevelRequiredGO = new[] { 0, 2, 4, 6, 8, 10, 12, 0 };
+		// noCoin2 shows when price2 (and so the dearer price3) is short, noCoin3 when only price3 is: over items 3..6 and 5..6.
+		var price2 = new System.Collections.Generic.List<GameObject>();
+		var price3 = new System.Collections.Generic.List<GameObject>();
 		for (int k = 0; k < 7; k++)
 		{
 			string kind = shopKinds[k];
@@ -193,15 +196,19 @@ public static partial class MainScene
 			{
 				UIButton b = ShopButton("Buy" + kind + i, panel, c, kind + i);
 				if (i < 3 && id != null) Kit.OnClick(b, id, "VideoRewardMarket");
+				if (i > 2) price2.Add(b.gameObject);
+				if (i > 4) price3.Add(b.gameObject);
 			}
 		}
+		Kit.Cover(m.noCoin2GO, price2.ToArray());
+		Kit.Cover(m.noCoin3GO, price3.ToArray());
 		GameObject potion = m.market[7] = Kit.Go("MarketPotion", go, false);
 		MarketPotion mp = Kit.Add<MarketPotion>(potion);
 		int[] prices = { 5, 5, 10, 20, 30 };
 		for (int i = 0; i < 5; i++)
 		{
 			typeof(MarketPotion).GetField("price" + (i + 1)).SetValue(mp, ShopLabel("price" + (i + 1), potion, "" + prices[i]));
-			ShopButton("Buy" + shopPotions[i], potion, mp, "Buy" + shopPotions[i]);
+			Kit.Cover((GameObject)typeof(Market).GetField("noDiamonds" + (i + 1) + "GO").GetValue(m), ShopButton("Buy" + shopPotions[i], potion, mp, "Buy" + shopPotions[i]).gameObject);
 		}
 		m.lockMenu = Kit.Go("lockMenu", go, false);
 		m.lockMenuLevelRequired = ShopLabel("lockMenuLevelRequired", m.lockMenu, "");

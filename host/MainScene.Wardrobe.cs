@@ -32,10 +32,11 @@ public static partial class MainScene
 		c.customNoDiamond = Icon("customNoDiamond", s, "NoDiamond", false).gameObject;
 		// A gift item: its button asks for it (Purchase names the item) and offers the video.
 		c.customGift = Btn("customGift", s, c, "Purchase", "Gift", false);
+		Kit.Cover(c.customNoDiamond, c.purchaseButton);
 		IDManager id = Find<IDManager>();
 		Kit.OnClick(c.customGift.GetComponent<UIButton>(), id, "VideoRewardCustom");
 		// With no video, the no-video menu offers the gift item for coins.
-		Btn("noVideoPurchaseButton", id.noVideoPurchaseMenu, id, "NoVideoPurchase", "Buy");
+		Kit.Cover(id.noVideoNoCoins, Btn("noVideoPurchaseButton", id.noVideoPurchaseMenu, id, "NoVideoPurchase", "Buy"));
 		c.levelBoostMenu = Kit.Go("levelBoostMenu", s, false);
 		c.levelBoostLabel = Kit.Add<UILabel>("levelBoostLabel", c.levelBoostMenu);
 		c.levelBoostAnimation = Kit.Add<Animation>(c.levelBoostMenu);
@@ -51,13 +52,14 @@ public static partial class MainScene
 		c.unlockMenuLevelRequiredLabel = Kit.Add<UILabel>("unlockMenuLevelRequiredLabel", u);
 		c.unlockMenuPriceLabel = Kit.Add<UILabel>("unlockMenuPriceLabel", u);
 		c.unlockNoDiamond = Icon("unlockNoDiamond", u, "NoDiamond", false).gameObject;
-		Btn("unlockButton", u, c, "Unlock", "Unlock");
+		Kit.Cover(c.unlockNoDiamond, Btn("unlockButton", u, c, "Unlock", "Unlock"));
 		// Over it when coins are short: the menu that pays what is missing in diamonds.
 		c.customNoCoin = Btn("customNoCoin", s, c, "Purchase", "NoCoin", false);
+		Kit.Cover(c.customNoCoin, c.purchaseButton);
 		u = Menu("noCoinsMenu", c.customNoCoin);
 		c.unlockMenuNoCoinsLabel = Kit.Add<UILabel>("unlockMenuNoCoinsLabel", u);
 		c.unlockNoCoins = Icon("unlockNoCoins", u, "NoDiamond", false).gameObject;
-		Btn("noCoinsUnlockButton", u, c, "Unlock", "Unlock");
+		Kit.Cover(c.unlockNoCoins, Btn("noCoinsUnlockButton", u, c, "Unlock", "Unlock"));
 		c.hairColorMenu = Kit.Go("hairColorMenu", o, false);
 		c.dressingButtons = Kit.Go("dressingButtons", o);
 		foreach (string n in new[] { "Outfits", "Skins", "Eyes", "Hats", "Glasses", "Shoes", "Paintings", "Ears", "Collars", "Costumes", "Hairs" })

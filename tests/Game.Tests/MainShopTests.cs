@@ -71,6 +71,7 @@ public class MainShopTests
 		Assert.Equal(0, PlayerPrefs.GetInt("Diamonds"));
 		Assert.Equal(1, PlayerPrefs.GetInt("PotionEnergy"));
 		Assert.NotNull(Shown("noDiamonds1"));
+		Assert.Contains("BuyPotionEnergy is covered by noDiamonds1", s.Do("click BuyPotionEnergy"));
 	}
 
 	[Fact]
@@ -84,6 +85,8 @@ public class MainShopTests
 		Assert.Equal(5, PlayerPrefs.GetInt("Coins"));
 		Assert.NotNull(Shown("noCoin2"));
 		Assert.Null(Shown("noCoin3"));
+		Assert.Contains("BuyFruit5 is covered by noCoin2", s.Do("click BuyFruit3") + s.Do("click BuyFruit5"));
+		Assert.Equal(5, PlayerPrefs.GetInt("Coins"));
 	}
 
 	[Fact]
@@ -97,6 +100,8 @@ public class MainShopTests
 		Assert.Equal(700, PlayerPrefs.GetInt("Coins"));
 		Assert.Equal(0, PlayerPrefs.GetInt("Diamonds"));
 		Assert.NotNull(Shown("IAPNoCoins1"));
+		Assert.Contains("PurchaseCoins1 is covered by IAPNoCoins1", s.Do("click PurchaseCoins1"));
+		Assert.Equal(700, PlayerPrefs.GetInt("Coins"));
 		Assert.Contains("not completed", s.Do("call IDManager.PurchaseBigPack"));
 		Assert.Equal(0, PlayerPrefs.GetInt("Diamonds"));
 		Assert.Contains("IAPBigPackPriceLabel: label \"OFF\"", s.Do("show IAPBigPack"));

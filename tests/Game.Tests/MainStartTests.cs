@@ -229,6 +229,8 @@ public class MainStartTests
 		Assert.Contains("travelPrice: label \"3\"", shown);
 		Assert.Contains("likeLabel: label \"0\"", shown);
 		Assert.Contains("noDiamonds: sprite", shown);
+		Assert.Contains("travelButton is covered by noDiamonds", s.Do("click travelButton"));
+		Assert.Equal(2, PlayerPrefs.GetInt("Diamonds"));
 		// Five hours later the next trip is free again.
 		Away(s, 18000);
 		s.Do("wait 0.1");

@@ -122,7 +122,7 @@ public class MainWardrobeTests
 
 		s.Do("click NextButton");
 		Assert.Contains("customNoDiamond: sprite NoDiamond", s.Do("show menuStore"));
-		s.Do("click purchaseButton");
+		Assert.Contains("purchaseButton is covered by customNoDiamond", s.Do("click purchaseButton"));
 		Assert.Equal(0, PlayerPrefs.GetInt("Character_Custom_Hats7"));
 		Assert.Equal(5, PlayerPrefs.GetInt("Character_Custom_HatsInit"));
 	}

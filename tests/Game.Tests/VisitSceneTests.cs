@@ -26,9 +26,11 @@ public class VisitSceneTests
 		return s;
 	}
 
-	// From _Main: the travel menu, the trip, the visit; returns what was printed.
+	// From _Main: the travel menu, the trip, the visit; returns what was printed. Every trip is free (as after the
+	// 5-hour reset), so that the many visits never meet the no-diamonds overlay over travelButton.
 	static string Visit(Session s)
 	{
+		PlayerPrefs.SetInt("TravelCount", 0);
 		return s.Do("call TravelManager.Init") + s.Do("click travelButton") + s.Do("wait 0.5");
 	}
 
