@@ -8,7 +8,6 @@ using System.Reflection;
 namespace UnityEngine {
 	public static class EngineHost {
 		public static System.IO.TextWriter Out = Console.Out;
-		internal static Func<string, Type, Object> AssetResolver;
 		public static string PrefsPath;
 		public static IEnumerable<GameObject> Objects { get { return Engine.objects.FindAll(g => !g.asset && !g.destroyed); } }
 
@@ -299,7 +298,6 @@ namespace UnityEngine {
 			foreach (GameObject g in objects) { g.destroyed = true; g.components.ForEach(c => c.destroyed = true); }
 			objects.Clear(); components.Clear(); pending.Clear(); toDestroy.Clear(); invokes.Clear(); routines.Clear(); scenes.Clear();
 			Resources.assets.Clear(); Resources.cache.Clear();
-			EngineHost.AssetResolver = null;
 			EngineHost.PrefsPath = null;
 			PlayerPrefs.prefs.Clear();
 			addCount = frame = loadFrame = 0; scene = pendingScene = -1;

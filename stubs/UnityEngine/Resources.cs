@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.Resources: registered assets, the host's resolver, else a cached blank placeholder.
+// Stand-in for UnityEngine.Resources: registered assets, else a cached blank placeholder.
 using System;
 using System.Collections.Generic;
 
@@ -15,8 +15,7 @@ namespace UnityEngine {
 			Type kind = type == typeof(Object) ? typeof(GameObject) : type;
 			string key = path + "\n" + kind.FullName;
 			if (cache.TryGetValue(key, out r) && r) return r;
-			if (EngineHost.AssetResolver != null) r = Match(EngineHost.AssetResolver(path, type), type);
-			if (!r) r = Placeholder(path.Substring(path.LastIndexOf('/') + 1), kind);
+			r = Placeholder(path.Substring(path.LastIndexOf('/') + 1), kind);
 			cache[key] = r;
 			return r;
 		}
