@@ -1,3 +1,4 @@
+using System.Reflection;
 using UnityEngine;
 
 // Small helpers for the scene builders and prefabs.
@@ -28,12 +29,54 @@ public static class Kit
 		button.onClick.Add(new EventDelegate(target, method));
 	}
 
-	public static T[] Many<T>(string prefix, int count, GameObject parent = null) where T : Component
+	public static UILabel Label(string name, GameObject parent, string text = "")
 	{
-		T[] all = new T[count];
-		for (int i = 0; i < count; i++)
-			all[i] = Add<T>(prefix + (i + 1), parent);
-		return all;
+		UILabel l = Add<UILabel>(name, parent);
+		l.text = text;
+		return l;
+	}
+
+	public static UISprite Sprite(string name, GameObject parent, string sprite, bool active = true)
+	{
+		UISprite s = Add<UISprite>(name, parent, active);
+		s.spriteName = sprite;
+		return s;
+	}
+
+	// A button whose onClick calls the methods on target (none if target is null), in order; with a sprite name, a sprite
+	// after it shows it on screen (show lists what the player can tap).
+	public static UIButton Button(string name, GameObject parent, string sprite, MonoBehaviour target, params string[] methods)
+	{
+		UIButton b = Add<UIButton>(name, parent);
+		if (target != null)
+			foreach (string m in methods) OnClick(b, target, m);
+		if (sprite != null)
+			Add<UISprite>(b.gameObject).spriteName = sprite;
+		return b;
+	}
+
+	// The first component of that type in the scene (built earlier, maybe by another group), or null.
+	public static T Find<T>() where T : Component
+	{
+		foreach (GameObject g in EngineHost.Objects)
+		{
+			T t = g.GetComponent<T>();
+			if (t != null) return t;
+		}
+		return null;
+	}
+
+	public static Animation Anim(GameObject on, params string[] clips)
+	{
+		Animation a = Add<Animation>(on);
+		foreach (string c in clips) a.AddClip(new AnimationClip() { name = c }, c);
+		return a;
+	}
+
+	// Sets a field (public or not) by name; a wrong name throws.
+	public static void Set(Component c, string field, object value)
+	{
+		c.GetType().GetField(field, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).SetValue(c, value);
 	}
 
 	// A prefab root: inactive, so that nothing of it wakes up while it is built.

@@ -1,5 +1,4 @@
 // The _Main scene, core part: loader, bars, levels, pet, managers, games, services, the bath/teeth/wheel triggers; and the level windows.
-using System.Reflection;
 using UnityEngine;
 
 public static partial class MainScene
@@ -16,7 +15,7 @@ public static partial class MainScene
 		Kit.Add<PlayerPrefsInit>();
 		Kit.Add<TimeCompare>();
 		// The controller stays across scene loads (DontDestroyOnLoad in its Awake): a reload of _Main keeps the first one.
-		if (CoFind<Controller>() == null) Kit.Add<Controller>();
+		if (Kit.Find<Controller>() == null) Kit.Add<Controller>();
 		Loader l = coLoader = Kit.Add<Loader>();
 		GameObject o = l.gameObject;
 		l.loaderGO = l;
@@ -24,17 +23,17 @@ public static partial class MainScene
 		l.avoidDoubleClick = Kit.Go("avoidDoubleClick", o, false);
 		GameObject m = l.menus = Kit.Go("menus", o);
 		// The balances and the level stay on screen while the tutorial hides the menus.
-		l.coinDisplayGO = new[] { CoLabel("coins", o, "0") };
-		l.diamondDisplayGO = new[] { CoLabel("diamonds", o, "0") };
+		l.coinDisplayGO = new[] { Kit.Label("coins", o, "0") };
+		l.diamondDisplayGO = new[] { Kit.Label("diamonds", o, "0") };
 		// The level label: Loader reads it as levelCurrentLabel, LevelManager writes it as levelLabel.
-		UILabel level = l.levelCurrentLabelGO = CoLabel("level", o, "1");
+		UILabel level = l.levelCurrentLabelGO = Kit.Label("level", o, "1");
 		foreach (string b in new[] { "decoLivingButton", "dressingButton", "marketButton", "missionsButton", "albumButton", "stickerButton", "marketSelect" })
-			CoSet(l, b, Kit.Add<UIButton>(b, m));
+			Kit.Set(l, b, Kit.Add<UIButton>(b, m));
 		l.particleParent = Kit.Go("particleParent", o);
-		l.connectMenu = CoSprite("connectMenu", o, "connectMenu").gameObject;
-		l.disconnectMenu = CoSprite("disconnectMenu", o, "disconnectMenu", false).gameObject;
+		l.connectMenu = Kit.Sprite("connectMenu", o, "connectMenu").gameObject;
+		l.disconnectMenu = Kit.Sprite("disconnectMenu", o, "disconnectMenu", false).gameObject;
 		foreach (string g in new[] { "menuPromo", "levelBonus", "tutoGame", "tutoAchievement", "levelUpBG", "roomBG", "kitchenBG", "bathroomBG" })
-			CoSet(l, g, Kit.Go(g, o, false));
+			Kit.Set(l, g, Kit.Go(g, o, false));
 		coLevelUpBG = l.levelUpBG;
 		l.livingBG = Kit.Go("livingBG", o);
 
@@ -42,16 +41,16 @@ public static partial class MainScene
 		o = id.gameObject;
 		id.idManagerGO = id;
 		foreach (string g in new[] { "policyMenu", "restoreMenu", "specialOfferVignette", "oneShotOfferMenu", "diamondsOneShotOfferMenu", "coinsOneShotOfferMenu", "coinsMenu", "stickersMenu", "noVideoMenu", "noVideoPurchaseMenu", "noVideoNoCoins", "IAPNoCoins1", "IAPNoCoins2", "IAPNoCoins3", "IAPNoCoins4", "IAPNoCoins5", "IAPStickersNoCoins1", "IAPStickersNoCoins2", "IAPStickersNoCoins3" })
-			CoSet(id, g, CoSprite(g, o, g, false).gameObject);
+			Kit.Set(id, g, Kit.Sprite(g, o, g, false).gameObject);
 		// The coin and sticker packs bought with diamonds, each under its IAP(Stickers)NoCoins overlay.
 		for (int i = 1; i <= 5; i++)
-			Kit.Cover(CoField<GameObject>(id, "IAPNoCoins" + i), CoButton("PurchaseCoins" + i, id.coinsMenu, id, "PurchaseCoins" + i).gameObject);
+			Kit.Cover(CoField<GameObject>(id, "IAPNoCoins" + i), Kit.Button("PurchaseCoins" + i, id.coinsMenu, "PurchaseCoins" + i, id, "PurchaseCoins" + i).gameObject);
 		for (int i = 1; i <= 3; i++)
-			Kit.Cover(CoField<GameObject>(id, "IAPStickersNoCoins" + i), CoButton("PurchaseStickers" + i, id.stickersMenu, id, "PurchaseStickers" + i).gameObject);
+			Kit.Cover(CoField<GameObject>(id, "IAPStickersNoCoins" + i), Kit.Button("PurchaseStickers" + i, id.stickersMenu, "PurchaseStickers" + i, id, "PurchaseStickers" + i).gameObject);
 		id.IAPCoinsX2Menu = Kit.Go("IAPCoinsX2Menu", o);
 		id.connectGoogle = new[] { Kit.Go("connectGoogle", o) };
-		id.diamondAnimation = CoAnim(Kit.Go("diamondAnimation", o, false), "Gift");
-		id.potionAnimation = CoAnim(Kit.Go("potionAnimation", o, false), "Room_Potions");
+		id.diamondAnimation = Kit.Anim(Kit.Go("diamondAnimation", o, false), "Gift");
+		id.potionAnimation = Kit.Anim(Kit.Go("potionAnimation", o, false), "Room_Potions");
 		// Store amounts (what each pack gives) and diamond prices of the coin and sticker packs.
 		CoLabels(id, o, "IAPDiamonds1Label=20 IAPDiamonds2Label=110 IAPDiamonds3Label=240 IAPDiamonds4Label=520 IAPDiamonds5Label=1,400 IAPDiamonds6Label=3,000 " +
 			"IAPCoins1Label=500 IAPCoins2Label=1,200 IAPCoins3Label=2,600 IAPCoins4Label=5,500 IAPCoins5Label=12,000 " +
@@ -66,7 +65,7 @@ public static partial class MainScene
 		cm.characterManagerGO = cm;
 		cm.characterBG = Kit.Go("characterBG", cm.gameObject);
 		Character = cm.character = Kit.Go("Character");
-		cm.onomatopee = CoSprite("onomatopee", cm.gameObject, "Zzz", false).gameObject;
+		cm.onomatopee = Kit.Sprite("onomatopee", cm.gameObject, "Zzz", false).gameObject;
 		Body = CoBox("Body", Character, 0, 0, 2).gameObject;
 
 		BarManager bar = Kit.Add<BarManager>();
@@ -81,21 +80,21 @@ public static partial class MainScene
 		bar.lifeUp_Speed = 600;
 		foreach (string n in new[] { "joy", "food", "life", "energy" })
 		{
-			CoSet(bar, n + "Go", CoSprite(n, bar.gameObject, "Bar"));
-			CoSet(bar, n + "LabelGo", CoLabel(n + "Label", bar.gameObject, ""));
+			Kit.Set(bar, n + "Go", Kit.Sprite(n, bar.gameObject, "Bar"));
+			Kit.Set(bar, n + "LabelGo", Kit.Label(n + "Label", bar.gameObject));
 			// The "+" shown for 3 s after a change (by its alpha).
 			UISprite plus = Kit.Add<UISprite>(n + "Percent", bar.gameObject);
 			plus.alpha = 0f;
-			CoSet(bar, n + "PercentGo", plus);
+			Kit.Set(bar, n + "PercentGo", plus);
 		}
 
 		LevelManager lm = Kit.Add<LevelManager>();
 		o = lm.gameObject;
 		lm.levelLabel = level;
-		lm.color = CoSprite("levelBar", o, "Bar");
-		lm.boostLabelGO = new[] { CoLabel("boost", o, "0") };
-		lm.boostLabelTutorial = CoLabel("boostTutorial", o, "");
-		lm.diamondsLabel = CoLabel("levelDiamonds", o, "");
+		lm.color = Kit.Sprite("levelBar", o, "Bar");
+		lm.boostLabelGO = new[] { Kit.Label("boost", o, "0") };
+		lm.boostLabelTutorial = Kit.Label("boostTutorial", o);
+		lm.diamondsLabel = Kit.Label("levelDiamonds", o);
 		lm.avoidDoubleClick = l.avoidDoubleClick;
 		lm.particleParent = Kit.Go("levelParticles", o);
 		lm.parent = Kit.Go("levelWindows", o);
@@ -103,13 +102,13 @@ public static partial class MainScene
 		lm.levelStep = new int[52];
 		for (int i = 0; i < 52; i++) lm.levelStep[i] = 100 * i;
 		// The gift: the cake pays the diamonds collected every fifth level.
-		GameObject gift = CoSprite("levelGift", o, "Cake", false).gameObject;
-		lm.giftAnimation = CoAnim(gift, "Cake");
+		GameObject gift = Kit.Sprite("levelGift", o, "Cake", false).gameObject;
+		lm.giftAnimation = Kit.Anim(gift, "Cake");
 		Kit.OnClick(Kit.Add<UIButton>(gift), lm, "OpenGift");
-		lm.levelUpAnimation = CoAnim(CoSprite("levelUp", o, "LevelUp", false).gameObject, "LevelUp");
+		lm.levelUpAnimation = Kit.Anim(Kit.Sprite("levelUp", o, "LevelUp", false).gameObject, "LevelUp");
 		// The level window: one centred item per level, named by its number, each with its pet pose.
 		GameObject menu = lm.levelMenuGO = Kit.Go("levelMenu", o, false);
-		lm.levelButton = CoButton("levelButton", menu, l, "LevelGraphics");
+		lm.levelButton = Kit.Button("levelButton", menu, "levelButton", l, "LevelGraphics");
 		Kit.OnClick(lm.levelButton, lm, "LevelMenu");
 		lm.centerChild = Kit.Add<UICenterOnChild>("levelCenter", menu);
 		lm.center = new UICenterOnClick[51];
@@ -122,7 +121,7 @@ public static partial class MainScene
 		lm.petParent = Kit.Go("levelPet", menu);
 		lm.petAnimation = Kit.Add<Animation>("levelPetAnimation", lm.petParent);
 		// The level button of the top menu opens the level window on the current level.
-		UIButton open = CoSprite("levelOpen", m, "Level").gameObject.AddComponent<UIButton>();
+		UIButton open = Kit.Sprite("levelOpen", m, "Level").gameObject.AddComponent<UIButton>();
 		MenuActivate show = Kit.Add<MenuActivate>(open.gameObject);
 		show.target = menu;
 		Kit.OnClick(open, show, "Activate");
@@ -148,7 +147,7 @@ public static partial class MainScene
 		VoiceManager v = Kit.Add<VoiceManager>();
 		PetVoice(v, Character);
 		foreach (string c in new[] { "eat", "body", "head", "full", "showerEnd", "ko", "dressing", "room" })
-			CoSet(v, c + "Clip", CoClips(char.ToUpper(c[0]) + c.Substring(1), 4));
+			Kit.Set(v, c + "Clip", CoClips(char.ToUpper(c[0]) + c.Substring(1), 4));
 
 		Sound s = Kit.Add<Sound>();
 		s.soundGO = s;
@@ -162,27 +161,27 @@ public static partial class MainScene
 		foreach (string c in new[] { "skins", "eyes", "hats", "outfits", "glasses", "shoes", "paintings", "ears", "collars", "costumes", "hairs", "skyLiving" })
 		{
 			GameObject badge = Kit.Go(c + "Badge", o, false);
-			CoSet(n, c, badge);
-			CoSet(n, c + "Label", CoLabel(c + "Label", badge, ""));
+			Kit.Set(n, c, badge);
+			Kit.Set(n, c + "Label", Kit.Label(c + "Label", badge));
 		}
 		foreach (string c in new[] { "shop", "market", "decoLiving", "dressing", "album" })
 		{
 			GameObject badge = Kit.Go(c + "Badge", o, false);
-			CoSet(n, c, new[] { badge });
-			CoSet(n, c + "Label", new[] { CoLabel(c + "Label", badge, "") });
+			Kit.Set(n, c, new[] { badge });
+			Kit.Set(n, c + "Label", new[] { Kit.Label(c + "Label", badge) });
 		}
-		n.wheel = CoSprite("wheelBadge", o, "Badge", false).gameObject;
-		n.travel = CoSprite("travelBadge", o, "Badge", false).gameObject;
-		n.achievement = CoSprite("achievementBadge", o, "Badge", false).gameObject;
-		n.casino = new[] { CoSprite("casinoBadge", o, "Badge", false).gameObject };
+		n.wheel = Kit.Sprite("wheelBadge", o, "Badge", false).gameObject;
+		n.travel = Kit.Sprite("travelBadge", o, "Badge", false).gameObject;
+		n.achievement = Kit.Sprite("achievementBadge", o, "Badge", false).gameObject;
+		n.casino = new[] { Kit.Sprite("casinoBadge", o, "Badge", false).gameObject };
 
 		TutoManager t = Kit.Add<TutoManager>();
 		o = t.gameObject;
 		t.tutoGO = t;
-		t.bars = CoAnim(Kit.Go("bars", o), "Bars");
+		t.bars = Kit.Anim(Kit.Go("bars", o), "Bars");
 		t.notifsMenu = Kit.Go("notifsMenu", o, false);
-		CoButton("notifsYes", t.notifsMenu, t, "NotifsYes");
-		CoButton("notifsNo", t.notifsMenu, t, "NotifsNo");
+		Kit.Button("notifsYes", t.notifsMenu, "notifsYes", t, "NotifsYes");
+		Kit.Button("notifsNo", t.notifsMenu, "notifsNo", t, "NotifsNo");
 		t.intro = coIntro = Kit.Go("IntroManager", o, false);
 		t.menus = new[] { coLoader.menus };
 		// The room buttons (wardrobe group): the tutorial hides them and leads from one to the next.
@@ -193,26 +192,26 @@ public static partial class MainScene
 		CoWire(KitchenButton, t, "HideArrowKitchen");
 		CoWire(BathroomButton, t, "HideArrowBathroom");
 		CoWire(RoomButton, t, "HideArrowRoom");
-		t.skip = CoButton("skip", o, t, "TutorialEnd").gameObject;
+		t.skip = Kit.Button("skip", o, "skip", t, "TutorialEnd").gameObject;
 		t.skip.SetActive(false);
 		foreach (string a in new[] { "Kitchen", "Food", "Bathroom", "Bathtub", "BathtubQuit", "Sponge", "Shower", "Room", "Lamp" })
-			CoSet(t, "arrow" + a, CoSprite("arrow" + a, o, "Arrow", false).gameObject);
+			Kit.Set(t, "arrow" + a, Kit.Sprite("arrow" + a, o, "Arrow", false).gameObject);
 
 		BonusManager b = Kit.Add<BonusManager>();
 		o = b.gameObject;
 		t.bonus = b;
 		b.tutoBonusMenu = Kit.Go("tutoBonusMenu", o, false);
-		CoButton("chooseSkin", b.tutoBonusMenu, t, "ChooseSkin");
+		Kit.Button("chooseSkin", b.tutoBonusMenu, "chooseSkin", t, "ChooseSkin");
 		b.bonusMenu = Kit.Go("bonusMenu", o, false);
-		b.bonusAnimation = CoAnim(b.bonusMenu, "Screen_Visibility");
-		b.bonus = CoLabel("bonus", b.bonusMenu, "");
-		b.coins = CoSprite("bonusCoins", b.bonusMenu, "Coin", false).gameObject;
-		b.diamonds = CoSprite("bonusDiamonds", b.bonusMenu, "Diamond", false).gameObject;
-		b.rewardAnimation = CoAnim(Kit.Go("bonusGift", o, false), "Gift");
+		b.bonusAnimation = Kit.Anim(b.bonusMenu, "Screen_Visibility");
+		b.bonus = Kit.Label("bonus", b.bonusMenu);
+		b.coins = Kit.Sprite("bonusCoins", b.bonusMenu, "Coin", false).gameObject;
+		b.diamonds = Kit.Sprite("bonusDiamonds", b.bonusMenu, "Diamond", false).gameObject;
+		b.rewardAnimation = Kit.Anim(Kit.Go("bonusGift", o, false), "Gift");
 		b.bonusTommorowMenu = Kit.Go("bonusTommorowMenu", o);
-		b.bonusTommorowLabel = CoLabel("bonusTommorow", b.bonusTommorowMenu, "");
-		b.coinsTommorow = CoSprite("coinsTommorow", b.bonusTommorowMenu, "Coin", false).gameObject;
-		b.diamondsTommorow = CoSprite("diamondsTommorow", b.bonusTommorowMenu, "Diamond", false).gameObject;
+		b.bonusTommorowLabel = Kit.Label("bonusTommorow", b.bonusTommorowMenu);
+		b.coinsTommorow = Kit.Sprite("coinsTommorow", b.bonusTommorowMenu, "Coin", false).gameObject;
+		b.diamondsTommorow = Kit.Sprite("diamondsTommorow", b.bonusTommorowMenu, "Diamond", false).gameObject;
 		// Nine days; a 0 in coins is a diamonds day. The last two days are the same.
 		b.coinsBonus = new[] { 50, 75, 0, 100, 125, 0, 150, 200, 200 };
 		b.diamondsBonus = new[] { 0, 0, 3, 0, 0, 5, 0, 0, 0 };
@@ -224,17 +223,17 @@ public static partial class MainScene
 		GameObject o = c.gameObject;
 		string[] games = { "Memory", "School", "NinjaStick", "CarrotHop" };
 		c.icone = new GameObject[8];
-		for (int i = 0; i < 8; i++) c.icone[i] = CoSprite(games[i % 4], o, games[i % 4], false).gameObject;
+		for (int i = 0; i < 8; i++) c.icone[i] = Kit.Sprite(games[i % 4], o, games[i % 4], false).gameObject;
 		c.reward = new[] { 5, 5, 5, 5, 10, 10, 10, 10 };
 		c.scoreToReach = new[] { 10, 20, 15, 30, 25, 50, 40, 75 };
 		c.challengeDone = Kit.Go("challengeDone", o);
-		c.wait = CoSprite("challengeWait", o, "Wait", false).gameObject;
-		c.rewardLabel = CoLabel("challengeReward", o, "");
-		c.scoreToReachLabel = CoLabel("challengeScore", o, "");
-		c.challengeTimer = CoLabel("challengeTimer", o, "");
+		c.wait = Kit.Sprite("challengeWait", o, "Wait", false).gameObject;
+		c.rewardLabel = Kit.Label("challengeReward", o);
+		c.scoreToReachLabel = Kit.Label("challengeScore", o);
+		c.challengeTimer = Kit.Label("challengeTimer", o);
 		// The reward popup shows the diamonds paid.
-		c.rewardAnimation = CoAnim(CoSprite("challengeRewardMenu", o, "Reward", false).gameObject, "Screen_Visibility");
-		c.challengeDoneLabel = CoLabel("challengeDoneLabel", c.rewardAnimation.gameObject, "");
+		c.rewardAnimation = Kit.Anim(Kit.Sprite("challengeRewardMenu", o, "Reward", false).gameObject, "Screen_Visibility");
+		c.challengeDoneLabel = Kit.Label("challengeDoneLabel", c.rewardAnimation.gameObject);
 
 		// The wheel stands apart (x 1000); its 8 segments sit on a circle, 45 degrees apart, the first under the pointer.
 		Wheel w = Kit.Add<Wheel>();
@@ -251,23 +250,23 @@ public static partial class MainScene
 			w.rewardAnimation[i] = Kit.Add<Animation>("reward" + coWheel[i].Replace(" ", ""), o, false);
 		}
 		w.backMenu = Kit.Go("wheelBack", o);
-		w.priceMenu = CoSprite("wheelPrice", o, "Price", false).gameObject;
+		w.priceMenu = Kit.Sprite("wheelPrice", o, "Price", false).gameObject;
 		w.timerMenu = Kit.Go("wheelTimerMenu", o, false);
-		w.freeSpin = CoSprite("freeSpin", o, "FreeSpin", false).gameObject;
-		w.wheelTimer = CoLabel("wheelTimer", w.timerMenu, "");
+		w.freeSpin = Kit.Sprite("freeSpin", o, "FreeSpin", false).gameObject;
+		w.wheelTimer = Kit.Label("wheelTimer", w.timerMenu);
 
 		TravelManager tr = Kit.Add<TravelManager>();
 		o = tr.gameObject;
 		foreach (string g in new[] { "noInternet", "missionDoneMenu", "bonusQuitMenu" })
-			CoSet(tr, g, Kit.Go(g, o, false));
-		tr.noDiamonds = CoSprite("noDiamonds", o, "NoDiamonds", false).gameObject;
-		tr.travelPrice = CoLabel("travelPrice", o, "");
-		tr.likeLabel = CoLabel("likeLabel", o, "");
-		tr.travelTimer = CoLabel("travelTimer", o, "");
-		tr.bonusMenu = CoAnim(Kit.Go("travelBonusMenu", o, false), "Screen_Visibility");
-		tr.likeBonusLabel = CoLabel("likeBonusLabel", tr.bonusMenu.gameObject, "");
+			Kit.Set(tr, g, Kit.Go(g, o, false));
+		tr.noDiamonds = Kit.Sprite("noDiamonds", o, "NoDiamonds", false).gameObject;
+		tr.travelPrice = Kit.Label("travelPrice", o);
+		tr.likeLabel = Kit.Label("likeLabel", o);
+		tr.travelTimer = Kit.Label("travelTimer", o);
+		tr.bonusMenu = Kit.Anim(Kit.Go("travelBonusMenu", o, false), "Screen_Visibility");
+		tr.likeBonusLabel = Kit.Label("likeBonusLabel", tr.bonusMenu.gameObject);
 		// The trip: pays, then leaves for the visit.
-		UIButton travel = CoButton("travelButton", o, tr, "Travel");
+		UIButton travel = Kit.Button("travelButton", o, "travelButton", tr, "Travel");
 		Kit.OnClick(travel, coLoader, "Visitor");
 		Kit.Cover(tr.noDiamonds, travel.gameObject);
 	}
@@ -287,37 +286,37 @@ public static partial class MainScene
 		age.centerChild = Kit.Add<UICenterOnChild>("birthYear", age.ageAskMenu);
 		foreach (string y in new[] { "-", "1970", "1980", "1990", "2000", "2010", "2020" })
 			Kit.Add<UICenterOnClick>(y, age.centerChild.gameObject);
-		CoButton("ageCheck", age.ageAskMenu, age, "AgeCheck");
+		Kit.Button("ageCheck", age.ageAskMenu, "ageCheck", age, "AgeCheck");
 		age.coppa = new[] { coLoader.connectMenu };
 
 		PhotoManager ph = Kit.Add<PhotoManager>();
 		ph.menu = new[] { coLoader.menus };
 		ph.photo = Kit.Add<UITexture>("photo", ph.gameObject);
-		ph.menuPhoto = CoSprite("menuPhoto", ph.gameObject, "menuPhoto", false).gameObject;
-		ph.reward = CoSprite("photoReward", ph.gameObject, "Diamond").gameObject;
+		ph.menuPhoto = Kit.Sprite("menuPhoto", ph.gameObject, "menuPhoto", false).gameObject;
+		ph.reward = Kit.Sprite("photoReward", ph.gameObject, "Diamond").gameObject;
 
 		// The bedroom lamp puts the pet to sleep and wakes it.
 		Lamp lamp = Kit.Add<Lamp>();
 		GameObject o = lamp.gameObject;
-		lamp.lamp = CoSprite("lampLight", o, "Light", false).gameObject;
-		lamp.potionVideoAnimation = CoAnim(Kit.Go("potionVideo", o, false), "Room_Potions");
-		CoButton("potionVideoButton", lamp.potionVideoAnimation.gameObject, CoFind<IDManager>(), "VideoRewardPotion");
+		lamp.lamp = Kit.Sprite("lampLight", o, "Light", false).gameObject;
+		lamp.potionVideoAnimation = Kit.Anim(Kit.Go("potionVideo", o, false), "Room_Potions");
+		Kit.Button("potionVideoButton", lamp.potionVideoAnimation.gameObject, "potionVideoButton", Kit.Find<IDManager>(), "VideoRewardPotion");
 		Kit.Add<UISprite>(o).spriteName = "Lamp";
 		UIButton sleep = Kit.Add<UIButton>(o);
-		Kit.OnClick(sleep, CoFind<BarManager>(), "Sleep");
+		Kit.OnClick(sleep, Kit.Find<BarManager>(), "Sleep");
 		Kit.OnClick(sleep, lamp, "LampOnOff");
-		Kit.OnClick(sleep, CoFind<AnimationManager>(), "SleepEntry");
+		Kit.OnClick(sleep, Kit.Find<AnimationManager>(), "SleepEntry");
 		Kit.OnClick(sleep, lamp, "CheckEnergy");
 
 		// The bathtub: going in and out (the wash itself is the sponge and the shower on the body).
 		DirtManager dirt = Kit.Add<DirtManager>();
-		TutoManager t = CoFind<TutoManager>();
-		AnimationManager am = CoFind<AnimationManager>();
-		IDManager id = CoFind<IDManager>();
-		UIButton tub = CoButton("Bathtub", dirt.gameObject, t, "HideArrowBathtub");
+		TutoManager t = Kit.Find<TutoManager>();
+		AnimationManager am = Kit.Find<AnimationManager>();
+		IDManager id = Kit.Find<IDManager>();
+		UIButton tub = Kit.Button("Bathtub", dirt.gameObject, "Bathtub", t, "HideArrowBathtub");
 		Kit.OnClick(tub, am, "BathTub");
 		Kit.OnClick(tub, id, "Bathtub_ScreenAnalytic");
-		UIButton tubQuit = CoButton("BathtubQuit", dirt.gameObject, t, "HideArrowBath");
+		UIButton tubQuit = Kit.Button("BathtubQuit", dirt.gameObject, "BathtubQuit", t, "HideArrowBath");
 		Kit.OnClick(tubQuit, dirt, "bathExit");
 		Kit.OnClick(tubQuit, am, "ShowerExit");
 		Kit.OnClick(tubQuit, am, "Bathroom");
@@ -328,12 +327,12 @@ public static partial class MainScene
 		o.transform.position = new Vector3(100, 0, 0);
 		GameObject brush = Kit.Go("Brush", o);
 		brush.transform.localPosition = new Vector3(0, 10, 0);
-		tm.brushAnimation = CoAnim(brush, "Brush");
+		tm.brushAnimation = Kit.Anim(brush, "Brush");
 		Kit.Add<UISprite>(brush).spriteName = "Brush";
 		tm.brushCollider = CoBox("Collider - Brush", brush, 0, 0, 0.2f, false);
 		GameObject laser = Kit.Go("Laser", o);
 		laser.transform.localPosition = new Vector3(0, 12, 0);
-		tm.laserAnimation = CoAnim(laser, "Laser");
+		tm.laserAnimation = Kit.Anim(laser, "Laser");
 		Kit.Add<UISprite>(laser).spriteName = "Laser";
 		tm.laserCollider = CoBox("Collider - Laser", laser, 0, 0, 0.2f, false);
 		tm.dirtGO = coDirt = new GameObject[8];
@@ -344,10 +343,10 @@ public static partial class MainScene
 			coDirt[i].SetActive(false);
 		}
 		Loader l = coLoader;
-		UIButton teeth = CoButton("Teeth", o, l, "TeethGraphics");
+		UIButton teeth = Kit.Button("Teeth", o, "Teeth", l, "TeethGraphics");
 		Kit.OnClick(teeth, am, "BathTeeth");
 		Kit.OnClick(teeth, id, "WashTeeth_ScreenAnalytic");
-		UIButton teethQuit = CoButton("TeethQuit", o, tm, "teethExit");
+		UIButton teethQuit = Kit.Button("TeethQuit", o, "TeethQuit", tm, "teethExit");
 		Kit.OnClick(teethQuit, am, "TeethBrushExit");
 		Kit.OnClick(teethQuit, l, "TeethGraphicsDestroy");
 		Kit.OnClick(teethQuit, am, "Bathroom");
@@ -380,7 +379,7 @@ public static partial class MainScene
 		TriggerWheel tw = Kit.Add<TriggerWheel>();
 		tw.transform.position = new Vector3(1000, 10, 0);
 		Kit.Add<BoxCollider>(tw.gameObject).size = new Vector3(2, 2, 2);
-		CoButton("introButton", coIntro, Kit.Add<IntroManager>(coIntro), "Open");
+		Kit.Button("introButton", coIntro, "introButton", Kit.Add<IntroManager>(coIntro), "Open");
 
 		// The map (scaled by the zoom slider) with the paths that the bunnies walk.
 		CityManager city = Kit.Add<CityManager>();
@@ -393,30 +392,30 @@ public static partial class MainScene
 
 		LevelUpGrowDisplay grow = Kit.Add<LevelUpGrowDisplay>("LevelUpGrowDisplay", coLevelUpBG);
 		grow.growBar = Kit.Add<UIProgressBar>("growBar", grow.gameObject);
-		grow.growLabel = CoLabel("growLabel", grow.gameObject, "");
+		grow.growLabel = Kit.Label("growLabel", grow.gameObject);
 		grow.growBarValue = new float[10];
 		for (int i = 0; i < 10; i++) grow.growBarValue[i] = i / 9f;
 		grow.growName = new[] { "", "Baby", "Toddler", "Little", "Child", "Kid", "Teen", "Young", "Adult", "Grown up" };
 
 		// The Loader's buttons that open the other groups' screens.
 		Loader l = coLoader;
-		Custom c = CoFind<Custom>();
+		Custom c = Kit.Find<Custom>();
 		l.living = LivingButton != null ? LivingButton.GetComponent<UIButton>() : null;
 		l.kitchen = KitchenButton != null ? KitchenButton.GetComponent<UIButton>() : null;
 		l.bathroom = BathroomButton != null ? BathroomButton.GetComponent<UIButton>() : null;
 		l.bedroom = RoomButton != null ? RoomButton.GetComponent<UIButton>() : null;
 		// The kitchen shows the food picker.
-		CoWire(KitchenButton, CoFind<Food>(), "Init");
+		CoWire(KitchenButton, Kit.Find<Food>(), "Init");
 		CoWire(l.decoLivingButton, c, "Living");
 		CoWire(l.decoLivingButton, c, "InitDeco");
 		CoWire(l.dressingButton, c, "Pet");
-		CoWire(l.dressingButton, CoFind<AnimationManager>(), "Dressing");
+		CoWire(l.dressingButton, Kit.Find<AnimationManager>(), "Dressing");
 		CoWire(l.dressingButton, l, "DressingGraphics");
-		CoWire(l.marketButton, CoFind<Market>(), "Init");
-		CoWire(l.missionsButton, CoFind<MissionsManager>(), "Init");
-		CoWire(l.albumButton, CoFind<AlbumManager>(), "Init");
-		CoWire(l.stickerButton, CoFind<AlbumManager>(), "Init");
-		CoWire(l.marketSelect, CoFind<Market>(), "Next");
+		CoWire(l.marketButton, Kit.Find<Market>(), "Init");
+		CoWire(l.missionsButton, Kit.Find<MissionsManager>(), "Init");
+		CoWire(l.albumButton, Kit.Find<AlbumManager>(), "Init");
+		CoWire(l.stickerButton, Kit.Find<AlbumManager>(), "Init");
+		CoWire(l.marketSelect, Kit.Find<Market>(), "Next");
 	}
 
 	// The reward window of each level: its name is the level; the buttons jump to the level's new items.
@@ -427,15 +426,15 @@ public static partial class MainScene
 		{
 			GameObject p = Kit.Prefab("" + n);
 			LevelBonus b = Kit.Add<LevelBonus>(p);
-			b.level = CoLabel("levelNumber", p, "");
-			b.bonus = CoLabel("levelReward", p, "");
-			b.coin = CoSprite("levelCoin", p, "Coin", false).gameObject;
-			b.diamond = CoSprite("levelDiamond", p, "Diamond", false).gameObject;
-			b.locked = CoSprite("levelLocked", p, "Lock", false).gameObject;
+			b.level = Kit.Label("levelNumber", p);
+			b.bonus = Kit.Label("levelReward", p);
+			b.coin = Kit.Sprite("levelCoin", p, "Coin", false).gameObject;
+			b.diamond = Kit.Sprite("levelDiamond", p, "Diamond", false).gameObject;
+			b.locked = Kit.Sprite("levelLocked", p, "Lock", false).gameObject;
 			b.bonusAnimation = new Animation[5];
 			for (int i = 0; i < jumps.Length; i++)
 			{
-				UIButton x = CoButton("Level" + jumps[i], p, b, jumps[i]);
+				UIButton x = Kit.Button("Level" + jumps[i], p, "Level" + jumps[i], b, jumps[i]);
 				if (i < 5) b.bonusAnimation[i] = Kit.Add<Animation>(x.gameObject);
 			}
 			Kit.Register("Level/" + n, p);
@@ -449,36 +448,14 @@ public static partial class MainScene
 		}
 	}
 
-	static UILabel CoLabel(string name, GameObject parent, string text)
-	{
-		UILabel l = Kit.Add<UILabel>(name, parent);
-		l.text = text;
-		return l;
-	}
-
 	// Labels from "field=text ..." (texts without spaces), set on the component's fields of those names.
 	static void CoLabels(Component c, GameObject parent, string spec)
 	{
 		foreach (string s in spec.Split(' '))
 		{
 			string[] kv = s.Split('=');
-			CoSet(c, kv[0], CoLabel(kv[0], parent, kv[1]));
+			Kit.Set(c, kv[0], Kit.Label(kv[0], parent, kv[1]));
 		}
-	}
-
-	static UISprite CoSprite(string name, GameObject parent, string sprite, bool active = true)
-	{
-		UISprite s = Kit.Add<UISprite>(name, parent, active);
-		s.spriteName = sprite;
-		return s;
-	}
-
-	// A button (its sprite named after it) that calls target.method.
-	static UIButton CoButton(string name, GameObject parent, MonoBehaviour target, string method)
-	{
-		UIButton b = CoSprite(name, parent, name).gameObject.AddComponent<UIButton>();
-		Kit.OnClick(b, target, method);
-		return b;
 	}
 
 	// Adds target.method to a button, unless a group before already made the button call it.
@@ -489,13 +466,6 @@ public static partial class MainScene
 		foreach (EventDelegate d in b.onClick)
 			if (d.target == target && d.methodName == method) return;
 		Kit.OnClick(b, target, method);
-	}
-
-	static Animation CoAnim(GameObject on, params string[] clips)
-	{
-		Animation a = Kit.Add<Animation>(on);
-		foreach (string c in clips) a.AddClip(new AnimationClip() { name = c }, c);
-		return a;
 	}
 
 	// A trigger collider of size x size, at (x, y) under its parent.
@@ -512,22 +482,22 @@ public static partial class MainScene
 	// The animation manager's animator, placements and fat meshes on the pet: _Main's pet and the visitor (VisitScene).
 	internal static void PetAnimation(MonoBehaviour am, GameObject pet)
 	{
-		CoSet(am, "animationManagerGO", am);
-		CoSet(am, "clip", Kit.Add<Animator>(pet));
+		Kit.Set(am, "animationManagerGO", am);
+		Kit.Set(am, "clip", Kit.Add<Animator>(pet));
 		// The placements (Intro, Living1..8, Kitchen1..8...) are made on first use.
-		CoSet(am, "placement", Kit.Add<Animation>(pet));
-		CoSet(am, "fat", Kit.Add<SkinnedMeshRenderer>("fat", pet));
-		CoSet(am, "fatDress", Kit.Add<SkinnedMeshRenderer>("fatDress", pet));
+		Kit.Set(am, "placement", Kit.Add<Animation>(pet));
+		Kit.Set(am, "fat", Kit.Add<SkinnedMeshRenderer>("fat", pet));
+		Kit.Set(am, "fatDress", Kit.Add<SkinnedMeshRenderer>("fatDress", pet));
 	}
 
 	// The voice manager's audio source on the pet and its sleep, hungry and awake clips: _Main's pet and the visitor.
 	internal static void PetVoice(MonoBehaviour v, GameObject pet)
 	{
-		CoSet(v, "voiceGO", v);
-		CoSet(v, "character", Kit.Add<AudioSource>(pet));
-		CoSet(v, "sleepClip", CoClips("Sleep", 5));
-		CoSet(v, "hungryClip", CoClips("Hungry", 5));
-		CoSet(v, "awakeClip", CoClips("Awake", 3));
+		Kit.Set(v, "voiceGO", v);
+		Kit.Set(v, "character", Kit.Add<AudioSource>(pet));
+		Kit.Set(v, "sleepClip", CoClips("Sleep", 5));
+		Kit.Set(v, "hungryClip", CoClips("Hungry", 5));
+		Kit.Set(v, "awakeClip", CoClips("Awake", 3));
 	}
 
 	static AudioClip[] CoClips(string name, int count)
@@ -540,21 +510,6 @@ public static partial class MainScene
 	static T CoField<T>(Component c, string field)
 	{
 		return (T)c.GetType().GetField(field).GetValue(c);
-	}
-
-	static void CoSet(Component c, string field, object value)
-	{
-		c.GetType().GetField(field, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).SetValue(c, value);
-	}
-
-	static T CoFind<T>() where T : Component
-	{
-		foreach (GameObject g in EngineHost.Objects)
-		{
-			T t = g.GetComponent<T>();
-			if (t != null) return t;
-		}
-		return null;
 	}
 }
 

@@ -7,40 +7,6 @@ public static partial class MainScene
 	static readonly string[] shopKinds = { "Fruit", "Vegetable", "Drink", "Candy", "Dessert", "FastFood", "Special" };
 	static readonly string[] shopPotions = { "PotionEnergy", "PotionFood", "PotionAll", "PotionBaby", "PotionAdult" };
 
-	static UILabel ShopLabel(string name, GameObject parent, string text)
-	{
-		UILabel l = Kit.Add<UILabel>(name, parent);
-		l.text = text;
-		return l;
-	}
-
-	static GameObject ShopSprite(string name, GameObject parent, bool active = true)
-	{
-		UISprite s = Kit.Add<UISprite>(name, parent, active);
-		s.spriteName = name;
-		return s.gameObject;
-	}
-
-	// A button whose onClick calls the methods on target, in order.
-	static UIButton ShopButton(string name, GameObject parent, MonoBehaviour target, params string[] methods)
-	{
-		UIButton b = Kit.Add<UIButton>(name, parent);
-		if (target != null)
-			foreach (string m in methods) Kit.OnClick(b, target, m);
-		return b;
-	}
-
-	// A component built earlier in this scene by another group (null if there is none).
-	static T ShopFind<T>() where T : Component
-	{
-		foreach (GameObject g in EngineHost.Objects)
-		{
-			T c = g.GetComponent<T>();
-			if (c != null) return c;
-		}
-		return null;
-	}
-
 	static string[] ShopFoods()
 	{
 		string[] names = new string[47];
@@ -59,28 +25,27 @@ public static partial class MainScene
 		m.missionsDoneIcon = new GameObject[33];
 		m.missions = new GameObject[4];
 		m.missionsDoneMenu = Kit.Go("missionsDoneMenu", go, false);
-		m.missionDoneNumber = ShopLabel("missionDoneNumber", m.missionsDoneMenu, "");
-		m.rewardName = ShopLabel("rewardName", m.missionsDoneMenu, "");
-		m.missionRewardName = ShopLabel("missionRewardName", m.missionsDoneMenu, "");
-		ShopButton("ShowReward", m.missionsDoneMenu, m, "ShowReward");
-		ShopButton("MissionsNext", go, m, "Next");
-		ShopButton("MissionsPrevious", go, m, "Previous");
+		m.missionDoneNumber = Kit.Label("missionDoneNumber", m.missionsDoneMenu);
+		m.rewardName = Kit.Label("rewardName", m.missionsDoneMenu);
+		m.missionRewardName = Kit.Label("missionRewardName", m.missionsDoneMenu);
+		Kit.Button("ShowReward", m.missionsDoneMenu, null, m, "ShowReward");
+		Kit.Button("MissionsNext", go, null, m, "Next");
+		Kit.Button("MissionsPrevious", go, null, m, "Previous");
 		for (int p = 0; p < 4; p++) m.missions[p] = Kit.Go("Missions" + (p + 1), go, p == 0);
 		for (int i = 1; i <= 32; i++)
 		{
 			m.missionsLabel[i] = "Mission " + i;
 			m.missionsRewardLabel[i] = "Reward " + i;
-			GameObject line = ShopLabel("Mission" + i, m.missions[(i - 1) / 8], m.missionsLabel[i]).gameObject;
-			m.missionsDone[i] = ShopSprite("Done" + i, line, false);
-			m.missionsDoneIcon[i] = ShopSprite("Icon" + i, m.missionsDoneMenu, false);
+			GameObject line = Kit.Label("Mission" + i, m.missions[(i - 1) / 8], m.missionsLabel[i]).gameObject;
+			m.missionsDone[i] = Kit.Sprite("Done" + i, line, "Done" + i, false).gameObject;
+			m.missionsDoneIcon[i] = Kit.Sprite("Icon" + i, m.missionsDoneMenu, "Icon" + i, false).gameObject;
 		}
 		// The hidden objects of missions 18..30, named by mission number; a tap completes the mission.
 		string[] found = { "Bear", "Key", "Cat", "Frog", "Candy", "Tiger", "Box", "Fox", "Panda", "Unicorn", "Cow", "Pinguin", "Ship" };
 		m.missionActive = new GameObject[found.Length];
 		for (int i = 0; i < found.Length; i++)
 		{
-			UIButton b = ShopButton("" + (18 + i), go, m, found[i]);
-			Kit.Add<UISprite>(b.gameObject).spriteName = found[i];
+			UIButton b = Kit.Button("" + (18 + i), go, found[i], m, found[i]);
 			b.gameObject.SetActive(false);
 			m.missionActive[i] = b.gameObject;
 		}
@@ -113,55 +78,55 @@ public static partial class MainScene
 				t.stickerNumber = s;
 				t.containerCollider = Kit.Add<BoxCollider>(slot);
 				t.container = Kit.Add<UIDragDropContainer>(slot);
-				ShopLabel("Number", Kit.Go("Hook", slot), "" + s);
+				Kit.Label("Number", Kit.Go("Hook", slot), "" + s);
 			}
 			typeof(AlbumManager).GetField("album" + n).SetValue(a, slots);
 		}
 		a.albumBonus = new int[21];
 		for (int n = 1; n <= 20; n++) a.albumBonus[n] = shopStickers[n - 1] > 4 ? 10 : 5;
-		a.albumIndex = ShopLabel("albumIndex", go, "");
-		a.reward = ShopSprite("reward", go, false);
-		ShopButton("OpenPack", a.reward, a, "RestartGiveSticker", "GiveSticker");
-		a.tutorial = ShopSprite("tutorial", go, false);
-		a.rarityLabel = ShopLabel("rarityLabel", go, "");
+		a.albumIndex = Kit.Label("albumIndex", go);
+		a.reward = Kit.Sprite("reward", go, "reward", false).gameObject;
+		Kit.Button("OpenPack", a.reward, null, a, "RestartGiveSticker", "GiveSticker");
+		a.tutorial = Kit.Sprite("tutorial", go, "tutorial", false).gameObject;
+		a.rarityLabel = Kit.Label("rarityLabel", go);
 		a.rarityName = new[] { "Duplicate", "Common", "Rare", "Legendary" };
 		a.rarityAnimation = Kit.Add<Animation>(a.rarityLabel.gameObject);
 		a.bonusMenu = Kit.Go("bonusMenu", go, false);
-		a.bonus = new[] { ShopLabel("bonus", a.bonusMenu, "") };
+		a.bonus = new[] { Kit.Label("bonus", a.bonusMenu) };
 		a.bonusMenuAnimation = Kit.Add<Animation>(a.bonusMenu);
 		a.bonusMenuAnimation.AddClip(new AnimationClip() { name = "Sticker_Bonus" }, "Sticker_Bonus");
 		GameObject missionMenu = Kit.Go("missionStickerRewardMenu", a.bonusMenu, false);
 		a.missionStickerRewardMenu = new[] { missionMenu };
-		a.missionsStickerRewardLabel = new[] { ShopLabel("missionsStickerRewardLabel", missionMenu, "") };
+		a.missionsStickerRewardLabel = new[] { Kit.Label("missionsStickerRewardLabel", missionMenu) };
 		a.randomChangeStickers = new[] { "", "", "", "", "" };
-		a.stickerTimer = ShopLabel("stickerTimer", go, "");
+		a.stickerTimer = Kit.Label("stickerTimer", go);
 		a.particleParent = Kit.Go("particleParent", go);
 		a.newStickersParent = Kit.Go("NewStickers", go);
 		a.container = Kit.Go("Container", go).transform;
-		ShopButton("AlbumNext", go, a, "Next");
-		ShopButton("AlbumPrevious", go, a, "Previous");
+		Kit.Button("AlbumNext", go, null, a, "Next");
+		Kit.Button("AlbumPrevious", go, null, a, "Previous");
 		// The 5-sticker offer, bought with coins.
-		ShopButton("ChangeOpen", go, a, "InitChangeStickers", "NextChangeStickers");
+		Kit.Button("ChangeOpen", go, null, a, "InitChangeStickers", "NextChangeStickers");
 		a.changeStickersMenu = Kit.Go("changeStickersMenu", go, false);
 		a.changeStickersParent = Kit.Go("ChangeStickers", a.changeStickersMenu);
-		a.changePrice = ShopLabel("changePrice", a.changeStickersMenu, "50");
-		a.changeStickersNoCoins = ShopSprite("changeStickersNoCoins", a.changeStickersMenu, false);
-		Kit.Cover(a.changeStickersNoCoins, ShopButton("ChangeBuy", a.changeStickersMenu, a, "ChangeStickers").gameObject);
-		ShopButton("ChangeNext", a.changeStickersMenu, a, "NextChangeStickers");
-		ShopButton("ChangePrevious", a.changeStickersMenu, a, "PreviousChangeStickers");
-		a.noChange = ShopLabel("noChange", go, "No sticker");
+		a.changePrice = Kit.Label("changePrice", a.changeStickersMenu, "50");
+		a.changeStickersNoCoins = Kit.Sprite("changeStickersNoCoins", a.changeStickersMenu, "changeStickersNoCoins", false).gameObject;
+		Kit.Cover(a.changeStickersNoCoins, Kit.Button("ChangeBuy", a.changeStickersMenu, null, a, "ChangeStickers").gameObject);
+		Kit.Button("ChangeNext", a.changeStickersMenu, null, a, "NextChangeStickers");
+		Kit.Button("ChangePrevious", a.changeStickersMenu, null, a, "PreviousChangeStickers");
+		a.noChange = Kit.Label("noChange", go, "No sticker");
 		a.noChange.enabled = false;
 		// The duplicates sold for coins.
-		ShopButton("SellOpen", go, a, "InitSellStickers", "NextSellStickers");
+		Kit.Button("SellOpen", go, null, a, "InitSellStickers", "NextSellStickers");
 		a.sellStickersMenu = Kit.Go("sellStickersMenu", go, false);
 		a.duplicateMenu = Kit.Go("duplicateMenu", a.sellStickersMenu);
 		a.sellStickersParent = Kit.Go("SellStickers", a.duplicateMenu);
-		a.duplicateCount = ShopLabel("duplicateCount", a.duplicateMenu, "0");
-		a.duplicatePrice = ShopLabel("duplicatePrice", a.duplicateMenu, "");
-		ShopButton("Sell", a.duplicateMenu, a, "SellStickers");
-		ShopButton("SellNext", a.duplicateMenu, a, "NextSellStickers");
-		ShopButton("SellPrevious", a.duplicateMenu, a, "PreviousSellStickers");
-		a.noDuplicate = ShopLabel("noDuplicate", go, "No duplicate");
+		a.duplicateCount = Kit.Label("duplicateCount", a.duplicateMenu, "0");
+		a.duplicatePrice = Kit.Label("duplicatePrice", a.duplicateMenu);
+		Kit.Button("Sell", a.duplicateMenu, null, a, "SellStickers");
+		Kit.Button("SellNext", a.duplicateMenu, null, a, "NextSellStickers");
+		Kit.Button("SellPrevious", a.duplicateMenu, null, a, "PreviousSellStickers");
+		a.noDuplicate = Kit.Label("noDuplicate", go, "No duplicate");
 		a.noDuplicate.enabled = false;
 	}
 
@@ -169,15 +134,15 @@ public static partial class MainScene
 	{
 		Market m = Kit.Add<Market>();
 		GameObject go = m.gameObject;
-		IDManager id = ShopFind<IDManager>();
-		m.noCoin1GO = ShopSprite("noCoin1", go, false);
-		m.noCoin2GO = ShopSprite("noCoin2", go, false);
-		m.noCoin3GO = ShopSprite("noCoin3", go, false);
-		m.noDiamonds1GO = ShopSprite("noDiamonds1", go, false);
-		m.noDiamonds2GO = ShopSprite("noDiamonds2", go, false);
-		m.noDiamonds3GO = ShopSprite("noDiamonds3", go, false);
-		m.noDiamonds4GO = ShopSprite("noDiamonds4", go, false);
-		m.noDiamonds5GO = ShopSprite("noDiamonds5", go, false);
+		IDManager id = Kit.Find<IDManager>();
+		m.noCoin1GO = Kit.Sprite("noCoin1", go, "noCoin1", false).gameObject;
+		m.noCoin2GO = Kit.Sprite("noCoin2", go, "noCoin2", false).gameObject;
+		m.noCoin3GO = Kit.Sprite("noCoin3", go, "noCoin3", false).gameObject;
+		m.noDiamonds1GO = Kit.Sprite("noDiamonds1", go, "noDiamonds1", false).gameObject;
+		m.noDiamonds2GO = Kit.Sprite("noDiamonds2", go, "noDiamonds2", false).gameObject;
+		m.noDiamonds3GO = Kit.Sprite("noDiamonds3", go, "noDiamonds3", false).gameObject;
+		m.noDiamonds4GO = Kit.Sprite("noDiamonds4", go, "noDiamonds4", false).gameObject;
+		m.noDiamonds5GO = Kit.Sprite("noDiamonds5", go, "noDiamonds5", false).gameObject;
 		// Panels in Market's order: Fruit, Vegetable, Drink, Candy, Dessert, FastFood, Special, Potion.
 		m.market = new GameObject[8];
 		m.marketLevelRequiredGO = new[] { 0, 2, 4, 6, 8, 10, 12, 0 };
@@ -189,12 +154,12 @@ public static partial class MainScene
 			string kind = shopKinds[k];
 			GameObject panel = m.market[k] = Kit.Go("Market" + kind, go, false);
 			MonoBehaviour c = (MonoBehaviour)panel.AddComponent(typeof(Market).Assembly.GetType("Market" + kind));
-			c.GetType().GetField("price2").SetValue(c, ShopLabel("price2", panel, "" + (10 + 5 * k)));
-			c.GetType().GetField("price3").SetValue(c, ShopLabel("price3", panel, "" + (20 + 10 * k)));
+			c.GetType().GetField("price2").SetValue(c, Kit.Label("price2", panel, "" + (10 + 5 * k)));
+			c.GetType().GetField("price3").SetValue(c, Kit.Label("price3", panel, "" + (20 + 10 * k)));
 			// Items 1 and 2 are paid with a rewarded video, 3..6 with coins.
 			for (int i = 1; i <= 6; i++)
 			{
-				UIButton b = ShopButton("Buy" + kind + i, panel, c, kind + i);
+				UIButton b = Kit.Button("Buy" + kind + i, panel, null, c, kind + i);
 				if (i < 3 && id != null) Kit.OnClick(b, id, "VideoRewardMarket");
 				if (i > 2) price2.Add(b.gameObject);
 				if (i > 4) price3.Add(b.gameObject);
@@ -207,14 +172,14 @@ public static partial class MainScene
 		int[] prices = { 5, 5, 10, 20, 30 };
 		for (int i = 0; i < 5; i++)
 		{
-			typeof(MarketPotion).GetField("price" + (i + 1)).SetValue(mp, ShopLabel("price" + (i + 1), potion, "" + prices[i]));
-			Kit.Cover((GameObject)typeof(Market).GetField("noDiamonds" + (i + 1) + "GO").GetValue(m), ShopButton("Buy" + shopPotions[i], potion, mp, "Buy" + shopPotions[i]).gameObject);
+			typeof(MarketPotion).GetField("price" + (i + 1)).SetValue(mp, Kit.Label("price" + (i + 1), potion, "" + prices[i]));
+			Kit.Cover((GameObject)typeof(Market).GetField("noDiamonds" + (i + 1) + "GO").GetValue(m), Kit.Button("Buy" + shopPotions[i], potion, null, mp, "Buy" + shopPotions[i]).gameObject);
 		}
 		m.lockMenu = Kit.Go("lockMenu", go, false);
-		m.lockMenuLevelRequired = ShopLabel("lockMenuLevelRequired", m.lockMenu, "");
-		m.newMarketUnlock = ShopSprite("newMarketUnlock", go, false);
-		ShopButton("MarketNext", go, m, "Next");
-		ShopButton("MarketPrevious", go, m, "Previous");
+		m.lockMenuLevelRequired = Kit.Label("lockMenuLevelRequired", m.lockMenu);
+		m.newMarketUnlock = Kit.Sprite("newMarketUnlock", go, "newMarketUnlock", false).gameObject;
+		Kit.Button("MarketNext", go, null, m, "Next");
+		Kit.Button("MarketPrevious", go, null, m, "Previous");
 	}
 
 	static void FoodPicker()
@@ -223,10 +188,10 @@ public static partial class MainScene
 		GameObject go = f.gameObject;
 		f.foodName = ShopFoods();
 		f.Parent = Kit.Go("FoodParent", go);
-		f.foodCount = ShopLabel("foodCount", go, "");
-		f.nextButton = ShopButton("FoodNext", go, f, "Next").gameObject;
-		f.previousButton = ShopButton("FoodPrevious", go, f, "Previous").gameObject;
-		f.market = ShopButton("FoodMarket", go, ShopFind<Loader>(), "MarketOpen").gameObject;
+		f.foodCount = Kit.Label("foodCount", go);
+		f.nextButton = Kit.Button("FoodNext", go, null, f, "Next").gameObject;
+		f.previousButton = Kit.Button("FoodPrevious", go, null, f, "Previous").gameObject;
+		f.market = Kit.Button("FoodMarket", go, null, Kit.Find<Loader>(), "MarketOpen").gameObject;
 		foreach (GameObject b in new[] { f.nextButton, f.previousButton, f.market })
 		{
 			Kit.Add<UISprite>(b).spriteName = b.name;
@@ -264,7 +229,7 @@ public static partial class MainScene
 				d.stickerNumber = s;
 				d.albumOrder = n;
 				d.stickerNumberMenu = Kit.Go("Menu - Number", p);
-				d.stickerLabel = ShopLabel("stickerLabel", d.stickerNumberMenu, "" + s);
+				d.stickerLabel = Kit.Label("stickerLabel", d.stickerNumberMenu, "" + s);
 				d.stickerCollider = Kit.Add<BoxCollider>(p);
 				d.stickerAnimation = Kit.Add<Animation>(p);
 				Kit.Register("Stickers/" + name, p);

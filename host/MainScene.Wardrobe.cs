@@ -15,28 +15,31 @@ public static partial class MainScene
 		c.customGO = c;
 		c.itemMenu = Kit.Go("itemMenu", o, false);
 		c.itemNameLabel = Kit.Add<UILabel>("itemNameLabel", c.itemMenu);
-		Btn("NextButton", c.itemMenu, c, "Next");
-		Btn("PreviousButton", c.itemMenu, c, "Previous");
+		Kit.Button("NextButton", c.itemMenu, null, c, "Next");
+		Kit.Button("PreviousButton", c.itemMenu, null, c, "Previous");
 		GameObject s = c.menuStore = Kit.Go("menuStore", c.itemMenu, false);
 		c.priceLabel = Kit.Add<UILabel>("priceLabel", s);
-		c.coinIcon = Icon("coinIcon", s, "Coin");
-		c.diamondIcon = Icon("diamondIcon", s, "Diamond");
-		c.giftIcon = Icon("giftIcon", s, "Gift");
-		c.lockIcon = Icon("lockIcon", s, "Lock");
-		c.freeIcon = Icon("freeIcon", s, "Free");
+		c.coinIcon = Kit.Sprite("coinIcon", s, "Coin");
+		c.diamondIcon = Kit.Sprite("diamondIcon", s, "Diamond");
+		c.giftIcon = Kit.Sprite("giftIcon", s, "Gift");
+		c.lockIcon = Kit.Sprite("lockIcon", s, "Lock");
+		c.freeIcon = Kit.Sprite("freeIcon", s, "Free");
 		c.freeIcon.enabled = c.lockIcon.enabled = false;
-		c.purchaseButton = Btn("purchaseButton", s, c, "Purchase", "Buy");
-		c.onButton = Btn("onButton", s, c, "ButtonOff", "On", false);
-		c.offButton = Btn("offButton", s, c, "Purchase", "Off", false);
-		c.itemNew = Icon("itemNew", s, "New", false).gameObject;
-		c.customNoDiamond = Icon("customNoDiamond", s, "NoDiamond", false).gameObject;
+		c.purchaseButton = Kit.Button("purchaseButton", s, "Buy", c, "Purchase").gameObject;
+		c.onButton = Kit.Button("onButton", s, "On", c, "ButtonOff").gameObject;
+		c.onButton.SetActive(false);
+		c.offButton = Kit.Button("offButton", s, "Off", c, "Purchase").gameObject;
+		c.offButton.SetActive(false);
+		c.itemNew = Kit.Sprite("itemNew", s, "New", false).gameObject;
+		c.customNoDiamond = Kit.Sprite("customNoDiamond", s, "NoDiamond", false).gameObject;
 		// A gift item: its button asks for it (Purchase names the item) and offers the video.
-		c.customGift = Btn("customGift", s, c, "Purchase", "Gift", false);
+		c.customGift = Kit.Button("customGift", s, "Gift", c, "Purchase").gameObject;
+		c.customGift.SetActive(false);
 		Kit.Cover(c.customNoDiamond, c.purchaseButton);
-		IDManager id = Find<IDManager>();
+		IDManager id = Kit.Find<IDManager>();
 		Kit.OnClick(c.customGift.GetComponent<UIButton>(), id, "VideoRewardCustom");
 		// With no video, the no-video menu offers the gift item for coins.
-		Kit.Cover(id.noVideoNoCoins, Btn("noVideoPurchaseButton", id.noVideoPurchaseMenu, id, "NoVideoPurchase", "Buy"));
+		Kit.Cover(id.noVideoNoCoins, Kit.Button("noVideoPurchaseButton", id.noVideoPurchaseMenu, "Buy", id, "NoVideoPurchase").gameObject);
 		c.levelBoostMenu = Kit.Go("levelBoostMenu", s, false);
 		c.levelBoostLabel = Kit.Add<UILabel>("levelBoostLabel", c.levelBoostMenu);
 		c.levelBoostAnimation = Kit.Add<Animation>(c.levelBoostMenu);
@@ -44,30 +47,32 @@ public static partial class MainScene
 		c.missionLabel = Kit.Add<UILabel>("missionLabel", c.surprise);
 		c.missionNumberLabel = Kit.Add<UILabel>("missionNumberLabel", c.surprise);
 		c.surpriseIcon = new GameObject[33];
-		for (int i = 0; i < 33; i++) c.surpriseIcon[i] = Icon("surpriseIcon" + i, c.surprise, "Mission" + i, false).gameObject;
+		for (int i = 0; i < 33; i++) c.surpriseIcon[i] = Kit.Sprite("surpriseIcon" + i, c.surprise, "Mission" + i, false).gameObject;
 		// Over the purchase button when the level is too low: tapping it opens the unlock menu (Purchase fills it).
-		c.levelRequiredButton = Btn("levelRequiredButton", s, c, "Purchase", "Level", false);
+		c.levelRequiredButton = Kit.Button("levelRequiredButton", s, "Level", c, "Purchase").gameObject;
+		c.levelRequiredButton.SetActive(false);
 		c.levelRequiredLabel = Kit.Add<UILabel>("levelRequiredLabel", c.levelRequiredButton);
 		GameObject u = Menu("unlockMenu", c.levelRequiredButton);
 		c.unlockMenuLevelRequiredLabel = Kit.Add<UILabel>("unlockMenuLevelRequiredLabel", u);
 		c.unlockMenuPriceLabel = Kit.Add<UILabel>("unlockMenuPriceLabel", u);
-		c.unlockNoDiamond = Icon("unlockNoDiamond", u, "NoDiamond", false).gameObject;
-		Kit.Cover(c.unlockNoDiamond, Btn("unlockButton", u, c, "Unlock", "Unlock"));
+		c.unlockNoDiamond = Kit.Sprite("unlockNoDiamond", u, "NoDiamond", false).gameObject;
+		Kit.Cover(c.unlockNoDiamond, Kit.Button("unlockButton", u, "Unlock", c, "Unlock").gameObject);
 		// Over it when coins are short: the menu that pays what is missing in diamonds.
-		c.customNoCoin = Btn("customNoCoin", s, c, "Purchase", "NoCoin", false);
+		c.customNoCoin = Kit.Button("customNoCoin", s, "NoCoin", c, "Purchase").gameObject;
+		c.customNoCoin.SetActive(false);
 		Kit.Cover(c.customNoCoin, c.purchaseButton);
 		u = Menu("noCoinsMenu", c.customNoCoin);
 		c.unlockMenuNoCoinsLabel = Kit.Add<UILabel>("unlockMenuNoCoinsLabel", u);
-		c.unlockNoCoins = Icon("unlockNoCoins", u, "NoDiamond", false).gameObject;
-		Kit.Cover(c.unlockNoCoins, Btn("noCoinsUnlockButton", u, c, "Unlock", "Unlock"));
+		c.unlockNoCoins = Kit.Sprite("unlockNoCoins", u, "NoDiamond", false).gameObject;
+		Kit.Cover(c.unlockNoCoins, Kit.Button("noCoinsUnlockButton", u, "Unlock", c, "Unlock").gameObject);
 		c.hairColorMenu = Kit.Go("hairColorMenu", o, false);
 		c.dressingButtons = Kit.Go("dressingButtons", o);
 		foreach (string n in new[] { "Outfits", "Skins", "Eyes", "Hats", "Glasses", "Shoes", "Paintings", "Ears", "Collars", "Costumes", "Hairs" })
-			Btn(n + "Button", c.dressingButtons, c, n);
+			Kit.Button(n + "Button", c.dressingButtons, null, c, n);
 		GameObject d = Kit.Go("decoButtons", o);
 		foreach (string r in Rooms)
 		{
-			foreach (string p in Parts(r)) Btn(r + p + "Button", d, c, r + p);
+			foreach (string p in Parts(r)) Kit.Button(r + p + "Button", d, null, c, r + p);
 			// Going to a room: the other rooms are destroyed, this one is built, decorating it starts, the pet takes its place.
 			UIButton b = Kit.Add<UIButton>(r + "Button", o);
 			foreach (string x in Rooms)
@@ -127,14 +132,14 @@ public static partial class MainScene
 		DressingHairs hr = Kit.Add<DressingHairs>();
 		hr.parent = Kit.Go("hairsParent", pet);
 		Data(hr, 11, 14);
-		for (int i = 1; i < 10; i++) Btn("Color" + i, custom.hairColorMenu, hr, "Color" + i, "Color" + i);
+		for (int i = 1; i < 10; i++) Kit.Button("Color" + i, custom.hairColorMenu, "Color" + i, hr, "Color" + i);
 		// Room pieces: items attach under the piece's own object.
 		int k = 0;
 		foreach (string r in Rooms)
 			foreach (string p in Parts(r))
 			{
 				Component piece = Kit.Go(r + p).AddComponent(typeof(Custom).Assembly.GetType(r + p));
-				Set(piece, "Parent", piece.gameObject);
+				SetIfAny(piece, "Parent", piece.gameObject);
 				if (k == 0) Data(piece, Lengths[k++], 31, 32);
 				else Data(piece, Lengths[k++]);
 			}
@@ -185,13 +190,13 @@ public static partial class MainScene
 			boost[i] = coin[i] > 0 ? 0.5f : 0f;
 			name[i] = c.GetType().Name.Replace("Dressing", "") + i;
 		}
-		Set(c, "priceCoin", coin);
-		Set(c, "priceDiamond", dia);
-		Set(c, "priceUnlock", unl);
-		Set(c, "levelRequired", lvl);
-		Set(c, "surprise", sur);
-		Set(c, "levelBoost", boost);
-		Set(c, "itemName", name);
+		SetIfAny(c, "priceCoin", coin);
+		SetIfAny(c, "priceDiamond", dia);
+		SetIfAny(c, "priceUnlock", unl);
+		SetIfAny(c, "levelRequired", lvl);
+		SetIfAny(c, "surprise", sur);
+		SetIfAny(c, "levelBoost", boost);
+		SetIfAny(c, "itemName", name);
 	}
 
 	// Level of item i: 1 for the first six, the eighth and the mission items, 3 for the seventh, then i - 4.
@@ -209,9 +214,9 @@ public static partial class MainScene
 		shape.sharedMesh = new Mesh() { blendShapeCount = 6 };
 		int[] dress = new int[34];
 		for (int i = 3; i < 34; i += 3) dress[i] = 2 + i % 4;
-		CoSet(outfits, "itemGO", item);
-		CoSet(outfits, "dressTypeGO", shape);
-		CoSet(outfits, "dress", dress);
+		Kit.Set(outfits, "itemGO", item);
+		Kit.Set(outfits, "dressTypeGO", shape);
+		Kit.Set(outfits, "dress", dress);
 		return dress.Length;
 	}
 
@@ -232,58 +237,32 @@ public static partial class MainScene
 			collars[i] = i % 3 == 1;
 			extra[i] = i % 5 == 1;
 		}
-		CoSet(costumes, "dress", dress);
-		CoSet(costumes, "hats", hats);
-		CoSet(costumes, "glasses", glasses);
-		CoSet(costumes, "shoes", shoes);
-		CoSet(costumes, "extra", extra);
-		CoSet(costumes, "collars", collars);
-		CoSet(costumes, "hairs", hairs);
+		Kit.Set(costumes, "dress", dress);
+		Kit.Set(costumes, "hats", hats);
+		Kit.Set(costumes, "glasses", glasses);
+		Kit.Set(costumes, "shoes", shoes);
+		Kit.Set(costumes, "extra", extra);
+		Kit.Set(costumes, "collars", collars);
+		Kit.Set(costumes, "hairs", hairs);
 		return n;
 	}
 
-	static void Set(Component c, string field, object value)
+	static void SetIfAny(Component c, string field, object value)
 	{
 		FieldInfo f = c.GetType().GetField(field);
 		if (f != null) f.SetValue(c, value);
-	}
-
-	static UISprite Icon(string name, GameObject parent, string sprite, bool active = true)
-	{
-		UISprite s = Kit.Add<UISprite>(name, parent, active);
-		s.spriteName = sprite;
-		return s;
-	}
-
-	// A button; with a sprite name, its sprite shows it on screen.
-	static GameObject Btn(string name, GameObject parent, MonoBehaviour target, string method, string sprite = null, bool active = true)
-	{
-		UIButton b = Kit.Add<UIButton>(name, parent, active);
-		Kit.OnClick(b, target, method);
-		if (sprite != null) Kit.Add<UISprite>(b.gameObject).spriteName = sprite;
-		return b.gameObject;
 	}
 
 	// A menu that the button it sits on opens, once Purchase has filled it, and its close button.
 	static GameObject Menu(string name, GameObject button)
 	{
 		MenuActivate a = Kit.Add<MenuActivate>(button);
-		a.target = Icon(name, button, name, false).gameObject;
+		a.target = Kit.Sprite(name, button, name, false).gameObject;
 		Kit.OnClick(button.GetComponent<UIButton>(), a, "Activate");
 		MenuActivate close = Kit.Add<MenuActivate>(name + "Close", a.target);
 		close.target = a.target;
 		close.state = false;
 		Kit.OnClick(Kit.Add<UIButton>(close.gameObject), close, "Activate");
 		return a.target;
-	}
-
-	static T Find<T>() where T : Component
-	{
-		foreach (GameObject g in EngineHost.Objects)
-		{
-			T t = g.GetComponent<T>();
-			if (t != null) return t;
-		}
-		return null;
 	}
 }

@@ -17,7 +17,7 @@ public static class MemoryScene
 		b.pet = Kit.Add<UISprite>("Pet", block);
 		b.pet.spriteName = "Memory_Pet";
 		b.pet.enabled = false;
-		b.answerAnims = MinigameHud.Anim(Kit.Go("Good", block, false), "Memory_Good");
+		b.answerAnims = Kit.Anim(Kit.Go("Good", block, false), "Memory_Good");
 		Kit.OnClick(Kit.Add<UIButton>(block), b, "Click");
 		Kit.Add<TileName>(block);
 		Kit.Register("Memory/MemoryBlock", block);
@@ -55,9 +55,9 @@ public static class MemoryScene
 		m.level = 1;
 		m.live = 3;
 		m.combo = 1;
-		m.livesCount = MinigameHud.Label("LivesCount", hud, "9");
+		m.livesCount = Kit.Label("LivesCount", hud, "9");
 		m.livesValue = Kit.Add<UISlider>("LivesBar", hud);
 		Kit.OnClick(l.continueButton, m, "Continue");
-		MinigameHud.Anim(Kit.Add<Camera>("Main Camera").gameObject, "Camera_Shake");
+		Kit.Anim(Kit.Add<Camera>("Main Camera").gameObject, "Camera_Shake");
 	}
 }

@@ -9,54 +9,33 @@ public static class MinigameHud
 		LoaderGame l = Kit.Add<LoaderGame>();
 		GameObject hud = l.gameObject;
 		l.loaderGameGO = l;
-		l.scoreLabel = Label("Score", hud, "0");
-		l.scoreAnimation = Anim(l.scoreLabel.gameObject, "Score");
-		l.bestScoreLabel = Label("BestScore", hud);
-		l.coinsLabel = Label("CoinsLabel", hud, "0");
-		l.challengeAnimation = Anim(Kit.Go("Challenge", hud, false), "Menu_PingPong");
+		l.scoreLabel = Kit.Label("Score", hud, "0");
+		l.scoreAnimation = Kit.Anim(l.scoreLabel.gameObject, "Score");
+		l.bestScoreLabel = Kit.Label("BestScore", hud);
+		l.coinsLabel = Kit.Label("CoinsLabel", hud, "0");
+		l.challengeAnimation = Kit.Anim(Kit.Go("Challenge", hud, false), "Menu_PingPong");
 		l.continueMenu = Kit.Go("ContinueMenu", hud, false);
 		l.continueSlider = Kit.Add<UIProgressBar>("ContinueSlider", l.continueMenu);
-		l.continuePriceLabel = Label("ContinuePrice", l.continueMenu);
-		Button("ContinueVideo", l.continueMenu, l, "VideoRewardContinue");
+		l.continuePriceLabel = Kit.Label("ContinuePrice", l.continueMenu);
+		Kit.Button("ContinueVideo", l.continueMenu, "ContinueVideo", l, "VideoRewardContinue");
 		// Pressed by RewardVideo only (after a watched ad), so it is not a button the player can tap; the scene adds its
 		// own Continue after this one.
 		l.continueButton = Kit.Add<UIButton>("Continue", l.continueMenu, false);
 		Kit.OnClick(l.continueButton, l, "Continue");
 		l.gameOverMenu = Kit.Go("GameOverMenu", hud, false);
-		l.gameOverScoreLabel = Label("GameOverScore", l.gameOverMenu);
-		l.gameOverCoinsLabel = Label("GameOverCoins", l.gameOverMenu);
-		l.gameOverBestScoreLabel = Label("GameOverBestScore", l.gameOverMenu);
-		l.newHighscore = Label("NewHighscore", l.gameOverMenu, "New highscore !");
-		Button("Restart", l.gameOverMenu, l, "Restart");
-		Button("Quit", l.gameOverMenu, l, "Quit");
-		Button("Leaderboard", l.gameOverMenu, l, "ShowLeaderBoars");
+		l.gameOverScoreLabel = Kit.Label("GameOverScore", l.gameOverMenu);
+		l.gameOverCoinsLabel = Kit.Label("GameOverCoins", l.gameOverMenu);
+		l.gameOverBestScoreLabel = Kit.Label("GameOverBestScore", l.gameOverMenu);
+		l.newHighscore = Kit.Label("NewHighscore", l.gameOverMenu, "New highscore !");
+		Kit.Button("Restart", l.gameOverMenu, "Restart", l, "Restart");
+		Kit.Button("Quit", l.gameOverMenu, "Quit", l, "Quit");
+		Kit.Button("Leaderboard", l.gameOverMenu, "Leaderboard", l, "ShowLeaderBoars");
 		// The doubler offer: its buy button goes once the doubler is bought, the whole offer once it doubles the coins.
 		l.coinX2Menu = Kit.Go("CoinX2Menu", l.gameOverMenu);
 		l.IAPCoinsX2Menu = Kit.Go("IAPCoinsX2Menu", l.coinX2Menu);
-		Button("CoinsX2", l.IAPCoinsX2Menu, l, "PurchaseCoinsX2InGames");
+		Kit.Button("CoinsX2", l.IAPCoinsX2Menu, "CoinsX2", l, "PurchaseCoinsX2InGames");
 		SoundGame sg = Kit.Add<SoundGame>();
 		sg.soundGO = sg;
 		return l;
-	}
-
-	public static Animation Anim(GameObject on, string clip)
-	{
-		Animation a = Kit.Add<Animation>(on);
-		a.AddClip(new AnimationClip() { name = clip }, clip);
-		return a;
-	}
-
-	public static UILabel Label(string name, GameObject parent, string text = "")
-	{
-		UILabel l = Kit.Add<UILabel>(name, parent);
-		l.text = text;
-		return l;
-	}
-
-	static void Button(string name, GameObject parent, MonoBehaviour target, string method)
-	{
-		UIButton b = Kit.Add<UIButton>(name, parent);
-		Kit.OnClick(b, target, method);
-		Kit.Add<UISprite>(b.gameObject).spriteName = name;
 	}
 }

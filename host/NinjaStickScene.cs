@@ -17,7 +17,7 @@ public static class NinjaStickScene
 		coins = Kit.Prefab("Coins");
 		coins.transform.position = new Vector3(0, -0.5f, 0);
 		Kit.Add<BoxCollider2D>(coins).size = new Vector2(0.3f, 0.3f);
-		MinigameHud.Anim(coins, "NinjaStick_Coins");
+		Kit.Anim(coins, "NinjaStick_Coins");
 		Kit.Register("NinjaStick/Coins", coins);
 	}
 
@@ -44,9 +44,9 @@ public static class NinjaStickScene
 		pbox.size = new Vector2(0.4f, 0.9f);
 		pbox.offset = new Vector2(0, 0.4f);
 		p.stickCollider = stickBox;
-		p.player = MinigameHud.Anim(pgo, "NinjaStick_Walk");
-		p.perfect = MinigameHud.Anim(Kit.Go("Perfect", hud), "NinjaStick_Perfect");
-		p.gameOver = MinigameHud.Anim(Kit.Go("GameOver", hud), "NinjaStick_GameOver");
+		p.player = Kit.Anim(pgo, "NinjaStick_Walk");
+		p.perfect = Kit.Anim(Kit.Go("Perfect", hud), "NinjaStick_Perfect");
+		p.gameOver = Kit.Anim(Kit.Go("GameOver", hud), "NinjaStick_GameOver");
 		p.background = Kit.Go("Background").transform;
 		Kit.OnClick(l.continueButton, p, "Continue");
 		// The fallen stick shrinks and may grow again (no landing set isGrowable back).

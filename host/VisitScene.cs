@@ -1,7 +1,6 @@
 // The Visit_Player scene: a random visitor, its bars, level, clothes and four rooms, the like button and the chest.
 // Item counts, levels, room pieces and the costume table are _Main's (MainScene), so that the visitor draws from the same
 // items.
-using System.Reflection;
 using UnityEngine;
 
 public static class VisitScene
@@ -9,20 +8,20 @@ public static class VisitScene
 	public static void Build()
 	{
 		VisitorLevelManager lv = Kit.Add<VisitorLevelManager>();
-		lv.levelLabel = Label("level", lv.gameObject);
-		lv.boostLabelGO = Label("boost", lv.gameObject);
+		lv.levelLabel = Kit.Label("level", lv.gameObject);
+		lv.boostLabelGO = Kit.Label("boost", lv.gameObject);
 
 		VisitorCharacterManager cm = Kit.Add<VisitorCharacterManager>();
 		cm.characterManagerGO = cm;
 		GameObject pet = cm.character = Kit.Go("Character");
-		cm.onomatopee = Sprite("onomatopee", cm.gameObject, "Zzz", false).gameObject;
+		cm.onomatopee = Kit.Sprite("onomatopee", cm.gameObject, "Zzz", false).gameObject;
 
 		VisitorBarManager bar = Kit.Add<VisitorBarManager>();
 		cm.barGO = bar;
 		foreach (string n in new[] { "joy", "food", "life", "energy" })
 		{
-			Set(bar, n + "Go", Sprite(n, bar.gameObject, "Bar"));
-			Set(bar, n + "LabelGo", Label(n + "Label", bar.gameObject));
+			Kit.Set(bar, n + "Go", Kit.Sprite(n, bar.gameObject, "Bar"));
+			Kit.Set(bar, n + "LabelGo", Kit.Label(n + "Label", bar.gameObject));
 		}
 
 		VisitorCustom c = Kit.Add<VisitorCustom>();
@@ -33,7 +32,7 @@ public static class VisitScene
 		MainScene.PetAnimation(am, pet);
 		Kit.Add<VisitorDirtManager>();
 		VisitorLamp lamp = Kit.Add<VisitorLamp>();
-		lamp.lamp = Sprite("lampLight", lamp.gameObject, "LampLight", false).gameObject;
+		lamp.lamp = Kit.Sprite("lampLight", lamp.gameObject, "LampLight", false).gameObject;
 
 		MainScene.PetVoice(Kit.Add<VisitorVoiceManager>(), pet);
 
@@ -44,25 +43,25 @@ public static class VisitScene
 			foreach (string p in MainScene.Parts(r))
 			{
 				Component piece = Kit.Go("Visitor" + r + p).AddComponent(typeof(VisitorCustom).Assembly.GetType("Visitor" + r + p));
-				Set(piece, "Parent", piece.gameObject);
-				Set(piece, "levelRequired", Levels(MainScene.Lengths[k], k++ == 0 ? 2 : 0));
+				Kit.Set(piece, "Parent", piece.gameObject);
+				Kit.Set(piece, "levelRequired", Levels(MainScene.Lengths[k], k++ == 0 ? 2 : 0));
 			}
 
 		VisitorManager m = Kit.Add<VisitorManager>();
 		GameObject o = m.gameObject;
-		m.flag = Sprite("flag", o, "");
-		m.like = Label("like", o);
-		Button("Like", o, m, "Like");
-		m.coffer = Button("coffer", o, m, "Reward").gameObject;
-		m.rewardLabel = Label("rewardLabel", o);
-		m.diamonds = Sprite("diamonds", o, "Diamond", false).gameObject;
-		m.sticker = Sprite("sticker", o, "Sticker", false).gameObject;
-		Button("Quit", o, m, "Quit");
+		m.flag = Kit.Sprite("flag", o, "");
+		m.like = Kit.Label("like", o);
+		Kit.Button("Like", o, "Like", m, "Like");
+		m.coffer = Kit.Button("coffer", o, "coffer", m, "Reward").gameObject;
+		m.rewardLabel = Kit.Label("rewardLabel", o);
+		m.diamonds = Kit.Sprite("diamonds", o, "Diamond", false).gameObject;
+		m.sticker = Kit.Sprite("sticker", o, "Sticker", false).gameObject;
+		Kit.Button("Quit", o, "Quit", m, "Quit");
 		// Going to a room: the other rooms go, this one is built, the visitor takes its place; a sleeping visitor lies in its
 		// bedroom under the lamp, elsewhere only its Zzz shows.
 		foreach (string r in MainScene.Rooms)
 		{
-			UIButton b = Button(r + "Button", o, null, null);
+			UIButton b = Kit.Button(r + "Button", o, r + "Button", null);
 			foreach (string x in MainScene.Rooms)
 				if (x != r) Kit.OnClick(b, c, "Destroy" + x);
 			Kit.OnClick(b, c, "Create" + r);
@@ -110,31 +109,5 @@ public static class VisitScene
 		for (int i = 0; i < n; i++)
 			l[i] = MainScene.ItemLevel(i, i >= n - missions);
 		return l;
-	}
-
-	static void Set(Component c, string field, object value)
-	{
-		c.GetType().GetField(field, BindingFlags.Public | BindingFlags.Instance).SetValue(c, value);
-	}
-
-	static UILabel Label(string name, GameObject parent)
-	{
-		return Kit.Add<UILabel>(name, parent);
-	}
-
-	static UISprite Sprite(string name, GameObject parent, string sprite, bool active = true)
-	{
-		UISprite s = Kit.Add<UISprite>(name, parent, active);
-		s.spriteName = sprite;
-		return s;
-	}
-
-	static UIButton Button(string name, GameObject parent, MonoBehaviour target, string method)
-	{
-		UIButton b = Kit.Add<UIButton>(name, parent);
-		if (target != null) Kit.OnClick(b, target, method);
-		// A sprite of its name, so that show lists what the player can tap (the chest goes once opened).
-		Kit.Add<UISprite>(b.gameObject).spriteName = name;
-		return b;
 	}
 }
