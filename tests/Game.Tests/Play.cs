@@ -8,7 +8,7 @@ public static class Play
 {
 	public static T Find<T>() where T : Component
 	{
-		return EngineHost.Objects.Select(g => g.GetComponent<T>()).First(c => c != null);
+		return Kit.Find<T>() ?? throw new InvalidOperationException("no " + typeof(T).Name + " in the scene");
 	}
 
 	public static GameObject Obj(string name)
