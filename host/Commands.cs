@@ -21,7 +21,7 @@ static class Commands
 		"show [TEXT]             the active scene and every shown label, sprite and bar (paths containing TEXT)",
 		"prefs KEY...            PlayerPrefs values",
 		"pause / resume          the app goes to the background and back",
-		"quit                    OnApplicationQuit, saves PlayerPrefs and ends",
+		"quit                    the app goes to the background, then OnApplicationQuit, saves PlayerPrefs and ends",
 		"OBJ is a GameObject name; NAME#K is the K-th active one (from 1); quote names with spaces: \"Menu - Number\".",
 		"ARG: a GameObject name, X,Y (a Vector2), an int, a float, true/false, or a string.");
 
@@ -95,10 +95,15 @@ static class Commands
 			EngineHost.Pause(w[0] == "pause");
 			return w[0] + "d";
 		case "quit":
+			// A phone app goes to the background before it is closed.
+			EngineHost.Pause(true);
 			EngineHost.Quit();
 			return EngineHost.PrefsPath == null ? "quit" : "quit, prefs saved to " + EngineHost.PrefsPath;
 		case "show":
 			o.WriteLine("scene " + SceneManager.GetActiveScene().name);
+			// The language and the font replacement that Controller.Awake chose.
+			UIFont fonts = Resources.Load("Atlas/Fonts/Fonts", typeof(UIFont)) as UIFont;
+			o.WriteLine("language " + Localization.language + ", font " + (fonts.replacement == null ? "none" : fonts.replacement.name));
 			foreach (GameObject go in EngineHost.Objects.Where(go => go.activeInHierarchy).ToList()) {
 				string path = PathOf(go.transform);
 				if (w.Length < 2 || path.Contains(w[1]))

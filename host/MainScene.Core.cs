@@ -6,6 +6,8 @@ public static partial class MainScene
 	// The pet, and its body collider that the sponge and the shower touch.
 	internal static GameObject Body, Character;
 	static Loader coLoader;
+	static DirtManager coDirtManager;
+	static TeethManager coTeethManager;
 	static GameObject coIntro, coTeeth, coLevelUpBG;
 	static GameObject[] coDirt;
 	static readonly string[] coWheel = { "Gems", "Gems pack", "Coins", "Coins pack", "Potion Energy", "Sticker", "Replay", "Stop" };
@@ -61,6 +63,9 @@ public static partial class MainScene
 		for (int i = 0; i < packs.Length; i++)
 			CoLabels(id, o, "IAP" + packs[i] + "DiamondsLabel=" + (50 + 50 * i) + " IAP" + packs[i] + "CoinsLabel=" + (1000 * (i + 1)) + " IAP" + packs[i] + "PotionsLabel=" + (i + 1));
 
+		// Dirt and teeth add the time away to their timers in Start, before CharacterManager's Start reads them.
+		coDirtManager = Kit.Add<DirtManager>();
+		coTeethManager = Kit.Add<TeethManager>();
 		CharacterManager cm = Kit.Add<CharacterManager>();
 		cm.characterManagerGO = cm;
 		cm.characterBG = Kit.Go("characterBG", cm.gameObject);
@@ -309,7 +314,7 @@ public static partial class MainScene
 		Kit.OnClick(sleep, lamp, "CheckEnergy");
 
 		// The bathtub: going in and out (the wash itself is the sponge and the shower on the body).
-		DirtManager dirt = Kit.Add<DirtManager>();
+		DirtManager dirt = coDirtManager;
 		TutoManager t = Kit.Find<TutoManager>();
 		AnimationManager am = Kit.Find<AnimationManager>();
 		IDManager id = Kit.Find<IDManager>();
@@ -322,7 +327,7 @@ public static partial class MainScene
 		Kit.OnClick(tubQuit, am, "Bathroom");
 
 		// The teeth stand apart (x 100): the brush and the laser start above the mouth, the laser dirt below it.
-		TeethManager tm = Kit.Add<TeethManager>();
+		TeethManager tm = coTeethManager;
 		o = coTeeth = tm.gameObject;
 		o.transform.position = new Vector3(100, 0, 0);
 		GameObject brush = Kit.Go("Brush", o);

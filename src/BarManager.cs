@@ -229,6 +229,7 @@ public class BarManager : MonoBehaviour
 		if (PlayerPrefs.GetInt ("Character_IsSleeping") == 1)
 		{
 			isSleeping = true;
+			energyUp = 1;
 		}
 		
 		// Cancel regen, withdrawal and save loops and reset it

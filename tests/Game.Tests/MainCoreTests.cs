@@ -87,6 +87,36 @@ public class MainCoreTests
 		Assert.Equal(1f, BarManager.energyNow, 3);
 	}
 
+	// quit sends the app to the background first, so a meal eaten just before is kept; a pet asleep at the next start
+	// goes on gaining energy.
+	[Fact]
+	public void QuitKeepsTheBarsAndAPetAsleepAtStartGainsEnergy()
+	{
+		float food = 0;
+		Session s = Play.Again(f =>
+		{
+			f.Do("call TutoManager.TutorialEnd");
+			f.Do("click KitchenButton");
+			f.Do("send Mouth OnDrop Fruit1");
+			f.Do("click RoomButton");
+			f.Do("click Lamp");
+			food = BarManager.foodNow;
+		}, null, Start);
+		Assert.Equal(food, BarManager.foodNow, 3);
+		float e = BarManager.energyNow;
+		s.Do("wait 1");
+		Assert.True(BarManager.energyNow > e);
+	}
+
+	// The time away is added to the dirt and teeth timers before the pet reads them: dirty at once after 11 hours.
+	[Fact]
+	public void DirtFromTimeAwayShowsAtTheStart()
+	{
+		Again(null, () => Away(39600));
+		Assert.NotNull(CharacterManager.characterManager.skin.GetTexture("_Dirt"));
+		Assert.True(TeethManager.isUpperTeethDirt);
+	}
+
 	[Fact]
 	public void SpongeAndShowerWashADirtyPetOnce()
 	{

@@ -216,21 +216,17 @@ public class MainServicesTests
 		finally { CultureInfo.CurrentUICulture = was; }
 	}
 
-	static string Font()
-	{
-		return ((UIFont)Resources.Load("Atlas/Fonts/Fonts", typeof(UIFont))).replacement.name;
-	}
-
-	// A language with the base font, one with its own font, and one the game does not know (English, base font).
+	// A language with the base font, one with its own font, and one the game does not know (English, base font); show
+	// tells the player which.
 	[Fact]
 	public void TheMachinesLanguagePicksLanguageAndFont()
 	{
 		foreach (string[] c in new[] { new[] { "fr-FR", "FRENCH", "Font_Base" }, new[] { "ru-RU", "RUSSIAN", "Font_Russian" },
 			new[] { "nl-NL", "ENGLISH", "Font_Base" } })
 		{
-			InCulture(c[0], () => Start());
-			Assert.Equal(c[1], Localization.language);
-			Assert.Equal(c[2], Font());
+			Session s = null;
+			InCulture(c[0], () => s = Start());
+			Assert.Contains("language " + c[1] + ", font " + c[2], s.Do("show Nothing"));
 		}
 	}
 }
