@@ -78,6 +78,8 @@ static class Commands
 			GameObject to = Find(Need(w, 1), true);
 			if (!Receives(to, Need(w, 2)))
 				throw new Fail("no receiver of " + w[2] + " on " + w[1]);
+			if (to.GetComponents<Component>().Any(c => Refused(c.GetType(), w[2])))
+				throw new Fail(w[2] + " is reached by the store, an ad or a sign-in only");
 			if (w.Length > 3)
 				to.SendMessage(Need(w, 2), Arg(w[3], null), SendMessageOptions.DontRequireReceiver);
 			else
@@ -135,9 +137,7 @@ static class Commands
 			.FirstOrDefault(x => x.Name == tm[1] && x.GetParameters().Length == n);
 		if (m == null)
 			throw new Fail("no method " + name + (n == 0 ? "" : " with one argument"));
-		// The rewards of a purchase or a watched ad and the signed-in handler: only the store's and the ads' completions
-		// (Controller.OnTransactionComplete, HandleShowResult) and a sign-in reach them, never a button.
-		if ((type == typeof(IDManager) || type == typeof(LoaderGame)) && m.Name.StartsWith("Reward") || type == typeof(Controller) && m.Name == "LoginSucceeded")
+		if (Refused(type, m.Name))
 			throw new Fail(name + " is reached by the store, an ad or a sign-in only");
 		Component target = m.IsStatic ? null : EngineHost.Objects.Where(go => go.activeInHierarchy)
 			.SelectMany(go => go.GetComponents<Component>()).FirstOrDefault(c => type.IsInstanceOfType(c) && (!(c is Behaviour) || ((Behaviour)c).enabled));
@@ -145,6 +145,15 @@ static class Commands
 			throw new Fail("no active " + tm[0]);
 		object result = m.Invoke(target, n == 0 ? null : new[] { Arg(arg, m.GetParameters()[0].ParameterType) });
 		return "called " + name + (arg == null ? "" : " " + arg) + (m.ReturnType == typeof(void) ? "" : " = " + result);
+	}
+
+	// The rewards of a purchase or a watched ad and the signed-in handler: only the store's and the ads' completions
+	// (Controller.OnTransactionComplete, HandleShowResult) and a sign-in reach them, never a button. The wheel's spin
+	// and its reward too: the wheel's own button spins it once a day, a watched ad again.
+	static bool Refused(Type type, string method)
+	{
+		return (type == typeof(IDManager) || type == typeof(LoaderGame)) && method.StartsWith("Reward") || type == typeof(Controller) && method == "LoginSucceeded"
+			|| type == typeof(Wheel) && (method == "Spin" || method == "Reward");
 	}
 
 	// Whether a component of the object has a method of that name (any access), as SendMessage looks for one.

@@ -255,9 +255,10 @@ public static partial class MainScene
 			w.rewardAnimation[i] = Kit.Add<Animation>("reward" + coWheel[i].Replace(" ", ""), o, false);
 		}
 		w.backMenu = Kit.Go("wheelBack", o);
-		w.priceMenu = Kit.Sprite("wheelPrice", o, "Price", false).gameObject;
+		// The day's free spin, and the next spin that a watched video pays (Init shows one of them).
+		w.priceMenu = Kit.Button("wheelPrice", o, "Price", w, "Spin").gameObject;
 		w.timerMenu = Kit.Go("wheelTimerMenu", o, false);
-		w.freeSpin = Kit.Sprite("freeSpin", o, "FreeSpin", false).gameObject;
+		w.freeSpin = Kit.Button("freeSpin", o, "FreeSpin", Kit.Find<IDManager>(), "VideoRewardWheel").gameObject;
 		w.wheelTimer = Kit.Label("wheelTimer", w.timerMenu);
 
 		TravelManager tr = Kit.Add<TravelManager>();

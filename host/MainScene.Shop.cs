@@ -149,6 +149,7 @@ public static partial class MainScene
 		// noCoin2 shows when price2 (and so the dearer price3) is short, noCoin3 when only price3 is: over items 3..6 and 5..6.
 		var price2 = new System.Collections.Generic.List<GameObject>();
 		var price3 = new System.Collections.Generic.List<GameObject>();
+		var all = new System.Collections.Generic.List<GameObject>();
 		for (int k = 0; k < 7; k++)
 		{
 			string kind = shopKinds[k];
@@ -163,6 +164,7 @@ public static partial class MainScene
 				if (i < 3 && id != null) Kit.OnClick(b, id, "VideoRewardMarket");
 				if (i > 2) price2.Add(b.gameObject);
 				if (i > 4) price3.Add(b.gameObject);
+				all.Add(b.gameObject);
 			}
 		}
 		Kit.Cover(m.noCoin2GO, price2.ToArray());
@@ -175,7 +177,9 @@ public static partial class MainScene
 			typeof(MarketPotion).GetField("price" + (i + 1)).SetValue(mp, Kit.Label("price" + (i + 1), potion, "" + prices[i]));
 			Kit.Cover((GameObject)typeof(Market).GetField("noDiamonds" + (i + 1) + "GO").GetValue(m), Kit.Button("Buy" + shopPotions[i], potion, null, mp, "Buy" + shopPotions[i]).gameObject);
 		}
+		// Over the panel of a category whose level is not reached yet.
 		m.lockMenu = Kit.Go("lockMenu", go, false);
+		Kit.Cover(m.lockMenu, all.ToArray());
 		m.lockMenuLevelRequired = Kit.Label("lockMenuLevelRequired", m.lockMenu);
 		m.newMarketUnlock = Kit.Sprite("newMarketUnlock", go, "newMarketUnlock", false).gameObject;
 		Kit.Button("MarketNext", go, null, m, "Next");

@@ -43,7 +43,9 @@ public static partial class MainScene
 		c.levelBoostMenu = Kit.Go("levelBoostMenu", s, false);
 		c.levelBoostLabel = Kit.Add<UILabel>("levelBoostLabel", c.levelBoostMenu);
 		c.levelBoostAnimation = Kit.Add<Animation>(c.levelBoostMenu);
+		// The lock of a mission's item, over the purchase button until the mission is done.
 		c.surprise = Kit.Go("surprise", s, false);
+		Kit.Cover(c.surprise, c.purchaseButton);
 		c.missionLabel = Kit.Add<UILabel>("missionLabel", c.surprise);
 		c.missionNumberLabel = Kit.Add<UILabel>("missionNumberLabel", c.surprise);
 		c.surpriseIcon = new GameObject[33];

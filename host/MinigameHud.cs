@@ -29,7 +29,12 @@ public static class MinigameHud
 		l.newHighscore = Kit.Label("NewHighscore", l.gameOverMenu, "New highscore !");
 		Kit.Button("Restart", l.gameOverMenu, "Restart", l, "Restart");
 		Kit.Button("Quit", l.gameOverMenu, "Quit", l, "Quit");
-		Kit.Button("Leaderboard", l.gameOverMenu, "Leaderboard", l, "ShowLeaderBoars");
+		GameObject board = Kit.Button("Leaderboard", l.gameOverMenu, "Leaderboard", l, "ShowLeaderBoars").gameObject;
+		// The sign-in prompt (Awake shows connectGoogle, so the age gate hides the menu around it) and the leaderboard
+		// are hidden from a child.
+		GameObject signIn = Kit.Go("SignInMenu", hud);
+		l.connectGoogle = Kit.Sprite("connectGoogle", signIn, "connectGoogle").gameObject;
+		l.coppa = new[] { signIn, board };
 		// The doubler offer: its buy button goes once the doubler is bought, the whole offer once it doubles the coins.
 		l.coinX2Menu = Kit.Go("CoinX2Menu", l.gameOverMenu);
 		l.IAPCoinsX2Menu = Kit.Go("IAPCoinsX2Menu", l.coinX2Menu);

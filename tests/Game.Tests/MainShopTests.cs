@@ -63,6 +63,8 @@ public class MainShopTests
 		Assert.Equal(1, PlayerPrefs.GetInt("Fruit1"));
 		s.Do("click MarketNext");
 		Assert.Contains("lockMenuLevelRequired: label \"2\"", s.Do("show Market"));
+		Assert.Contains("BuyVegetable3 is covered by lockMenu", s.Do("click BuyVegetable3"));
+		Assert.Equal(0, PlayerPrefs.GetInt("Vegetable3"));
 		s.Do("click MarketPrevious");
 		s.Do("click MarketPrevious");
 		Assert.NotNull(Shown("MarketPotion"));
@@ -134,6 +136,7 @@ public class MainShopTests
 			Assert.Contains("not completed", s.Do("call IDManager.PurchaseDiamonds" + i));
 		// No command reaches the store's rewards.
 		Assert.Contains("store, an ad or a sign-in only", s.Do("call IDManager.RewardDiamonds6"));
+		Assert.Contains("store, an ad or a sign-in only", s.Do("send IDManager RewardDiamonds1"));
 		Assert.Equal(5, PlayerPrefs.GetInt("Diamonds"));
 		Paid("diamonds2");
 		Assert.Equal(115, PlayerPrefs.GetInt("Diamonds"));

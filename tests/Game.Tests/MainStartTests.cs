@@ -128,7 +128,7 @@ public class MainStartTests
 	static string Spin(Session s, int seed)
 	{
 		UnityEngine.Random.InitState(seed);
-		s.Do("call Wheel.Spin");
+		s.Do("click wheelPrice");
 		s.Do("wait 3.1");
 		Vector3 pointer = Find<TriggerWheel>().transform.position;
 		return EngineHost.Objects.Where(g => segments.Contains(g.name)).OrderBy(g => (g.transform.position - pointer).magnitude).First().name;
@@ -160,6 +160,12 @@ public class MainStartTests
 		Assert.Equal(10, PlayerPrefs.GetInt("Diamonds"));
 		Assert.Equal(1, PlayerPrefs.GetInt("wheelOfFortune"));
 		Assert.Equal(1, PlayerPrefs.GetInt("WheelCount"));
+		// The next spin is a watched video's (none here): the no-video menu opens, and no command spins the wheel.
+		Assert.Contains("no active object wheelPrice", s.Do("click wheelPrice"));
+		s.Do("click freeSpin");
+		Assert.NotNull(Shown("noVideoMenu"));
+		Assert.Contains("store, an ad or a sign-in only", s.Do("call Wheel.Spin") + s.Do("send Wheel Reward"));
+		Assert.Equal(10, PlayerPrefs.GetInt("Diamonds"));
 		s.Do("wait 2");
 		Assert.Contains("wheelTimer: label \"23:59:57\"", s.Do("show wheelTimer"));
 	}

@@ -45,6 +45,23 @@ public class MainWardrobeTests
 		Assert.Null(Shown("Costumes1", "hairsParent"));
 	}
 
+	// A mission's item is locked until the mission is done: the lock covers the purchase button.
+	[Fact]
+	public void AMissionsItemIsLockedUntilTheMissionIsDone()
+	{
+		Session s = new Session();
+		s.Do("call Loader.DressingOpen");
+		s.Do("click OutfitsButton");
+		s.Do("click PreviousButton");
+		Assert.Contains("missionNumberLabel: label \"30\"", s.Do("show surprise"));
+		Assert.Contains("purchaseButton is covered by surprise", s.Do("click purchaseButton"));
+		PlayerPrefs.SetInt("Mission30", 1);
+		s.Do("click NextButton");
+		s.Do("click PreviousButton");
+		s.Do("click purchaseButton");
+		Assert.Equal(1, PlayerPrefs.GetInt("Character_Custom_Outfits33"));
+	}
+
 	[Fact]
 	public void CostumeWithHairAndHatIsWornAgainOnTheNextStart()
 	{

@@ -155,6 +155,16 @@ public class MemorySceneTests
 		Assert.Contains("IsConnected = 0", s.Do("prefs IsConnected"));
 	}
 
+	// A child (the age gate's saved answer) sees neither the sign-in nor the leaderboard.
+	[Fact]
+	public void AChildSeesNoSignInOrLeaderboard()
+	{
+		Session s = Start("IsCoppa=1");
+		Assert.False(Shown("connectGoogle"));
+		GameOver(s);
+		Assert.Contains("no active object Leaderboard", s.Do("click Leaderboard"));
+	}
+
 	// The rewards only a test can raise: a watched ad continues the game, a completed purchase doubles the banked coins.
 	[Fact]
 	public void AWatchedAdContinuesAndABoughtDoublerDoublesTheCoins()
