@@ -206,7 +206,11 @@ public static partial class MainScene
 		o = b.gameObject;
 		t.bonus = b;
 		b.tutoBonusMenu = Kit.Go("tutoBonusMenu", o, false);
-		Kit.Button("chooseSkin", b.tutoBonusMenu, "chooseSkin", t, "ChooseSkin");
+		// The tutorial's skin choice opens the wardrobe as the dressing button does, on the skins.
+		UIButton choose = Kit.Button("chooseSkin", b.tutoBonusMenu, "chooseSkin", custom, "Pet");
+		Kit.OnClick(choose, am, "Dressing");
+		Kit.OnClick(choose, coLoader, "DressingGraphics");
+		Kit.OnClick(choose, t, "ChooseSkin");
 		b.bonusMenu = Kit.Go("bonusMenu", o, false);
 		b.bonusAnimation = Kit.Anim(b.bonusMenu, "Screen_Visibility");
 		b.bonus = Kit.Label("bonus", b.bonusMenu);
@@ -254,7 +258,7 @@ public static partial class MainScene
 			CoBox(coWheel[i], w.wheel.gameObject, (float)(10 * System.Math.Cos(a)), (float)(10 * System.Math.Sin(a)), 2);
 			w.rewardAnimation[i] = Kit.Add<Animation>("reward" + coWheel[i].Replace(" ", ""), o, false);
 		}
-		w.backMenu = Kit.Go("wheelBack", o);
+		w.backMenu = Kit.Button("wheelBack", o, "Back", Kit.Find<MissionsManager>(), "Wheel").gameObject;
 		// The day's free spin, and the next spin that a watched video pays (Init shows one of them).
 		w.priceMenu = Kit.Button("wheelPrice", o, "Price", w, "Spin").gameObject;
 		w.timerMenu = Kit.Go("wheelTimerMenu", o, false);
@@ -263,16 +267,19 @@ public static partial class MainScene
 
 		TravelManager tr = Kit.Add<TravelManager>();
 		o = tr.gameObject;
+		// The travel menu: its button shows the price first (Init).
+		GameObject menu = Menu("travelMenu", Kit.Button("travelOpen", coLoader.menus, "travelOpen", tr, "Init").gameObject);
 		foreach (string g in new[] { "noInternet", "missionDoneMenu", "bonusQuitMenu" })
-			Kit.Set(tr, g, Kit.Go(g, o, false));
-		tr.noDiamonds = Kit.Sprite("noDiamonds", o, "NoDiamonds", false).gameObject;
-		tr.travelPrice = Kit.Label("travelPrice", o);
+			Kit.Set(tr, g, Kit.Go(g, menu, false));
+		Kit.Button("likeMission", tr.missionDoneMenu, "likeMission", Kit.Find<MissionsManager>(), "Like");
+		tr.noDiamonds = Kit.Sprite("noDiamonds", menu, "NoDiamonds", false).gameObject;
+		tr.travelPrice = Kit.Label("travelPrice", menu);
 		tr.likeLabel = Kit.Label("likeLabel", o);
 		tr.travelTimer = Kit.Label("travelTimer", o);
 		tr.bonusMenu = Kit.Anim(Kit.Go("travelBonusMenu", o, false), "Screen_Visibility");
 		tr.likeBonusLabel = Kit.Label("likeBonusLabel", tr.bonusMenu.gameObject);
 		// The trip: pays, then leaves for the visit.
-		UIButton travel = Kit.Button("travelButton", o, "travelButton", tr, "Travel");
+		UIButton travel = Kit.Button("travelButton", menu, "travelButton", tr, "Travel");
 		Kit.OnClick(travel, coLoader, "Visitor");
 		Kit.Cover(tr.noDiamonds, travel.gameObject);
 	}
@@ -299,7 +306,16 @@ public static partial class MainScene
 		ph.menu = new[] { coLoader.menus };
 		ph.photo = Kit.Add<UITexture>("photo", ph.gameObject);
 		ph.menuPhoto = Kit.Sprite("menuPhoto", ph.gameObject, "menuPhoto", false).gameObject;
-		ph.reward = Kit.Sprite("photoReward", ph.gameObject, "Diamond").gameObject;
+		// The photo button, the share button, and the reward marker that pays the share once (then hides).
+		UIButton shot = Kit.Button("photoButton", coLoader.menus, "photoButton", coLoader, "PhotoGraphics");
+		Kit.OnClick(shot, ph, "Screehshot");
+		Kit.Button("photoShare", ph.menuPhoto, "photoShare", ph, "Share");
+		UIButton reward = Kit.Button("photoReward", ph.gameObject, "Diamond", ph, "ShareReward");
+		Kit.OnClick(reward, Kit.Find<MissionsManager>(), "Share");
+		MenuActivate hide = Kit.Add<MenuActivate>(reward.gameObject);
+		hide.target = ph.reward = reward.gameObject;
+		hide.state = false;
+		Kit.OnClick(reward, hide, "Activate");
 
 		// The bedroom lamp puts the pet to sleep and wakes it.
 		Lamp lamp = Kit.Add<Lamp>();
@@ -417,6 +433,10 @@ public static partial class MainScene
 		CoWire(l.dressingButton, c, "Pet");
 		CoWire(l.dressingButton, Kit.Find<AnimationManager>(), "Dressing");
 		CoWire(l.dressingButton, l, "DressingGraphics");
+		// Leaving the wardrobe.
+		UIButton quit = Kit.Button("DressingQuit", c.gameObject, "DressingQuit", c, "InitPet");
+		Kit.OnClick(quit, Kit.Find<AnimationManager>(), "DressingExit");
+		Kit.OnClick(quit, l, "DressingGraphicsDestroy");
 		CoWire(l.marketButton, Kit.Find<Market>(), "Init");
 		CoWire(l.missionsButton, Kit.Find<MissionsManager>(), "Init");
 		CoWire(l.albumButton, Kit.Find<AlbumManager>(), "Init");

@@ -69,6 +69,12 @@ public class MainCoreTests
 		Assert.Contains("coins: label \"255\"", s.Do("show"));
 		s.Do("click notifsNo");
 		Assert.Equal(0, PlayerPrefs.GetInt("Notifications"));
+		// The skin choice opened the wardrobe on the skins: the next one is taken free.
+		s.Do("click NextButton");
+		Assert.Contains("itemNameLabel: label \"Skins2\"", s.Do("show itemNameLabel"));
+		s.Do("click purchaseButton");
+		Assert.Equal(2, PlayerPrefs.GetInt("Character_Custom_SkinsInit"));
+		Assert.Equal(1, PlayerPrefs.GetInt("TutoBonus"));
 	}
 
 	[Fact]

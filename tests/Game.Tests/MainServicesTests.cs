@@ -32,14 +32,15 @@ public class MainServicesTests
 	{
 		Session s = Played();
 		int diamonds = PlayerPrefs.GetInt("Diamonds");
-		s.Do("call PhotoManager.Screehshot");
+		s.Do("click photoButton");
 		UITexture photo = Find<PhotoManager>().photo;
 		Assert.Same(PhotoManager.tex, photo.mainTexture);
 		Assert.Equal(720f / 1280f, photo.aspectRatio, 4);
 		Assert.Contains("menuPhoto: sprite", s.Do("show menuPhoto"));
 		Assert.True(Obj("menus").activeSelf);
-		Assert.Contains("Share: 720x1280 image", s.Do("call PhotoManager.Share"));
-		s.Do("call PhotoManager.ShareReward");
+		Assert.Contains("Share: 720x1280 image", s.Do("click photoShare"));
+		s.Do("click photoReward");
+		Assert.Contains("no active object photoReward", s.Do("click photoReward"));
 		Assert.Equal(diamonds + 5, PlayerPrefs.GetInt("Diamonds"));
 		Assert.Equal(1, PlayerPrefs.GetInt("Facebook_Share"));
 		Assert.Equal(1, PlayerPrefs.GetInt("photographer"));

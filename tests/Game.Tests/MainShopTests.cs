@@ -169,6 +169,28 @@ public class MainShopTests
 		Assert.NotNull(Shown("Mission32"));
 	}
 
+	// Fifty likes (the travel menu's mission button), a share (the photo's reward) and a fifth spin (the wheel's back
+	// button) each complete their mission once.
+	[Fact]
+	public void LikesAShareAndFiveSpinsCompleteTheirMissionsOnce()
+	{
+		Session s = Played();
+		PlayerPrefs.SetInt("Travel_Like_Get", 50);
+		PlayerPrefs.SetInt("wheelOfFortune", 4);
+		s.Do("click travelOpen");
+		s.Do("click likeMission");
+		Assert.Equal(1, PlayerPrefs.GetInt("Mission13"));
+		s.Do("click photoButton");
+		s.Do("click photoReward");
+		Assert.Equal(1, PlayerPrefs.GetInt("Mission16"));
+		s.Do("click wheelPrice");
+		s.Do("wait 3.1");
+		s.Do("click wheelBack");
+		Assert.Equal(1, PlayerPrefs.GetInt("Mission17"));
+		s.Do("click likeMission");
+		Assert.Contains("missionDoneNumber: label \"17\"", s.Do("show missionDoneNumber"));
+	}
+
 	[Fact]
 	public void OnlyUnfinishedHiddenObjectsAreOfferedAndATapFinishesOne()
 	{

@@ -207,6 +207,18 @@ public class MainStartTests
 		Assert.Contains("challengeTimer: label \"09:59:59\"", shown);
 	}
 
+	// The travel menu loads the saved price: on a new start the trip costs what was saved.
+	[Fact]
+	public void TheTravelMenuChargesTheSavedPriceOnANewStart()
+	{
+		Session s = Again(f => f.Do("call TutoManager.TutorialEnd"), () => PlayerPrefs.SetInt("TravelCount", 2));
+		s.Do("click travelOpen");
+		Assert.Contains("travelPrice: label \"2\"", s.Do("show travelMenu"));
+		s.Do("click travelButton");
+		Assert.Equal(3, PlayerPrefs.GetInt("Diamonds"));
+		Assert.Equal(3, PlayerPrefs.GetInt("TravelCount"));
+	}
+
 	[Fact]
 	public void TravelIsFreeThenCostsDiamondsAndANewDayTurnsLikesGivenIntoLikes()
 	{
@@ -222,16 +234,16 @@ public class MainStartTests
 		int[] diamondsAfter = { 5, 4, 2 };
 		for (int trip = 0; trip < 3; trip++)
 		{
-			s.Do("call TravelManager.Init");
-			Assert.Contains("travelPrice: label \"" + (trip == 0 ? "Free" : "" + trip) + "\"", s.Do("show TravelManager"));
+			s.Do("click travelOpen");
+			Assert.Contains("travelPrice: label \"" + (trip == 0 ? "Free" : "" + trip) + "\"", s.Do("show"));
 			Assert.Contains("scene Visit_Player", s.Do("click travelButton") + s.Do("show Nothing"));
 			Assert.Equal(diamondsAfter[trip], PlayerPrefs.GetInt("Diamonds"));
 			s.Do("click Like");
 			s.Do("click Quit");
 		}
 		Assert.Equal(3, PlayerPrefs.GetInt("traveler"));
-		s.Do("call TravelManager.Init");
-		string shown = s.Do("show TravelManager");
+		s.Do("click travelOpen");
+		string shown = s.Do("show");
 		Assert.Contains("travelPrice: label \"3\"", shown);
 		Assert.Contains("likeLabel: label \"0\"", shown);
 		Assert.Contains("noDiamonds: sprite", shown);
@@ -240,8 +252,8 @@ public class MainStartTests
 		// Five hours later the next trip is free again.
 		Away(s, 18000);
 		s.Do("wait 0.1");
-		s.Do("call TravelManager.Init");
-		shown = s.Do("show TravelManager");
+		s.Do("click travelOpen");
+		shown = s.Do("show");
 		Assert.Contains("travelPrice: label \"Free\"", shown);
 		Assert.DoesNotContain("noDiamonds", shown);
 		s.Do("click travelButton");
@@ -251,8 +263,8 @@ public class MainStartTests
 		UnityEngine.Random.InitState(1);
 		s = Restart(s, path, 60, true);
 		File.Delete(path);
-		s.Do("call TravelManager.Init");
-		shown = s.Do("show TravelManager");
+		s.Do("click travelOpen");
+		shown = s.Do("show");
 		int likes = PlayerPrefs.GetInt("Travel_Like_Get");
 		Assert.True(likes > 0);
 		Assert.Contains("likeLabel: label \"" + likes + "\"", shown);

@@ -45,6 +45,22 @@ public class MainWardrobeTests
 		Assert.Null(Shown("Costumes1", "hairsParent"));
 	}
 
+	// Leaving the wardrobe puts its category back: the skins open again on the worn one.
+	[Fact]
+	public void LeavingTheWardrobeClosesItsCategory()
+	{
+		Session s = Played();
+		s.Do("click dressingButton");
+		s.Do("click SkinsButton");
+		s.Do("click NextButton");
+		s.Do("click DressingQuit");
+		Assert.False(AnimationManager.isDressing);
+		s.Do("click dressingButton");
+		s.Do("click OutfitsButton");
+		s.Do("click SkinsButton");
+		Assert.Contains("itemNameLabel: label \"Skins1\"", s.Do("show itemNameLabel"));
+	}
+
 	// A mission's item is locked until the mission is done: the lock covers the purchase button.
 	[Fact]
 	public void AMissionsItemIsLockedUntilTheMissionIsDone()

@@ -31,7 +31,7 @@ public class VisitSceneTests
 	static string Visit(Session s)
 	{
 		PlayerPrefs.SetInt("TravelCount", 0);
-		return s.Do("call TravelManager.Init") + s.Do("click travelButton") + s.Do("wait 0.5");
+		return s.Do("click travelOpen") + s.Do("click travelButton") + s.Do("wait 0.5");
 	}
 
 	// Visits (and goes home) until the visitor sleeps; the visitor is random, one in ten sleeps.
