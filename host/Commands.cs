@@ -18,7 +18,7 @@ static class Commands
 		"send OBJ MESSAGE [ARG]  SendMessage, e.g. send Mouth OnDrop Food / send Shower OnPress true / send Food OnDrag 5,0",
 		"move OBJ X Y            puts an object at a world position",
 		"wait SECONDS            lets time pass, frame by frame (40 a second)",
-		"show [TEXT]             the active scene and every shown label, sprite and bar (paths containing TEXT)",
+		"show [TEXT]             the active scene, language and font, and every shown label, sprite and bar (paths containing TEXT)",
 		"prefs KEY...            PlayerPrefs values",
 		"pause / resume          the app goes to the background and back",
 		"quit                    the app goes to the background, then OnApplicationQuit, saves PlayerPrefs and ends",
@@ -78,8 +78,9 @@ static class Commands
 			GameObject to = Find(Need(w, 1), true);
 			if (!Receives(to, Need(w, 2)))
 				throw new Fail("no receiver of " + w[2] + " on " + w[1]);
-			if (to.GetComponents<Component>().Any(c => Refused(c.GetType(), w[2])))
-				throw new Fail(w[2] + " is reached by the store, an ad or a sign-in only");
+			string by = to.GetComponents<Component>().Select(c => Refused(c.GetType(), w[2])).FirstOrDefault(r => r != null);
+			if (by != null)
+				throw new Fail(w[2] + " is reached by " + by + " only");
 			if (w.Length > 3)
 				to.SendMessage(Need(w, 2), Arg(w[3], null), SendMessageOptions.DontRequireReceiver);
 			else
@@ -137,8 +138,9 @@ static class Commands
 			.FirstOrDefault(x => x.Name == tm[1] && x.GetParameters().Length == n);
 		if (m == null)
 			throw new Fail("no method " + name + (n == 0 ? "" : " with one argument"));
-		if (Refused(type, m.Name))
-			throw new Fail(name + " is reached by the store, an ad or a sign-in only");
+		string by = Refused(type, m.Name);
+		if (by != null)
+			throw new Fail(name + " is reached by " + by + " only");
 		Component target = m.IsStatic ? null : EngineHost.Objects.Where(go => go.activeInHierarchy)
 			.SelectMany(go => go.GetComponents<Component>()).FirstOrDefault(c => type.IsInstanceOfType(c) && (!(c is Behaviour) || ((Behaviour)c).enabled));
 		if (target == null && !m.IsStatic)
@@ -149,11 +151,12 @@ static class Commands
 
 	// The rewards of a purchase or a watched ad and the signed-in handler: only the store's and the ads' completions
 	// (Controller.OnTransactionComplete, HandleShowResult) and a sign-in reach them, never a button. The wheel's spin
-	// and its reward too: the wheel's own button spins it once a day, a watched ad again.
-	static bool Refused(Type type, string method)
+	// and its reward too: the wheel's own button spins it once a day, a watched ad again. Returns who reaches it, or null.
+	static string Refused(Type type, string method)
 	{
-		return (type == typeof(IDManager) || type == typeof(LoaderGame)) && method.StartsWith("Reward") || type == typeof(Controller) && method == "LoginSucceeded"
-			|| type == typeof(Wheel) && (method == "Spin" || method == "Reward");
+		if ((type == typeof(IDManager) || type == typeof(LoaderGame)) && method.StartsWith("Reward") || type == typeof(Controller) && method == "LoginSucceeded")
+			return "the store, an ad or a sign-in";
+		return type == typeof(Wheel) && (method == "Spin" || method == "Reward") ? "the wheel's button or a watched ad" : null;
 	}
 
 	// Whether a component of the object has a method of that name (any access), as SendMessage looks for one.

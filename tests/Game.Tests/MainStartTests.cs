@@ -164,7 +164,8 @@ public class MainStartTests
 		Assert.Contains("no active object wheelPrice", s.Do("click wheelPrice"));
 		s.Do("click freeSpin");
 		Assert.NotNull(Shown("noVideoMenu"));
-		Assert.Contains("store, an ad or a sign-in only", s.Do("call Wheel.Spin") + s.Do("send Wheel Reward"));
+		Assert.Contains("Spin is reached by the wheel's button or a watched ad only", s.Do("call Wheel.Spin"));
+		Assert.Contains("Reward is reached by the wheel's button or a watched ad only", s.Do("send Wheel Reward"));
 		Assert.Equal(10, PlayerPrefs.GetInt("Diamonds"));
 		s.Do("wait 2");
 		Assert.Contains("wheelTimer: label \"23:59:57\"", s.Do("show wheelTimer"));
