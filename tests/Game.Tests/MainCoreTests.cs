@@ -20,7 +20,6 @@ public class MainCoreTests
 		{
 			s.Do("call TutoManager.TutorialEnd");
 			first?.Invoke(s);
-			s.Do("pause");
 		}, change, Start);
 	}
 

@@ -11,7 +11,6 @@ public class MainStartTests
 	// Goes to the background and quits; then the saved time is moved back and "Today" set, and the game starts again.
 	static Session Restart(Session s, string path, double away, bool newDay)
 	{
-		s.Do("pause");
 		s.Do("quit");
 		PlayerPrefs.SetString("sysString", DateTime.Now.AddSeconds(-away).ToBinary().ToString());
 		PlayerPrefs.SetInt("Today", newDay ? DateTime.Today.Day % 28 + 1 : DateTime.Today.Day);
