@@ -37,18 +37,31 @@ public static partial class MainScene
 		foreach (string g in new[] { "menuPromo", "levelBonus", "tutoGame", "tutoAchievement", "levelUpBG", "roomBG", "kitchenBG", "bathroomBG" })
 			Kit.Set(l, g, Kit.Go(g, o, false));
 		coLevelUpBG = l.levelUpBG;
+		Close(l.menuPromo, l, "PromoGraphicsDestroy");
 		l.livingBG = Kit.Go("livingBG", o);
 
 		IDManager id = Kit.Add<IDManager>();
 		o = id.gameObject;
 		id.idManagerGO = id;
-		foreach (string g in new[] { "policyMenu", "restoreMenu", "specialOfferVignette", "oneShotOfferMenu", "diamondsOneShotOfferMenu", "coinsOneShotOfferMenu", "coinsMenu", "stickersMenu", "noVideoMenu", "noVideoPurchaseMenu", "noVideoNoCoins", "IAPNoCoins1", "IAPNoCoins2", "IAPNoCoins3", "IAPNoCoins4", "IAPNoCoins5", "IAPStickersNoCoins1", "IAPStickersNoCoins2", "IAPStickersNoCoins3" })
-			Kit.Set(id, g, Kit.Sprite(g, o, g, false).gameObject);
-		// The coin and sticker packs bought with diamonds, each under its IAP(Stickers)NoCoins overlay.
+		// A hidden panel in parent, in IDManager's field of its name.
+		GameObject Panel(string g, GameObject parent)
+		{
+			GameObject p = Kit.Sprite(g, parent, g, false).gameObject;
+			Kit.Set(id, g, p);
+			return p;
+		}
+		foreach (string g in new[] { "policyMenu", "restoreMenu", "specialOfferVignette", "oneShotOfferMenu", "diamondsOneShotOfferMenu", "coinsOneShotOfferMenu", "coinsMenu", "stickersMenu", "noVideoMenu" })
+			Panel(g, o);
+		// What a menu shows sits in it and closes with it: the no-video menu's purchase, and the coin and sticker packs
+		// bought with diamonds, each under its IAP(Stickers)NoCoins overlay.
+		foreach (string g in new[] { "noVideoPurchaseMenu", "noVideoNoCoins" })
+			Panel(g, id.noVideoMenu);
 		for (int i = 1; i <= 5; i++)
-			Kit.Cover(CoField<GameObject>(id, "IAPNoCoins" + i), Kit.Button("PurchaseCoins" + i, id.coinsMenu, "PurchaseCoins" + i, id, "PurchaseCoins" + i).gameObject);
+			Kit.Cover(Panel("IAPNoCoins" + i, id.coinsMenu), Kit.Button("PurchaseCoins" + i, id.coinsMenu, "PurchaseCoins" + i, id, "PurchaseCoins" + i).gameObject);
 		for (int i = 1; i <= 3; i++)
-			Kit.Cover(CoField<GameObject>(id, "IAPStickersNoCoins" + i), Kit.Button("PurchaseStickers" + i, id.stickersMenu, "PurchaseStickers" + i, id, "PurchaseStickers" + i).gameObject);
+			Kit.Cover(Panel("IAPStickersNoCoins" + i, id.stickersMenu), Kit.Button("PurchaseStickers" + i, id.stickersMenu, "PurchaseStickers" + i, id, "PurchaseStickers" + i).gameObject);
+		foreach (string g in new[] { "coinsMenu", "stickersMenu", "noVideoMenu" })
+			Close(CoField<GameObject>(id, g));
 		id.IAPCoinsX2Menu = Kit.Go("IAPCoinsX2Menu", o);
 		id.connectGoogle = new[] { Kit.Go("connectGoogle", o) };
 		id.diamondAnimation = Kit.Anim(Kit.Go("diamondAnimation", o, false), "Gift");
@@ -306,16 +319,15 @@ public static partial class MainScene
 		ph.menu = new[] { coLoader.menus };
 		ph.photo = Kit.Add<UITexture>("photo", ph.gameObject);
 		ph.menuPhoto = Kit.Sprite("menuPhoto", ph.gameObject, "menuPhoto", false).gameObject;
-		// The photo button, the share button, and the reward marker that pays the share once (then hides).
+		// The photo button, the preview's share and close (which frees the shot), and the reward marker that pays the share
+		// once (then hides).
 		UIButton shot = Kit.Button("photoButton", coLoader.menus, "photoButton", coLoader, "PhotoGraphics");
 		Kit.OnClick(shot, ph, "Screehshot");
 		Kit.Button("photoShare", ph.menuPhoto, "photoShare", ph, "Share");
 		UIButton reward = Kit.Button("photoReward", ph.gameObject, "Diamond", ph, "ShareReward");
 		Kit.OnClick(reward, Kit.Find<MissionsManager>(), "Share");
-		MenuActivate hide = Kit.Add<MenuActivate>(reward.gameObject);
-		hide.target = ph.reward = reward.gameObject;
-		hide.state = false;
-		Kit.OnClick(reward, hide, "Activate");
+		ph.reward = Hides(reward, reward.gameObject).gameObject;
+		Close(ph.menuPhoto, coLoader, "PhotoGraphicsDestroy", "PhotoRelease");
 
 		// The bedroom lamp puts the pet to sleep and wakes it.
 		Lamp lamp = Kit.Add<Lamp>();

@@ -261,10 +261,23 @@ public static partial class MainScene
 		MenuActivate a = Kit.Add<MenuActivate>(button);
 		a.target = Kit.Sprite(name, button, name, false).gameObject;
 		Kit.OnClick(button.GetComponent<UIButton>(), a, "Activate");
-		MenuActivate close = Kit.Add<MenuActivate>(name + "Close", a.target);
-		close.target = a.target;
-		close.state = false;
-		Kit.OnClick(Kit.Add<UIButton>(close.gameObject), close, "Activate");
+		Close(a.target);
 		return a.target;
+	}
+
+	// A panel's close button (its name plus Close): it runs these methods of target, then hides the panel.
+	static UIButton Close(GameObject panel, MonoBehaviour target = null, params string[] methods)
+	{
+		return Hides(Kit.Button(panel.name + "Close", panel, "Close", target, methods), panel);
+	}
+
+	// The button also hides the panel, after its other delegates.
+	static UIButton Hides(UIButton button, GameObject panel)
+	{
+		MenuActivate close = Kit.Add<MenuActivate>(button.gameObject);
+		close.target = panel;
+		close.state = false;
+		Kit.OnClick(button, close, "Activate");
+		return button;
 	}
 }

@@ -288,9 +288,11 @@ public class Custom : MonoBehaviour {
 
 	/// <summary>
 	/// Unused assets are unloaded only after all five pieces are destroyed, so their textures and
-	/// meshes have no references left and can be freed.
+	/// meshes have no references left and can be freed. The mission tag that LivingSky may show is
+	/// hidden too, as the other rooms' pieces never set it.
 	/// </summary>
 	public void DestroyLiving(){
+		NGUITools.SetActive(surprise,false);
 		if(isLivingCreated){
 			livingCarpet.Destroy();
 			livingRight.Destroy();

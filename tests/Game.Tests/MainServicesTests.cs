@@ -39,6 +39,10 @@ public class MainServicesTests
 		Assert.Contains("menuPhoto: sprite", s.Do("show menuPhoto"));
 		Assert.True(Obj("menus").activeSelf);
 		Assert.Contains("Share: 720x1280 image", s.Do("click photoShare"));
+		s.Do("click menuPhotoClose");
+		Assert.Null(Shown("menuPhoto"));
+		Assert.Equal(0, Loader.loader.photoParent.transform.childCount);
+		Assert.True(PhotoManager.tex == null);
 		s.Do("click photoReward");
 		Assert.Contains("no active object photoReward", s.Do("click photoReward"));
 		Assert.Equal(diamonds + 5, PlayerPrefs.GetInt("Diamonds"));

@@ -104,12 +104,17 @@ public class MainShopTests
 		Assert.NotNull(Shown("IAPNoCoins1"));
 		Assert.Contains("PurchaseCoins1 is covered by IAPNoCoins1", s.Do("click PurchaseCoins1"));
 		Assert.Equal(700, PlayerPrefs.GetInt("Coins"));
+		s.Do("click coinsMenuClose");
+		Assert.Null(Shown("coinsMenu"));
+		Assert.Null(Shown("IAPNoCoins1"));
 		Assert.Contains("not completed", s.Do("call IDManager.PurchaseBigPack"));
 		Assert.Equal(0, PlayerPrefs.GetInt("Diamonds"));
 		Assert.Contains("IAPBigPackPriceLabel: label \"OFF\"", s.Do("show IAPBigPack"));
 		s.Do("call IDManager.VideoRewardDiamond");
 		Assert.NotNull(Shown("noVideoMenu"));
 		Assert.Equal(0, PlayerPrefs.GetInt("Diamonds"));
+		s.Do("click noVideoMenuClose");
+		Assert.Null(Shown("noVideoMenu"));
 		Paid("diamonds1");
 		s.Do("call IDManager.InitIapStickers");
 		Assert.Null(Shown("IAPStickersNoCoins1"));
@@ -117,6 +122,8 @@ public class MainShopTests
 		Assert.Equal(10, PlayerPrefs.GetInt("Diamonds"));
 		Assert.InRange(PlayerPrefs.GetInt("Stickers_Won"), 4, 5);
 		Assert.Equal(1, Shown("NewStickers").transform.childCount);
+		s.Do("click stickersMenuClose");
+		Assert.Null(Shown("stickersMenu"));
 	}
 
 	[Fact]
@@ -159,6 +166,7 @@ public class MainShopTests
 		DressingOutfits outfits = Find<DressingOutfits>();
 		int item = System.Array.IndexOf(outfits.surprise, 11);
 		s.Do("click ShowReward");
+		Assert.Null(Shown("missionsDoneMenu"));
 		Assert.Contains("itemNameLabel: label \"" + outfits.itemName[item] + "\"", s.Do("show itemNameLabel"));
 		s.Do("click missionsButton");
 		s.Do("call MissionsManager.Next");

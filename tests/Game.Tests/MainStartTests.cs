@@ -79,6 +79,11 @@ public class MainStartTests
 		Assert.False(TutoManager.tuto.intro.activeInHierarchy);
 		Assert.Contains("coins: label \"250\"", s.Do("show Loader"));
 		Assert.Equal(1, PlayerPrefs.GetInt("Bonus"));
+		// The promotion shows once, on the first start after the tutorial.
+		Assert.Equal(1, Loader.loader.promoParent.transform.childCount);
+		s.Do("click menuPromoClose");
+		Assert.Null(Shown("menuPromo"));
+		Assert.Equal(0, Loader.loader.promoParent.transform.childCount);
 	}
 
 	[Fact]
