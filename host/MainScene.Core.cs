@@ -60,8 +60,8 @@ public static partial class MainScene
 			Kit.Cover(Panel("IAPNoCoins" + i, id.coinsMenu), Kit.Button("PurchaseCoins" + i, id.coinsMenu, "PurchaseCoins" + i, id, "PurchaseCoins" + i).gameObject);
 		for (int i = 1; i <= 3; i++)
 			Kit.Cover(Panel("IAPStickersNoCoins" + i, id.stickersMenu), Kit.Button("PurchaseStickers" + i, id.stickersMenu, "PurchaseStickers" + i, id, "PurchaseStickers" + i).gameObject);
-		foreach (string g in new[] { "coinsMenu", "stickersMenu", "noVideoMenu" })
-			Close(CoField<GameObject>(id, g));
+		foreach (GameObject g in new[] { id.coinsMenu, id.stickersMenu, id.noVideoMenu })
+			Close(g);
 		id.IAPCoinsX2Menu = Kit.Go("IAPCoinsX2Menu", o);
 		id.connectGoogle = new[] { Kit.Go("connectGoogle", o) };
 		id.diamondAnimation = Kit.Anim(Kit.Go("diamondAnimation", o, false), "Gift");
@@ -140,9 +140,7 @@ public static partial class MainScene
 		lm.petAnimation = Kit.Add<Animation>("levelPetAnimation", lm.petParent);
 		// The level button of the top menu opens the level window on the current level.
 		UIButton open = Kit.Sprite("levelOpen", m, "Level").gameObject.AddComponent<UIButton>();
-		MenuActivate show = Kit.Add<MenuActivate>(open.gameObject);
-		show.target = menu;
-		Kit.OnClick(open, show, "Activate");
+		Activates(open, menu, true);
 		Kit.OnClick(open, l, "LevelGraphics");
 		Kit.OnClick(open, lm, "LevelMenu");
 	}
@@ -326,7 +324,7 @@ public static partial class MainScene
 		Kit.Button("photoShare", ph.menuPhoto, "photoShare", ph, "Share");
 		UIButton reward = Kit.Button("photoReward", ph.gameObject, "Diamond", ph, "ShareReward");
 		Kit.OnClick(reward, Kit.Find<MissionsManager>(), "Share");
-		ph.reward = Hides(reward, reward.gameObject).gameObject;
+		ph.reward = Activates(reward, reward.gameObject, false).gameObject;
 		Close(ph.menuPhoto, coLoader, "PhotoGraphicsDestroy", "PhotoRelease");
 
 		// The bedroom lamp puts the pet to sleep and wakes it.

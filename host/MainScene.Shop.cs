@@ -28,7 +28,7 @@ public static partial class MainScene
 		m.missionDoneNumber = Kit.Label("missionDoneNumber", m.missionsDoneMenu);
 		m.rewardName = Kit.Label("rewardName", m.missionsDoneMenu);
 		m.missionRewardName = Kit.Label("missionRewardName", m.missionsDoneMenu);
-		Hides(Kit.Button("ShowReward", m.missionsDoneMenu, null, m, "ShowReward"), m.missionsDoneMenu);
+		Activates(Kit.Button("ShowReward", m.missionsDoneMenu, null, m, "ShowReward"), m.missionsDoneMenu, false);
 		Kit.Button("MissionsNext", go, null, m, "Next");
 		Kit.Button("MissionsPrevious", go, null, m, "Previous");
 		for (int p = 0; p < 4; p++) m.missions[p] = Kit.Go("Missions" + (p + 1), go, p == 0);

@@ -258,26 +258,25 @@ public static partial class MainScene
 	// A menu that the button it sits on opens, once Purchase has filled it, and its close button.
 	static GameObject Menu(string name, GameObject button)
 	{
-		MenuActivate a = Kit.Add<MenuActivate>(button);
-		a.target = Kit.Sprite(name, button, name, false).gameObject;
-		Kit.OnClick(button.GetComponent<UIButton>(), a, "Activate");
-		Close(a.target);
-		return a.target;
+		GameObject menu = Kit.Sprite(name, button, name, false).gameObject;
+		Activates(button.GetComponent<UIButton>(), menu, true);
+		Close(menu);
+		return menu;
 	}
 
 	// A panel's close button (its name plus Close): it runs these methods of target, then hides the panel.
 	static UIButton Close(GameObject panel, MonoBehaviour target = null, params string[] methods)
 	{
-		return Hides(Kit.Button(panel.name + "Close", panel, "Close", target, methods), panel);
+		return Activates(Kit.Button(panel.name + "Close", panel, "Close", target, methods), panel, false);
 	}
 
-	// The button also hides the panel, after its other delegates.
-	static UIButton Hides(UIButton button, GameObject panel)
+	// The button also shows (state true) or hides the panel, after the delegates it has so far.
+	static UIButton Activates(UIButton button, GameObject panel, bool state)
 	{
-		MenuActivate close = Kit.Add<MenuActivate>(button.gameObject);
-		close.target = panel;
-		close.state = false;
-		Kit.OnClick(button, close, "Activate");
+		MenuActivate a = Kit.Add<MenuActivate>(button.gameObject);
+		a.target = panel;
+		a.state = state;
+		Kit.OnClick(button, a, "Activate");
 		return button;
 	}
 }
