@@ -2188,7 +2188,7 @@ public class AlbumManager : MonoBehaviour
 			// then fills two slots under the same key.
 			for (int i = 0; i < 5; i++)
 			{
-				switch (UnityEngine.Random.Range(1, this.album.Length - 1))
+				switch (UnityEngine.Random.Range(1, this.album.Length))
 				{
 				case 1:
 					this.changeStickerRandom = UnityEngine.Random.Range(1, this.album1.Length);

@@ -98,7 +98,8 @@ public class BonusManager : MonoBehaviour
 		if (!paused)
 		{
 			// Start is called again on resume. That can trigger the daily bonus and the diamond
-			// roll again when TimeCompare reports a new day.
+			// roll again when TimeCompare reports a new day, from the day index Start saved last.
+			bonusDay = PlayerPrefs.GetInt ("Bonus");
 			Start ();
 		}
 	}

@@ -17,10 +17,13 @@ public class ChallengeManager : MonoBehaviour {
 	public int challengeCurrentIndex;
 	public int challengeIndex;
 	public static int timer;
+	int[] baseReward;
 
 	// Use this for initialization
 	void Start () {
 		
+		// The rewards as set, which Init and GetReward scale from (Start runs again on resume).
+		if (baseReward == null) baseReward = (int[])reward.Clone ();
 		// Elapsed time since the last session is subtracted from the saved countdown, so the timer
 		// keeps running while the app is closed; the result can go negative, which ChallengeTimer
 		// treats like zero.
@@ -62,7 +65,7 @@ public class ChallengeManager : MonoBehaviour {
 			{
 				if (PlayerPrefs.GetInt ("Game_" + icone [challengeCurrentIndex].name + "_BestScore") > scoreToReach [challengeCurrentIndex] * j)
 				{
-					reward [challengeCurrentIndex] = reward [challengeCurrentIndex] * j;
+					reward [challengeCurrentIndex] = baseReward [challengeCurrentIndex] * j;
 					break;
 				}
 			}
@@ -190,13 +193,12 @@ public class ChallengeManager : MonoBehaviour {
 			PlayerPrefs.SetInt ("challenger", PlayerPrefs.GetInt ("challenger") + 1);
 			AchievementNotif ();
 
-			// Same 5-to-1 multiplier as in Init, applied to reward[] in memory; the array is
-			// scaled again each time this runs until the scene reloads it.
+			// Same 5-to-1 multiplier as in Init, applied to the reward as set.
 			for (int k = 5; k > 0; k--)
 			{
 				if(PlayerPrefs.GetInt("Game_" + icone[challengeCurrentIndex].name + "_BestScore") > scoreToReach[challengeCurrentIndex] * k)
 				{
-					reward[challengeCurrentIndex] = reward[challengeCurrentIndex] * k;
+					reward[challengeCurrentIndex] = baseReward[challengeCurrentIndex] * k;
 					break;
 				}
 			}

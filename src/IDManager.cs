@@ -417,8 +417,8 @@ public class IDManager : MonoBehaviour
 		Loader.DiamondsImmediate();
 		AlbumManager.stickers.RestartGiveSticker();
 		AlbumManager.stickers.GiveSticker();
-		NGUITools.SetActive(this.stickersMenu, false);
 		this.InitIapStickers();
+		NGUITools.SetActive(this.stickersMenu, false);
 	}
 
 	public void PurchaseStickers2()
@@ -429,8 +429,8 @@ public class IDManager : MonoBehaviour
 		Loader.DiamondsImmediate();
 		AlbumManager.stickers.RestartGiveSticker();
 		AlbumManager.stickers.GiveSticker();
-		NGUITools.SetActive(this.stickersMenu, false);
 		this.InitIapStickers();
+		NGUITools.SetActive(this.stickersMenu, false);
 	}
 
 	public void PurchaseStickers3()
@@ -441,8 +441,8 @@ public class IDManager : MonoBehaviour
 		Loader.DiamondsImmediate();
 		AlbumManager.stickers.RestartGiveSticker();
 		AlbumManager.stickers.GiveSticker();
-		NGUITools.SetActive(this.stickersMenu, false);
 		this.InitIapStickers();
+		NGUITools.SetActive(this.stickersMenu, false);
 	}
 
 	public void RewardDiamonds1()

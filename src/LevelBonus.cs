@@ -16,7 +16,7 @@ public class LevelBonus : MonoBehaviour {
 
 	void Start () {
 
-		level.text = "" + name; // on écrit le niveau
+		level.text = name.Replace("(Clone)", string.Empty); // on écrit le niveau
 
 		// isLevelUp is consumed here, so only the first window opened after a level-up plays the
 		// staggered reveal.

@@ -102,6 +102,8 @@ void TravelTimer ()
     } else {
         NotifsManager.notifs.InitTravelNotifs();
         PlayerPrefs.SetInt("TravelCount", 0);
+        travelCount = 0;
+        travelPrice.text = Localization.Get("Free");
         NGUITools.SetActive(noDiamonds, false);
         timer = 18000;
         PlayerPrefs.SetInt("Travel_Timer", 18000);
@@ -128,8 +130,9 @@ public void ShowLeaderBoars()
 {
 if (!GameServices.IsInitialized()) {
 Controller.Connect();
-// The handler is added after Connect is called and is removed again once it fires, which reopens
-// the leaderboard after login.
+// The handler is added after Connect is called (once, however often the button is pressed) and is
+// removed again once it fires, which reopens the leaderboard after login.
+GameServices.UserLoginSucceeded -= LoginSucceeded;
 GameServices.UserLoginSucceeded += LoginSucceeded;
 } else {
 GameServices.ReportScore(likeGet, "leaderboard_bunny_like");

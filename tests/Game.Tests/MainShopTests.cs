@@ -117,12 +117,14 @@ public class MainShopTests
 		Assert.Null(Shown("noVideoMenu"));
 		Paid("diamonds1");
 		s.Do("call IDManager.InitIapStickers");
+		s.Do("click stickersMenuClose");
+		Assert.Null(Shown("stickersMenu"));
+		s.Do("call IDManager.InitIapStickers");
 		Assert.Null(Shown("IAPStickersNoCoins1"));
 		s.Do("call IDManager.PurchaseStickers1");
 		Assert.Equal(10, PlayerPrefs.GetInt("Diamonds"));
 		Assert.InRange(PlayerPrefs.GetInt("Stickers_Won"), 4, 5);
 		Assert.Equal(1, Shown("NewStickers").transform.childCount);
-		s.Do("click stickersMenuClose");
 		Assert.Null(Shown("stickersMenu"));
 	}
 

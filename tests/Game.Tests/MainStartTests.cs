@@ -123,6 +123,13 @@ public class MainStartTests
 		s.Do("wait 1.1");
 		Assert.Equal(8, PlayerPrefs.GetInt("Diamonds"));
 		Assert.Contains("bonusTommorow: label \"+100\"", s.Do("show BonusManager"));
+		// Back from the background on a new day: the next day's 100 coins, not the same day's bonus again.
+		s.Do("pause");
+		PlayerPrefs.SetInt("Today", DateTime.Today.Day % 28 + 1);
+		s.Do("resume");
+		s.Do("wait 1.1");
+		Assert.Equal(425, PlayerPrefs.GetInt("Coins"));
+		Assert.Equal(4, PlayerPrefs.GetInt("Bonus"));
 		File.Delete(path);
 	}
 
@@ -212,6 +219,22 @@ public class MainStartTests
 		Assert.Contains("challengeTimer: label \"09:59:59\"", shown);
 	}
 
+	// A best score past three times the target triples the reward, from the set reward each time it is scaled.
+	[Fact]
+	public void ChallengeRewardScalesWithTheBestScoreOnce()
+	{
+		Session s = Played();
+		s.Do("call Loader.GameMemory");
+		for (int i = 0; i < 35; i++) s.Do("call LoaderGame.Score");
+		s.Do("call LoaderGame.GameOver");
+		s.Do("call LoaderGame.Quit");
+		s.Do("call ChallengeManager.GetReward");
+		Assert.Equal(5 + 15, PlayerPrefs.GetInt("Diamonds"));
+		s.Do("pause");
+		s.Do("resume");
+		Assert.Contains("challengeReward: label \"+15\"", s.Do("show ChallengeManager"));
+	}
+
 	// The travel menu loads the saved price: on a new start the trip costs what was saved.
 	[Fact]
 	public void TheTravelMenuChargesTheSavedPriceOnANewStart()
@@ -222,6 +245,19 @@ public class MainStartTests
 		s.Do("click travelButton");
 		Assert.Equal(3, PlayerPrefs.GetInt("Diamonds"));
 		Assert.Equal(3, PlayerPrefs.GetInt("TravelCount"));
+	}
+
+	// The travel timer runs out while the menu shows a price: the count starts again and the trip is free.
+	[Fact]
+	public void ATripAfterTheTravelTimerRanOutIsFree()
+	{
+		Session s = Again(f => f.Do("call TutoManager.TutorialEnd"), () => { PlayerPrefs.SetInt("TravelCount", 2); PlayerPrefs.SetInt("Travel_Timer", 2); });
+		s.Do("click travelOpen");
+		s.Do("wait 3");
+		Assert.Contains("travelPrice: label \"Free\"", s.Do("show travelMenu"));
+		s.Do("click travelButton");
+		Assert.Equal(5, PlayerPrefs.GetInt("Diamonds"));
+		Assert.Equal(1, PlayerPrefs.GetInt("TravelCount"));
 	}
 
 	[Fact]
