@@ -222,6 +222,8 @@ public class BathroomCarpet : MonoBehaviour {
 			if (levelBoost [itemOrder] != 0) {
 				NGUITools.SetActive (Custom.custom.levelBoostMenu, true);
 				Custom.custom.levelBoostLabel.text = "+" + levelBoost [itemOrder];
+			} else {
+				NGUITools.SetActive (Custom.custom.levelBoostMenu, false);
 			}
 			
 			if (priceCoin [itemOrder] < 0) {

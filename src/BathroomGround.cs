@@ -270,12 +270,15 @@ public class BathroomGround : MonoBehaviour
             Custom.custom.priceLabel.enabled = true; 
             NGUITools.SetActive(Custom.custom.purchaseButton, true);
 
-            // The boost panel is only switched on here; a zero-boost item leaves whatever state
-            // was there before.
+            // The boost panel is shown for an item with a boost and hidden for one without.
             if(levelBoost[itemOrder] != 0)
             {
                 NGUITools.SetActive(Custom.custom.levelBoostMenu, true);
                 Custom.custom.levelBoostLabel.text = "+" + levelBoost[itemOrder];
+            }
+            else
+            {
+                NGUITools.SetActive(Custom.custom.levelBoostMenu, false);
             }
 
             #region potShowPrice            

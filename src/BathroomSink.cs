@@ -258,6 +258,10 @@ public class BathroomSink : MonoBehaviour
                 NGUITools.SetActive(Custom.custom.levelBoostMenu, true);
                 Custom.custom.levelBoostLabel.text = "+" + levelBoost[itemOrder];
             }
+            else
+            {
+                NGUITools.SetActive(Custom.custom.levelBoostMenu, false);
+            }
 
             #region potShowPrice            
             if(priceCoin[itemOrder] < 0) 

@@ -248,6 +248,8 @@ public class KitchenCooker : MonoBehaviour
 			if (levelBoost[itemOrder] != 0){
 				NGUITools.SetActive(Custom.custom.levelBoostMenu, true);
 				Custom.custom.levelBoostLabel.text = "+"+levelBoost[itemOrder].ToString();
+			} else {
+				NGUITools.SetActive(Custom.custom.levelBoostMenu, false);
 			}
 
 			// PRICE

@@ -187,6 +187,8 @@ public class KitchenFridge : MonoBehaviour {
 			if (levelBoost [itemOrder] != 0) {
 				NGUITools.SetActive(Custom.custom.levelBoostMenu, true);
 				Custom.custom.levelBoostLabel.text = "+" + levelBoost [itemOrder].ToString ();
+			} else {
+				NGUITools.SetActive(Custom.custom.levelBoostMenu, false);
 			}
 			
 			if (priceCoin [itemOrder] < 0) {

@@ -272,6 +272,10 @@ public class KitchenWall : MonoBehaviour
 				NGUITools.SetActive (Custom.custom.levelBoostMenu, true);
 				Custom.custom.levelBoostLabel.text = "+" + levelBoost [itemOrder].ToString ();
 			}
+			else
+			{
+				NGUITools.SetActive (Custom.custom.levelBoostMenu, false);
+			}
 
 			if (priceCoin [itemOrder] < 0)
 			{

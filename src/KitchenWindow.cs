@@ -252,6 +252,10 @@ public class KitchenWindow : MonoBehaviour
 				NGUITools.SetActive (Custom.custom.levelBoostMenu, true);
 				Custom.custom.levelBoostLabel.text = "+" + levelBoost [itemOrder].ToString ();
 			}
+			else
+			{
+				NGUITools.SetActive (Custom.custom.levelBoostMenu, false);
+			}
 
 			if (priceCoin [itemOrder] < 0)
 			{

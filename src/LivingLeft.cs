@@ -270,8 +270,11 @@ public class LivingLeft : MonoBehaviour {
 
 				//Show
 				NGUITools.SetActive (Custom.custom.levelBoostMenu, true);
-				// The boost panel is only ever shown here. It is hidden in the owned branch.
+				// The boost panel is only ever shown here. It is hidden for a zero boost and in the owned branch.
 				Custom.custom.levelBoostLabel.text = ("+" + levelBoost[itemOrder].ToString());
+			}
+			else{
+				NGUITools.SetActive (Custom.custom.levelBoostMenu, false);
 			}
 
 			//Custom Item Is Free

@@ -272,6 +272,9 @@ public class LivingRight : MonoBehaviour {
 				NGUITools.SetActive (Custom.custom.levelBoostMenu, true);
 				Custom.custom.levelBoostLabel.text = ("+" + levelBoost[itemOrder].ToString());
 			}
+			else{
+				NGUITools.SetActive (Custom.custom.levelBoostMenu, false);
+			}
 
 			//Custom Item Is Free
 			if(priceCoin[itemOrder] < 0){

@@ -306,6 +306,10 @@ public class LivingSky : MonoBehaviour
 				
 				Custom.custom.levelBoostLabel.text = "+" + levelBoost[itemOrder].ToString();
 			}
+			else
+			{
+				NGUITools.SetActive(Custom.custom.levelBoostMenu, false);
+			}
 			
 			//Free/Coins/Diamonds icon		
 			if (priceCoin[itemOrder] < 0)

@@ -272,6 +272,10 @@ public class RoomBed : MonoBehaviour
 				
 				Custom.custom.levelBoostLabel.text = "+" + levelBoost[itemOrder].ToString();
 			}
+			else
+			{
+				NGUITools.SetActive(Custom.custom.levelBoostMenu, false);
+			}
 			
 			//Free/Coins/Diamonds icon		
 			if (priceCoin[itemOrder] < 0)

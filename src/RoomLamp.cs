@@ -232,6 +232,10 @@ public class RoomLamp : MonoBehaviour
 				NGUITools.SetActive(Custom.custom.levelBoostMenu, true);
 				Custom.custom.levelBoostLabel.text = "+" + levelBoost [itemOrder];
 			}
+			else
+			{
+				NGUITools.SetActive(Custom.custom.levelBoostMenu, false);
+			}
 
 			if (priceCoin [itemOrder] < 0)
 			{

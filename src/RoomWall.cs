@@ -185,6 +185,8 @@ public class RoomWall : MonoBehaviour {
 			if (levelBoost[itemOrder] != 0) {
 				NGUITools.SetActive (Custom.custom.levelBoostMenu, true);
 				Custom.custom.levelBoostLabel.text = "+" + levelBoost[itemOrder].ToString();
+			} else {
+				NGUITools.SetActive (Custom.custom.levelBoostMenu, false);
 			}
 			if (priceCoin[itemOrder] < 0) {
 				Custom.custom.priceLabel.text = Localization.Get ("Free", true);

@@ -188,12 +188,14 @@ public class MainWardrobeTests
 		Assert.Contains("surpriseIcon31: sprite Mission31", shown);
 		Assert.Contains("lockIcon: sprite Lock", shown);
 		Assert.Contains("priceLabel: label \"Free\"", shown);
-		// The kitchen's pieces have no mission: its tag goes with the living room.
+		// The kitchen's pieces have no mission: its tag goes with the living room. Wall 3 gives no boost: the panel
+		// that wall 2's showed goes.
 		s.Do("click KitchenButton");
 		s.Do("click KitchenWallButton");
 		s.Do("click NextButton");
 		s.Do("click NextButton");
 		Assert.Null(Shown("surprise"));
+		Assert.Null(Shown("levelBoostMenu"));
 		s.Do("click purchaseButton");
 		Assert.Equal(2, PlayerPrefs.GetInt("Diamonds"));
 		Assert.Equal(3, PlayerPrefs.GetInt("Kitchen_Custom_WallInit"));
