@@ -257,7 +257,7 @@ public class BathroomWall : MonoBehaviour
 			}
 			else if (Loader.coins < priceCoin[itemOrder] && priceCoin[itemOrder] != 0){NGUITools.SetActive(Custom.custom.customNoCoin, true); NGUITools.SetActive(Custom.custom.customNoDiamond, false);	NGUITools.SetActive(Custom.custom.customGift, false);}
 			// NO DIAMONDS
-			else if (Loader.diamonds < priceDiamond[itemOrder]){NGUITools.SetActive(Custom.custom.customNoCoin, false); NGUITools.SetActive(Custom.custom.customNoDiamond, true);	NGUITools.SetActive(Custom.custom.customGift, false);}
+			else if (priceCoin[itemOrder] == 0 && Loader.diamonds < priceDiamond[itemOrder]){NGUITools.SetActive(Custom.custom.customNoCoin, false); NGUITools.SetActive(Custom.custom.customNoDiamond, true);	NGUITools.SetActive(Custom.custom.customGift, false);}
 			// PURCHASE
 			else {NGUITools.SetActive(Custom.custom.customNoCoin, false); NGUITools.SetActive(Custom.custom.customNoDiamond, false);	NGUITools.SetActive(Custom.custom.customGift, false);}
 				

@@ -229,7 +229,7 @@ public class DressingGlasses : MonoBehaviour {
 				NGUITools.SetActive(Custom.custom.customNoDiamond, false);
 				NGUITools.SetActive(Custom.custom.customGift, false);
 			}
-			else if(Loader.diamonds < priceDiamond[itemOrder]) {
+			else if(priceCoin[itemOrder] == 0 && Loader.diamonds < priceDiamond[itemOrder]) {
 				NGUITools.SetActive(Custom.custom.customNoCoin, false);
 				NGUITools.SetActive(Custom.custom.customNoDiamond, true);
 				NGUITools.SetActive(Custom.custom.customGift, false);

@@ -246,7 +246,7 @@ public class DressingOutfits : MonoBehaviour
                 NGUITools.SetActive(Custom.custom.customNoDiamond, false);
                 NGUITools.SetActive(Custom.custom.customGift, false);
             }
-            else if (Loader.diamonds < priceDiamond[itemOrder])
+            else if (priceCoin[itemOrder] == 0 && Loader.diamonds < priceDiamond[itemOrder])
             {
                 NGUITools.SetActive(Custom.custom.customNoCoin, false);
                 NGUITools.SetActive(Custom.custom.customNoDiamond, true);

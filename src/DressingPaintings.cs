@@ -235,7 +235,7 @@ public class DressingPaintings : MonoBehaviour
 				NGUITools.SetActive(Custom.custom.customNoDiamond, false);
 				NGUITools.SetActive(Custom.custom.customGift, false);
 			}
-			else if (Loader.diamonds < this.priceDiamond[DressingPaintings.itemOrder])
+			else if (this.priceCoin[DressingPaintings.itemOrder] == 0 && Loader.diamonds < this.priceDiamond[DressingPaintings.itemOrder])
 			{
 				NGUITools.SetActive(Custom.custom.customNoCoin, false);
 				NGUITools.SetActive(Custom.custom.customNoDiamond, true);

@@ -232,7 +232,7 @@ public class DressingShoes : MonoBehaviour
 				NGUITools.SetActive(Custom.custom.customNoDiamond, false);
 				NGUITools.SetActive(Custom.custom.customGift, false);
 			}
-			else if (Loader.diamonds < this.priceDiamond[DressingShoes.itemOrder])
+			else if (this.priceCoin[DressingShoes.itemOrder] == 0 && Loader.diamonds < this.priceDiamond[DressingShoes.itemOrder])
 			{
 				NGUITools.SetActive(Custom.custom.customNoCoin, false);
 				NGUITools.SetActive(Custom.custom.customNoDiamond, true);

@@ -247,7 +247,7 @@ public class LivingRight : MonoBehaviour {
 				NGUITools.SetActive(Custom.custom.customGift, false);
 			}
 
-			else if(Loader.diamonds < priceDiamond[itemOrder]){
+			else if(priceCoin[itemOrder] == 0 && Loader.diamonds < priceDiamond[itemOrder]){
 				
 				NGUITools.SetActive(Custom.custom.customNoCoin, false);
 				NGUITools.SetActive(Custom.custom.customNoDiamond, true);
