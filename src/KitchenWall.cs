@@ -249,7 +249,7 @@ public class KitchenWall : MonoBehaviour
 
 				NGUITools.SetActive (Custom.custom.customGift, false);
 			}
-			else if (Loader.diamonds < priceDiamond [itemOrder])
+			else if (priceCoin [itemOrder] == 0 && Loader.diamonds < priceDiamond [itemOrder])
 			{
 				NGUITools.SetActive (Custom.custom.customNoCoin, false);
 				NGUITools.SetActive (Custom.custom.customNoDiamond, true);
@@ -271,6 +271,10 @@ public class KitchenWall : MonoBehaviour
 			{
 				NGUITools.SetActive (Custom.custom.levelBoostMenu, true);
 				Custom.custom.levelBoostLabel.text = "+" + levelBoost [itemOrder].ToString ();
+			}
+			else
+			{
+				NGUITools.SetActive (Custom.custom.levelBoostMenu, false);
 			}
 
 			if (priceCoin [itemOrder] < 0)

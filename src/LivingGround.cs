@@ -167,7 +167,7 @@ public class LivingGround : MonoBehaviour
 				NGUITools.SetActive (Custom.custom.customNoCoin, true);
 				NGUITools.SetActive (Custom.custom.customNoDiamond, false);
 				NGUITools.SetActive (Custom.custom.customGift, false);
-			} else if (Loader.diamonds < priceDiamond [itemOrder]) {
+			} else if (priceCoin [itemOrder] == 0 && Loader.diamonds < priceDiamond [itemOrder]) {
 				NGUITools.SetActive (Custom.custom.customNoCoin, false);
 				NGUITools.SetActive (Custom.custom.customNoDiamond, true);
 				NGUITools.SetActive (Custom.custom.customGift, false);
@@ -181,6 +181,8 @@ public class LivingGround : MonoBehaviour
 			if (levelBoost[itemOrder] != 0) {
 				NGUITools.SetActive (Custom.custom.levelBoostMenu, true);
 				Custom.custom.levelBoostLabel.text = "+" + levelBoost [itemOrder].ToString ();
+			} else {
+				NGUITools.SetActive (Custom.custom.levelBoostMenu, false);
 			}
 
 			if (priceCoin [itemOrder] < 0) {

@@ -247,7 +247,7 @@ public class LivingLeft : MonoBehaviour {
 				NGUITools.SetActive(Custom.custom.customGift, false);
 			}
 
-			else if(Loader.diamonds < priceDiamond[itemOrder]){
+			else if(priceCoin[itemOrder] == 0 && Loader.diamonds < priceDiamond[itemOrder]){
 				
 				NGUITools.SetActive(Custom.custom.customNoCoin, false);
 				NGUITools.SetActive(Custom.custom.customNoDiamond, true);
@@ -270,8 +270,11 @@ public class LivingLeft : MonoBehaviour {
 
 				//Show
 				NGUITools.SetActive (Custom.custom.levelBoostMenu, true);
-				// The boost panel is only ever shown here. It is hidden in the owned branch.
+				// The boost panel is only ever shown here. It is hidden for a zero boost and in the owned branch.
 				Custom.custom.levelBoostLabel.text = ("+" + levelBoost[itemOrder].ToString());
+			}
+			else{
+				NGUITools.SetActive (Custom.custom.levelBoostMenu, false);
 			}
 
 			//Custom Item Is Free

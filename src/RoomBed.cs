@@ -248,7 +248,7 @@ public class RoomBed : MonoBehaviour
 				NGUITools.SetActive(Custom.custom.customNoDiamond, false);
 				NGUITools.SetActive(Custom.custom.customGift, false);
 			}
-			else if (Loader.diamonds < priceDiamond[itemOrder])
+			else if (priceCoin[itemOrder] == 0 && Loader.diamonds < priceDiamond[itemOrder])
 			{
 				NGUITools.SetActive(Custom.custom.customNoCoin, false);
 				NGUITools.SetActive(Custom.custom.customNoDiamond, true);
@@ -271,6 +271,10 @@ public class RoomBed : MonoBehaviour
 				NGUITools.SetActive(Custom.custom.levelBoostMenu, true);
 				
 				Custom.custom.levelBoostLabel.text = "+" + levelBoost[itemOrder].ToString();
+			}
+			else
+			{
+				NGUITools.SetActive(Custom.custom.levelBoostMenu, false);
 			}
 			
 			//Free/Coins/Diamonds icon		
