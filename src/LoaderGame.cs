@@ -223,6 +223,8 @@ public class LoaderGame : MonoBehaviour
         if (!GameServices.IsInitialized())
         {
             Controller.Connect();
+            // Removed first so that taps before the login ends leave a single handler.
+            GameServices.UserLoginSucceeded -= LoginSucceeded;
             GameServices.UserLoginSucceeded += LoginSucceeded;
         }
         else
@@ -238,6 +240,12 @@ public class LoaderGame : MonoBehaviour
     {
         ShowLeaderBoars();
         // Handler removes itself so one login reopens the board only once.
+        GameServices.UserLoginSucceeded -= LoginSucceeded;
+    }
+
+    void OnDestroy()
+    {
+        // A login that ends after the scene is left does not reach this destroyed HUD.
         GameServices.UserLoginSucceeded -= LoginSucceeded;
     }
 

@@ -105,8 +105,8 @@ public class MemoryBlockGenerator : MonoBehaviour
     {
         for (int i = a.Length - 1; i > 0; i--)
         {
-            // The upper bound is exclusive, so a slot never swaps with itself.
-            int rnd = Random.Range(0, i);
+            // The upper bound is exclusive, so i + 1 lets a slot keep its own value.
+            int rnd = Random.Range(0, i + 1);
             var temp = a[i];
             a[i] = a[rnd];
             a[rnd] = temp;

@@ -53,6 +53,7 @@ public class MemoryGameManager : MonoBehaviour
     }
     public void Restart()
     {
+        isStarted = true;
         Reset();
         GoNext();
     }
@@ -63,6 +64,8 @@ public class MemoryGameManager : MonoBehaviour
         live = 3;
         combo = 1;
         point = 0;
+        wrong = 9;
+        Lives();
     }
     public void Continue()
     {

@@ -140,6 +140,23 @@ public class MemorySceneTests
 		Assert.Equal("203", Label(s, "coins"));
 	}
 
+	// The game's own restart after a game over, without a reload: a full pool of misses and a board that answers taps.
+	[Fact]
+	public void TheManagersRestartAfterAGameOverRefillsTheLivesAndPlaysOn()
+	{
+		Session s = Start();
+		s.Do("wait 1.5");
+		GameOver(s);
+		Assert.Equal("0", Label(s, "LivesCount"));
+		s.Do("call MemoryGameManager.Restart");
+		s.Do("wait 2.5");
+		Assert.Equal("9", Label(s, "LivesCount"));
+		Round(s, true);
+		Assert.Equal("3", Label(s, "Score"));
+		s.Do("click " + Tiles(false)[0]);
+		Assert.Equal("8", Label(s, "LivesCount"));
+	}
+
 	[Fact]
 	public void TheCoinDoublerIsNotSoldAndTheLeaderboardSignInFails()
 	{
