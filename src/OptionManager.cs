@@ -102,17 +102,23 @@ public class OptionManager : MonoBehaviour {
     
     public void Facebook()
     {
-        // Time.timeSinceLevelLoad does not advance within a single call, so the difference
-        // measured here stays below 5 and the web page branch is not reached from this method
-        // alone.
-        float saveTimeSinceLevelLoad = Time.timeSinceLevelLoad;
         Application.OpenURL("fb://page/000000000000000");
-        if (Time.timeSinceLevelLoad - saveTimeSinceLevelLoad >= 5) 
-        {
-           Application.OpenURL("http://www.facebook.com/ExamplePetGamePage");
-        }
+        // The web page opens a second later unless the social app took the screen, which pauses
+        // the game and cancels it.
+        Invoke("FacebookWeb", 1);
 
         // The "like" flag is saved as soon as the button is used, whichever page opened.
         PlayerPrefs.SetInt("like", 1);
+    }
+
+    void FacebookWeb()
+    {
+        Application.OpenURL("http://www.facebook.com/ExamplePetGamePage");
+    }
+
+    void OnApplicationPause(bool paused)
+    {
+        if (paused)
+            CancelInvoke("FacebookWeb");
     }
 }

@@ -110,6 +110,12 @@ public class MainServicesTests
 		Assert.Contains("OpenURL https://www.petgame.example/Policy_EN.html", s.Do("call OptionManager.Policy"));
 		Assert.Contains("OpenURL fb://page/", s.Do("call OptionManager.Facebook"));
 		Assert.Equal(1, PlayerPrefs.GetInt("like"));
+		// No social app took the screen: the web page opens instead; an app that did (the game paused) keeps it shut.
+		Assert.Contains("OpenURL http://www.facebook.com/", s.Do("wait 1.1"));
+		s.Do("call OptionManager.Facebook");
+		s.Do("pause");
+		s.Do("resume");
+		Assert.DoesNotContain("OpenURL", s.Do("wait 1.1"));
 	}
 
 	// Saved options come back on the next start: the sound stays paused and both toggles are off.
