@@ -44,6 +44,8 @@ public class PhotoManager : MonoBehaviour
         yield return new WaitForEndOfFrame();
         int width = Screen.width;
         int height = Screen.height;
+        // A shot still kept from before (its preview not closed) is freed first.
+        NGUITools.Destroy(tex);
         tex = Sharing.CaptureScreenshot();   
         // Aspect ratio from the screen size, e.g. 1080 by 1920 gives 0.5625, so the preview is not
         // stretched.

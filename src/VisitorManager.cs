@@ -288,8 +288,8 @@ public class VisitorManager : MonoBehaviour {
 
 		// A costume is tried with 1-in-3 odds. Without one, index 0 is set.
 		if (Random.Range (0, 3) == 1) {
-			// If the locked-index roll fails here, randomCostumes still holds the drawn index. The
-			// isCostumes checks below read this field, not the static value.
+			// If the locked-index roll fails here, randomCostumes goes back to 0. The isCostumes
+			// checks below read this field, not the static value.
 			randomCostumes = Random.Range (0, VisitorCharacterManager.characterManager.custom.dressingCostumes.levelRequired.Length);
 			if (VisitorCharacterManager.characterManager.custom.dressingCostumes.levelRequired [randomCostumes] <= VisitorLevelManager.currentLevel) {
 				VisitorDressingCostumes.randomCharacter = randomCostumes;
@@ -297,6 +297,9 @@ public class VisitorManager : MonoBehaviour {
 			else {
 				if (Random.Range (0, 10) == 1) {
 					VisitorDressingCostumes.randomCharacter = randomCostumes;
+				}
+				else {
+					randomCostumes = 0;
 				}
 			}
 		}
