@@ -98,7 +98,7 @@ public class DressingCostumes : MonoBehaviour
             CharacterManager.characterManager.hats.SetTexture("_MainTex", Resources.Load("Character/Costumes/Hats/Textures/Costumes" + itemInit, typeof(Texture2D)) as Texture2D);
 
             // With a hat on, hair blend shape 0 is set to full weight on the hair prefab.
-            if (DressingHairs.prefab != null || hairs[itemInit])
+            if (DressingHairs.prefab != null || (hairs[itemInit] && DressingHairs.isCostumes))
             {
                 DressingHairs.prefabBS.SetBlendShapeWeight(0, 100);
             }

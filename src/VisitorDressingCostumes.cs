@@ -72,7 +72,7 @@ public class VisitorDressingCostumes : MonoBehaviour
             NGUITools.AddChild(VisitorCustom.custom.dressingHats.parent, Resources.Load("Character/Costumes/Hats/Costumes" + randomCharacter) as GameObject);
             VisitorCharacterManager.characterManager.hats.SetTexture("_MainTex", Resources.Load("Character/Costumes/Hats/Textures/Costumes" + randomCharacter, typeof(Texture2D)) as Texture2D);
             // Bends the hair (prefabBS) under the hat.
-            if (VisitorDressingHairs.prefab != null || hairs[randomCharacter])
+            if (VisitorDressingHairs.prefab != null || (hairs[randomCharacter] && VisitorDressingHairs.isCostumes))
             {
                 VisitorDressingHairs.prefabBS.SetBlendShapeWeight(0, 100);
             }

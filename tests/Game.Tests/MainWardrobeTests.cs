@@ -92,6 +92,25 @@ public class MainWardrobeTests
 		Assert.NotNull(Shown("Costumes1", "extraParent"));
 	}
 
+	// The costume's hat stays on after its hair was swapped for a bought one, then taken off: no hair to shape.
+	[Fact]
+	public void CostumeHatWithTheHairTakenOffIsWornAgainOnTheNextStart()
+	{
+		Again(f =>
+		{
+			f.Do("call Loader.DressingOpen");
+			f.Do("click CostumesButton");
+			f.Do("click purchaseButton");
+			f.Do("click HairsButton");
+			f.Do("click purchaseButton");
+			f.Do("click onButton");
+		}, null);
+		Assert.Equal(0, PlayerPrefs.GetInt("Character_Custom_HairsInit"));
+		Assert.Null(Shown("Hairs1", "hairsParent"));
+		Assert.NotNull(Shown("Costumes1", "hatsParent"));
+		Assert.NotNull(Shown("Costumes1", "extraParent"));
+	}
+
 	[Fact]
 	public void WardrobeChargesDiamondsAndSellsGiftsForCoinsWithoutVideo()
 	{

@@ -159,6 +159,24 @@ public class VisitSceneTests
 		Assert.Fail("no costume with hair and hat in 400 visits");
 	}
 
+	// A costume with hair and hat whose hair was drawn apart from it and came to none (a seeded first visit): the hat goes
+	// on with no hair to shape.
+	[Fact]
+	public void ACostumeHatOverNoHairDressesTheVisitor()
+	{
+		Session s = Start();
+		PlayerPrefs.SetInt("TravelCount", 0);
+		s.Do("click travelOpen");
+		UnityEngine.Random.InitState(2390);
+		string visit = s.Do("click travelButton");
+		VisitorDressingCostumes c = Find<VisitorDressingCostumes>();
+		int k = VisitorDressingCostumes.randomCharacter;
+		Assert.True(c.hats[k] && c.hairs[k] && VisitorDressingHats.isCostumes && !VisitorDressingHairs.isCostumes && VisitorDressingHairs.randomCharacter == 0);
+		Assert.DoesNotContain("Error", visit);
+		Assert.Equal(new[] { "Costumes" + k }, Children("hatsParent"));
+		Assert.Empty(Children("hairsParent"));
+	}
+
 	// After a sleeping visitor, the next sleeping one falls asleep rather than waking (Quit never reset the animator's flag).
 	[Fact]
 	public void TheNextSleepingVisitorSleepsToo()
