@@ -146,7 +146,7 @@ public static partial class MainScene
 		// Panels in Market's order: Fruit, Vegetable, Drink, Candy, Dessert, FastFood, Special, Potion.
 		m.market = new GameObject[8];
 		m.marketLevelRequiredGO = new[] { 0, 2, 4, 6, 8, 10, 12, 0 };
-		// noCoin2 shows when price2 (and so the dearer price3) is short, noCoin3 when only price3 is: over items 3..6 and 5..6.
+		// noCoin2 shows when price2 is short, noCoin3 when price3 is: over items 3..4 and 5..6.
 		var price2 = new System.Collections.Generic.List<GameObject>();
 		var price3 = new System.Collections.Generic.List<GameObject>();
 		var all = new System.Collections.Generic.List<GameObject>();
@@ -162,7 +162,7 @@ public static partial class MainScene
 			{
 				UIButton b = Kit.Button("Buy" + kind + i, panel, null, c, kind + i);
 				if (i < 3 && id != null) Kit.OnClick(b, id, "VideoRewardMarket");
-				if (i > 2) price2.Add(b.gameObject);
+				if (i > 2 && i < 5) price2.Add(b.gameObject);
 				if (i > 4) price3.Add(b.gameObject);
 				all.Add(b.gameObject);
 			}

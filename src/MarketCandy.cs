@@ -6,8 +6,8 @@ public class MarketCandy : MonoBehaviour {
     public UILabel price3;
 
     /// <summary>
-    /// Hides every warning, then shows at most one coin warning. price2 is checked first, so when
-    /// both prices are too high only noCoin2 appears.
+    /// Hides every warning, then shows the coin warning of each price that the coins do not cover:
+    /// noCoin2 for price2, noCoin3 for price3.
     /// </summary>
     public void Init()
     {
@@ -24,7 +24,7 @@ public class MarketCandy : MonoBehaviour {
         {
             NGUITools.SetActive(Market.noCoin2, true);
         }
-        else if (Loader.coins < int.Parse(price3.text))
+        if (Loader.coins < int.Parse(price3.text))
         {
             NGUITools.SetActive(Market.noCoin3, true);
         }

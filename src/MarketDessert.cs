@@ -5,8 +5,8 @@ public class MarketDessert : MonoBehaviour {
     public UILabel price3;
 
     /// <summary>
-    /// Clears every warning and sets at most one coin flag. The price2 test wins if both prices are
-    /// out of reach.
+    /// Clears every warning and sets the coin flag of each price out of reach: noCoin2 for price2,
+    /// noCoin3 for price3.
     /// </summary>
     public void Init()
     {
@@ -23,7 +23,7 @@ public class MarketDessert : MonoBehaviour {
         {
             NGUITools.SetActive(Market.noCoin2, true);
         }
-        else if (Loader.coins < int.Parse(price3.text))
+        if (Loader.coins < int.Parse(price3.text))
         {
             NGUITools.SetActive(Market.noCoin3, true);
         }

@@ -6,8 +6,8 @@ public class MarketDrink : MonoBehaviour {
     public UILabel price3;
 
     /// <summary>
-    /// Resets all warnings. When price2 is unaffordable only noCoin2 shows, otherwise noCoin3 shows
-    /// if price3 is too high.
+    /// Resets all warnings. noCoin2 shows when price2 is unaffordable, and noCoin3 when price3 is
+    /// too high.
     /// </summary>
     public void Init()
     {
@@ -24,7 +24,7 @@ public class MarketDrink : MonoBehaviour {
         {
             NGUITools.SetActive(Market.noCoin2, true);
         }
-        else if(Loader.coins < int.Parse(price3.text))
+        if(Loader.coins < int.Parse(price3.text))
         {
             NGUITools.SetActive(Market.noCoin3, true);
         }

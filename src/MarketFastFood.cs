@@ -5,8 +5,8 @@ public class MarketFastFood : MonoBehaviour {
     public UILabel price3;
 
     /// <summary>
-    /// All warnings are cleared first. The price2 check shadows the price3 check, so only one coin
-    /// flag is ever shown.
+    /// All warnings are cleared first. Each price is checked on its own, so both coin flags show
+    /// when neither price is covered.
     /// </summary>
     public void Init()
     {
@@ -23,7 +23,7 @@ public class MarketFastFood : MonoBehaviour {
         {
             NGUITools.SetActive(Market.noCoin2, true);
         }
-        else if (Loader.coins < int.Parse(price3.text))
+        if (Loader.coins < int.Parse(price3.text))
         {
             NGUITools.SetActive(Market.noCoin3, true);
         }

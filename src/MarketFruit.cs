@@ -6,8 +6,8 @@ public class MarketFruit : MonoBehaviour {
     public UILabel price3;
 
     /// <summary>
-    /// Clears every warning, then flags noCoin2 if price2 is unaffordable, otherwise noCoin3 if
-    /// price3 is. noCoin1 is never set.
+    /// Clears every warning, then flags noCoin2 if price2 is unaffordable and noCoin3 if price3 is.
+    /// noCoin1 is never set.
     /// </summary>
     public void Init()
     {
@@ -24,7 +24,7 @@ public class MarketFruit : MonoBehaviour {
         {
             NGUITools.SetActive(Market.noCoin2, true);
         }
-        else if (Loader.coins < int.Parse(price3.text))
+        if (Loader.coins < int.Parse(price3.text))
         {
             NGUITools.SetActive(Market.noCoin3, true);
         }

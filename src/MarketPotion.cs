@@ -23,8 +23,7 @@ public class MarketPotion : MonoBehaviour {
         NGUITools.SetActive(Market.noDiamonds4, false);
         NGUITools.SetActive(Market.noDiamonds5, false);
 
-        // Unlike the food shops, each potion is tested on its own, so any number of diamond
-        // warnings can show at once.
+        // Each potion is tested on its own, so any number of diamond warnings can show at once.
         if (Loader.diamonds < int.Parse(price1.text))
         {
             NGUITools.SetActive(Market.noDiamonds1, true);

@@ -6,8 +6,8 @@ public class MarketSpecial : MonoBehaviour {
     public UILabel price3;
 
     /// <summary>
-    /// Hides all warnings and shows at most one coin flag, and the price2 test takes priority over
-    /// price3.
+    /// Hides all warnings and shows the coin flag of each price that the coins do not cover:
+    /// noCoin2 for price2, noCoin3 for price3.
     /// </summary>
     public void Init()
     {
@@ -24,7 +24,7 @@ public class MarketSpecial : MonoBehaviour {
         {
             NGUITools.SetActive(Market.noCoin2, true);
         }
-        else if (Loader.coins < int.Parse(price3.text))
+        if (Loader.coins < int.Parse(price3.text))
         {
             NGUITools.SetActive(Market.noCoin3, true);
         }

@@ -6,8 +6,8 @@ public class MarketVegetable : MonoBehaviour {
     public UILabel price3;
 
     /// <summary>
-    /// Clears every warning. Only one coin flag can show, and noCoin2 wins when both price2 and
-    /// price3 exceed the coins held.
+    /// Clears every warning. noCoin2 shows when price2 exceeds the coins held, noCoin3 when price3
+    /// does, so both show when neither is covered.
     /// </summary>
     public void Init()
     {
@@ -24,7 +24,7 @@ public class MarketVegetable : MonoBehaviour {
         {
             NGUITools.SetActive(Market.noCoin2, true);
         }
-        else if (Loader.coins < int.Parse(price3.text))
+        if (Loader.coins < int.Parse(price3.text))
         {
             NGUITools.SetActive(Market.noCoin3, true);
         }

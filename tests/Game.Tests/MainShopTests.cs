@@ -79,16 +79,17 @@ public class MainShopTests
 	[Fact]
 	public void TooFewCoinsCoverTheDearerFood()
 	{
-		Session s = Again(f => { f.Do("call TutoManager.TutorialEnd"); PlayerPrefs.SetInt("Coins", 15); }, null);
+		Session s = Again(f => { f.Do("call TutoManager.TutorialEnd"); PlayerPrefs.SetInt("Coins", 15); PlayerPrefs.SetInt("Level", 12); }, null);
 		s.Do("call Loader.MarketOpen");
 		Assert.NotNull(Shown("noCoin3"));
 		Assert.Null(Shown("noCoin2"));
 		s.Do("click BuyFruit3");
 		Assert.Equal(5, PlayerPrefs.GetInt("Coins"));
-		Assert.NotNull(Shown("noCoin2"));
-		Assert.Null(Shown("noCoin3"));
-		Assert.Contains("BuyFruit5 is covered by noCoin2", s.Do("click BuyFruit3") + s.Do("click BuyFruit5"));
+		Assert.Contains("BuyFruit5 is covered by noCoin3", s.Do("click BuyFruit3") + s.Do("click BuyFruit5"));
 		Assert.Equal(5, PlayerPrefs.GetInt("Coins"));
+		// Both prices short: both warnings, on each food panel.
+		for (int k = 0; k < 7; k++, s.Do("click MarketNext"))
+			Assert.True(Shown("noCoin2") != null && Shown("noCoin3") != null, "panel " + k);
 	}
 
 	[Fact]
