@@ -52,8 +52,9 @@ public static GameObject[] dirt;
         upperTeethDirtTime = PlayerPrefs.GetFloat("UpperTeethDirt_Time");
         if (upperTeethDirtTime > 18000)
         {
+            // Charged once, when they turn dirty: Init runs again after meals and brushing.
+            BarManager.substractLife = isUpperTeethDirt ? 0f : 0.16666667f;
             isUpperTeethDirt = true;
-            BarManager.substractLife = 0.16666667f;
             CharacterManager.bar.BarLife();
             CharacterManager.characterManager.upperTeeth.SetTexture("_MainTex", Resources.Load("Character/Teeth/UpperTeethDirt", typeof(Texture2D)) as Texture2D);
         }
@@ -64,8 +65,8 @@ public static GameObject[] dirt;
         lowerTeethDirtTime = PlayerPrefs.GetFloat("LowerTeethDirt_Time");
         if (lowerTeethDirtTime > 18000)
         {
+            BarManager.substractLife = isLowerTeethDirt ? 0f : 0.16666667f;
             isLowerTeethDirt = true;
-            BarManager.substractLife = 0.16666667f;
             CharacterManager.bar.BarLife();
             CharacterManager.characterManager.lowerTeeth.SetTexture("_MainTex", Resources.Load("Character/Teeth/LowerTeethDirt", typeof(Texture2D)) as Texture2D);
         }
@@ -82,12 +83,12 @@ public static GameObject[] dirt;
             BarManager.substractLife = 0.33333334f;
             CharacterManager.bar.BarLife();
             dirtLaserCount = 0;
-            // Each dirt object gets a 50% chance; with 8 objects about 4 show on average, and all
-            // may stay hidden, leaving dirtLaserCount at 0.
+            // Each dirt object gets a 50% chance; with 8 objects about 4 show on average, and the
+            // last one shows if all the others stayed hidden, so there is always dirt to clean.
             for (int i = 0; i < dirt.Length; i++)
 			{
                 random = Random.Range(0, 2);
-                if (random == 1) {
+                if (random == 1 || (i == dirt.Length - 1 && dirtLaserCount == 0)) {
                     NGUITools.SetActive(dirt[i], true);
                     dirtLaserCount++;
                 }

@@ -45,11 +45,12 @@ void OnTriggerEnter (Collider other)
 void OnTriggerExit (Collider other)
 {
     bubble.Stop();
+    isRewarded = false;
 }
 
 /// <summary>
-/// isRewarded is per trigger instance, so each brush trigger object can give the reward at most
-/// once.
+/// isRewarded is per trigger instance, so each brush trigger object gives the reward at most once
+/// while the brush stays on it.
 /// </summary>
 void CheckReward ()
 {

@@ -153,8 +153,11 @@ public class MainCoreTests
 		Moves(s, "Laser", "99 4", "100 12");
 		Assert.Equal(0f, Pet.GetFloat("FOOD_FULL"));
 		s.Do("call TeethManager.OnPressBrush");
+		float life = BarManager.lifeNow;
 		for (int i = 0; i < 6; i++) Moves(s, "Brush", "99 1", "101 1");
 		Assert.Equal(200, PlayerPrefs.GetInt("Coins"));
+		// The upper teeth give their sixth of life back; the lower ones, still dirty, take none again.
+		Assert.Equal(life + 1 / 6f, BarManager.lifeNow, 3);
 		for (int i = 0; i < 6; i++) Moves(s, "Brush", "99 -1", "101 -1");
 		s.Do("call TeethManager.OnReleaseBrush");
 		Assert.Equal(205, PlayerPrefs.GetInt("Coins"));
@@ -165,6 +168,15 @@ public class MainCoreTests
 		Assert.Equal(2, PlayerPrefs.GetInt("teethWash"));
 		Moves(s, "Laser", "99 4");
 		Assert.Equal(3f, Pet.GetFloat("FOOD_FULL"));
+		// Four meals (5000 s of dirt each) make the teeth dirty again: brushed clean, they pay again.
+		PlayerPrefs.SetInt("Fruit1", 4);
+		s.Do("click KitchenButton");
+		for (int i = 0; i < 4; i++) s.Do("send Mouth OnDrop Fruit1");
+		Assert.True(TeethManager.isUpperTeethDirt && TeethManager.isLowerTeethDirt);
+		s.Do("call TeethManager.OnPressBrush");
+		for (int i = 0; i < 6; i++) Moves(s, "Brush", "99 1", "101 1");
+		for (int i = 0; i < 6; i++) Moves(s, "Brush", "99 -1", "101 -1");
+		Assert.Equal(3, PlayerPrefs.GetInt("teethWash"));
 	}
 
 	[Fact]
