@@ -36,7 +36,7 @@ public class TriggerBubbleBath : MonoBehaviour
 	void OnTriggerStay (Collider other) 
 	{
 		// Needs at least two sponge hits. isRewarded blocks a second reward within the same stay,
-		// and it is never reset here.
+		// and OnTriggerExit clears it.
 		if (other.name == "Collider - Shower" && TriggerShower.isShower && DirtManager.dirtCount > 1 && !isRewarded && DirtManager.isDirt)
 		{
 			DirtManager.dirtCount = 0;
@@ -63,6 +63,7 @@ public class TriggerBubbleBath : MonoBehaviour
 	// Delete bubble particle
 	void OnTriggerExit (Collider other) 
 	{
+		isRewarded = false;
 		CancelInvoke ();
 		// A short random delay staggers stopping the bubbles across the several triggers that are
 		// left.
