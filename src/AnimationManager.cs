@@ -41,6 +41,7 @@ public class AnimationManager : MonoBehaviour {
 		isSleeping = false;
 		isTeeth = false;
 		isDressing = false;
+		isDeco = false;
 	}
 	void Init() {
 		// These are called by method name through Unity, so renaming InitIdleAll or
@@ -97,6 +98,7 @@ public class AnimationManager : MonoBehaviour {
 				VoiceManager.voice.WakeUp(random);
 			} else {
 				isSleeping = true;
+				clip.ResetTrigger("AWAKE_ANY_STATE");
 				clip.SetTrigger("SLEEP_ENTRY");
 			}
 		}

@@ -248,7 +248,7 @@ public class BarManager : MonoBehaviour
 		PlayerPrefs.SetFloat ("Character_TimeDiff", 0);
 
 		// Take previous diff, and if there's no diff, take base diff
-		joyDiff = PlayerPrefs.GetFloat ("Character_JoyDiff", energyDiff);
+		joyDiff = PlayerPrefs.GetFloat ("Character_JoyDiff", joyDiff);
 		energyDiff = PlayerPrefs.GetFloat ("Character_EnergyDiff", energyDiff);
 
 		// Calcul the bonus and the malus

@@ -46,11 +46,11 @@ public class Food : MonoBehaviour
 	public void Next ()
 	{
 		// Next searches forward for the next owned item; if there is none, the current one stays
-		// shown.
-		foodOrder = Mathf.Clamp (foodOrder + 1, 0, items);
+		// shown, and foodOrder with it.
+		int from = Mathf.Clamp (foodOrder + 1, 0, items);
 		
-		// Clamp allows foodOrder == items, where the loop just does not run.
-		for (int a = foodOrder; a < foodName.Length; a++) {
+		// Clamp allows from == items, where the loop just does not run.
+		for (int a = from; a < foodName.Length; a++) {
 			if (PlayerPrefs.GetInt (foodName [a]) > 0) {
 				Destroy ();
 				prefabFood = NGUITools.AddChild (Parent, Resources.Load ("Food/" + foodName [a]) as GameObject);
@@ -66,11 +66,11 @@ public class Food : MonoBehaviour
 
 	public void Previous ()
 	{
-		// Previous searches backward. foodName[foodOrder] would go out of range if Previous ran
+		// Previous searches backward. foodName[from] would go out of range if Previous ran
 		// before Start set items.
-		foodOrder = Mathf.Clamp (foodOrder - 1, 0, items);
+		int from = Mathf.Clamp (foodOrder - 1, 0, items);
 		
-		for (int a = foodOrder; a >= 0; a--) {
+		for (int a = from; a >= 0; a--) {
 			if (PlayerPrefs.GetInt (foodName [a]) > 0) {
 				Destroy ();
 				prefabFood = NGUITools.AddChild (Parent, Resources.Load ("Food/" + foodName [a]) as GameObject);

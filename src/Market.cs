@@ -145,6 +145,7 @@ public class Market : MonoBehaviour {
         {
             case 0:
                 marketFruit.Init();
+                NGUITools.SetActive(newMarketUnlock, false);
                 break;
             case 1:
                 marketVegetable.Init();
@@ -242,6 +243,7 @@ public class Market : MonoBehaviour {
                 break;
             case 7:
                 marketPotion.Init();
+                NGUITools.SetActive(newMarketUnlock, false);
                 break;
         }
     }
