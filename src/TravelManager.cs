@@ -146,6 +146,12 @@ ShowLeaderBoars();
 GameServices.UserLoginSucceeded -= LoginSucceeded;
 }
 
+void OnDestroy()
+{
+// A login that ends after the scene is left does not reach this destroyed object.
+GameServices.UserLoginSucceeded -= LoginSucceeded;
+}
+
 /// <summary>
 /// Start is called again on resume, so the time spent away is applied once more.
 /// </summary>
