@@ -55,7 +55,7 @@ public class BathroomBathtub : MonoBehaviour {
 		Destroy ();
 		// Wraps past the last item to 1, skipping 0 (off). With items = 5, going from 4 gives 5,
 		// which becomes 1.
-		itemOrder = (int)Mathf.Clamp (itemOrder + 1, 0, items);
+		itemOrder = Mathf.Clamp (itemOrder + 1, 0, items);
 		if (itemOrder >= items) {
 			itemOrder = 1;
 		}
@@ -66,7 +66,7 @@ public class BathroomBathtub : MonoBehaviour {
 	{
 		Destroy ();
 		// Wraps below 1 to the last item. With items = 5, going from 1 gives 0, which becomes 4.
-		itemOrder = (int)Mathf.Clamp (itemOrder - 1, 0, items);
+		itemOrder = Mathf.Clamp (itemOrder - 1, 0, items);
 		if (itemOrder <= 0) {
 			itemOrder = items - 1;
 		}
