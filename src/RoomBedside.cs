@@ -172,7 +172,7 @@ public class RoomBedside : MonoBehaviour
 
 	public void ItemPurchased()
 	{
-		// The owned flag is checked before line 157 sets it, so homeDesigner and the level boost
+		// The owned flag is checked before it is set below, so homeDesigner and the level boost
 		// are granted only on the first acquisition of each item.
 		if (PlayerPrefs.GetInt ("Room_Custom_Bedside" + itemOrder) == 0)
 		{

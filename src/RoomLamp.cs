@@ -159,7 +159,7 @@ public class RoomLamp : MonoBehaviour
 
 	public void ItemPurchased()
 	{
-		// This check must come before the owned flag is set on line 451, so the boost and the
+		// This check must come before the owned flag is set below, so the boost and the
 		// homeDesigner count apply only once per item.
 		if (PlayerPrefs.GetInt ("Room_Custom_Lamp" + itemOrder) == 0)
 		{
