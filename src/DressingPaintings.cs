@@ -158,7 +158,7 @@ public class DressingPaintings : MonoBehaviour
 		// Overwrites the configured unlock price with the diamond cost of the missing coins, at 75
 		// coins per diamond plus one, truncated. Price 500 with 200 coins gives (300/75)+1 = 5;
 		// 250 coins gives 250/75+1 = 4.
-		this.priceUnlock[DressingPaintings.itemOrder] = (int)((float)(this.priceCoin[DressingPaintings.itemOrder] - Loader.coins) / 75f + 1f);
+		this.priceUnlock[DressingPaintings.itemOrder] = (int)((this.priceCoin[DressingPaintings.itemOrder] - Loader.coins) / 75f + 1f);
 		if (Loader.diamonds < this.priceUnlock[DressingPaintings.itemOrder])
 		{
 			NGUITools.SetActive(Custom.custom.unlockNoCoins, true);

@@ -153,7 +153,7 @@ public class DressingShoes : MonoBehaviour
 	{
 		// Overwrites priceUnlock with the shortfall at 75 coins per diamond plus one, truncated:
 		// price 300 with 150 coins gives 150/75+1 = 3.
-		this.priceUnlock[DressingShoes.itemOrder] = (int)((float)(this.priceCoin[DressingShoes.itemOrder] - Loader.coins) / 75f + 1f);
+		this.priceUnlock[DressingShoes.itemOrder] = (int)((this.priceCoin[DressingShoes.itemOrder] - Loader.coins) / 75f + 1f);
 		if (Loader.diamonds < this.priceUnlock[DressingShoes.itemOrder])
 		{
 			NGUITools.SetActive(Custom.custom.unlockNoCoins, true);
