@@ -316,7 +316,7 @@ public class DressingHairs : MonoBehaviour
 			// old hair stays in the scene.
 			NGUITools.Destroy (prefab);
 			prefab = null;
-			CharacterManager.characterManager.hairs.SetTexture ("_MainTex", null as Texture);
+			CharacterManager.characterManager.hairs.SetTexture ("_MainTex", null);
 			// Unloading unused assets frees the texture released just above. Doing this on every
 			// switch keeps memory low.
 			Resources.UnloadUnusedAssets (); //Unload Ram
