@@ -323,8 +323,8 @@ public class DressingGlasses : MonoBehaviour {
 
 				// Icon 0 is never hidden, so index 0 is assumed unused, matching surprise 0
 				// meaning no mission.
-				for(int num = 1; num < Custom.custom.surpriseIcon.Length; num++) {
-					NGUITools.SetActive(Custom.custom.surpriseIcon[num], false);
+				for(int i = 1; i < Custom.custom.surpriseIcon.Length; i++) {
+					NGUITools.SetActive(Custom.custom.surpriseIcon[i], false);
 				}
 
 				NGUITools.SetActive(Custom.custom.surpriseIcon[surprise[itemOrder]], true);
