@@ -109,7 +109,7 @@ public class Custom : MonoBehaviour {
 	bool kitchenWindowMenu;
 	bool kitchenFridgeMenu;
 	bool kitchenCookerMenu;
-	bool kitchenSkyMenu;
+	bool kitchenWallMenu;
 	internal bool completeCoins;
 
 	public static bool isMenuEnabled = false;
@@ -342,7 +342,7 @@ public class Custom : MonoBehaviour {
 
 	void InitKitchen(){
 		kitchenTableMenu=false;
-		kitchenSkyMenu=false;
+		kitchenWallMenu=false;
 		kitchenFridgeMenu=false;
 		kitchenCookerMenu=false;
 		kitchenWindowMenu=false;
@@ -487,7 +487,7 @@ public class Custom : MonoBehaviour {
 			else if(kitchenCookerMenu){
 				kitchenCooker.Next();
 			}
-			else if(kitchenSkyMenu){
+			else if(kitchenWallMenu){
 				kitchenWall.Next();
 			}
 			else if(kitchenWindowMenu){
@@ -600,7 +600,7 @@ public class Custom : MonoBehaviour {
 			else if(kitchenCookerMenu){
 				kitchenCooker.Previous();
 			}
-			else if(kitchenSkyMenu){
+			else if(kitchenWallMenu){
 				kitchenWall.Previous();
 			}
 			else if(kitchenWindowMenu){
@@ -712,7 +712,7 @@ public class Custom : MonoBehaviour {
 			else if(kitchenCookerMenu){
 				kitchenCooker.Purchase();
 			}
-			else if(kitchenSkyMenu){
+			else if(kitchenWallMenu){
 				kitchenWall.Purchase();
 			}
 			else if(kitchenWindowMenu){
@@ -825,7 +825,7 @@ public class Custom : MonoBehaviour {
 			else if(kitchenCookerMenu){
 				kitchenCooker.Unlock();
 			}
-			else if(kitchenSkyMenu){
+			else if(kitchenWallMenu){
 				kitchenWall.Unlock();
 			}
 			else if(kitchenWindowMenu){
@@ -965,7 +965,7 @@ public class Custom : MonoBehaviour {
 	public void Kitchen(){
 		petMenu = false;
 		kitchenTableMenu=false;
-		kitchenSkyMenu=false;
+		kitchenWallMenu=false;
 		kitchenFridgeMenu=false;
 		kitchenCookerMenu=false;
 		kitchenWindowMenu=false;
@@ -1430,7 +1430,7 @@ public class Custom : MonoBehaviour {
 		}
 		else{
 			kitchenTableMenu=false;
-			kitchenSkyMenu=false;
+			kitchenWallMenu=false;
 			kitchenFridgeMenu=false;
 			kitchenCookerMenu=false;
 			kitchenWindowMenu=true;
@@ -1445,12 +1445,12 @@ public class Custom : MonoBehaviour {
 	public void KitchenWall(){
 		NGUITools.SetActive (itemMenu,true);
 		NGUITools.SetActive (menuStore,true);
-		if(kitchenSkyMenu){
+		if(kitchenWallMenu){
 			Next();
 		}
 		else{
 			kitchenTableMenu=false;
-			kitchenSkyMenu=true;
+			kitchenWallMenu=true;
 			kitchenFridgeMenu=false;
 			kitchenCookerMenu=false;
 			kitchenWindowMenu=false;
@@ -1470,7 +1470,7 @@ public class Custom : MonoBehaviour {
 		}
 		else{
 			kitchenTableMenu=false;
-			kitchenSkyMenu=false;
+			kitchenWallMenu=false;
 			kitchenFridgeMenu=true;
 			kitchenCookerMenu=false;
 			kitchenWindowMenu=false;
@@ -1490,7 +1490,7 @@ public class Custom : MonoBehaviour {
 		}
 		else{
 			kitchenTableMenu=false;
-			kitchenSkyMenu=false;
+			kitchenWallMenu=false;
 			kitchenFridgeMenu=false;
 			kitchenCookerMenu=true;
 			kitchenWindowMenu=false;
@@ -1510,7 +1510,7 @@ public class Custom : MonoBehaviour {
 		}
 		else{
 			kitchenTableMenu=true;
-			kitchenSkyMenu=false;
+			kitchenWallMenu=false;
 			kitchenFridgeMenu=false;
 			kitchenWindowMenu=false;
 			kitchenCookerMenu=false;
