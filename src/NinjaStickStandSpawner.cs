@@ -46,7 +46,7 @@ public class NinjaStickStandSpawner : MonoBehaviour
 
 	GameObject Spawn(float x, float width)
 	{
-		GameObject go = (GameObject)Instantiate(stand, new Vector3(x, transform.position.y, 0), Quaternion.identity);
+		GameObject go = Instantiate(stand, new Vector3(x, transform.position.y, 0), Quaternion.identity);
 		BoxCollider2D box = go.GetComponent<BoxCollider2D>();
 		box.size = new Vector2(width, box.size.y);
 		return go;
