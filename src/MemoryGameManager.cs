@@ -44,9 +44,9 @@ public class MemoryGameManager : MonoBehaviour
         pointToPrev = 0;
         isStarted = true;
         // Clears tiles left in the scene before the first board is built.
-        foreach (Transform blockWithForces in blockGenerator)
+        foreach (Transform block in blockGenerator)
         {
-            Destroy(blockWithForces.gameObject);
+            Destroy(block.gameObject);
         }
         MemoryBlockGenerator.blockGenerator.GenerateBlock();
         Lives();
