@@ -101,15 +101,15 @@ public class MemoryBlockGenerator : MonoBehaviour
             block.GetComponent<MemoryBlock>().ToOriginal();
         }
     }
-    void Shuffle(int[] a)
+    void Shuffle(int[] array)
     {
-        for (int i = a.Length - 1; i > 0; i--)
+        for (int i = array.Length - 1; i > 0; i--)
         {
             // The upper bound is exclusive, so i + 1 lets a slot keep its own value.
             int rnd = Random.Range(0, i + 1);
-            var temp = a[i];
-            a[i] = a[rnd];
-            a[rnd] = temp;
+            var temp = array[i];
+            array[i] = array[rnd];
+            array[rnd] = temp;
         }
     }
 }
