@@ -346,14 +346,14 @@ public class VisitorAnimationManager : MonoBehaviour
 		// animation is not cut short.
 		if (!isSleeping && !clip.GetCurrentAnimatorStateInfo(1).IsName("ANIMATION.AWAKE"))
 		{
-			// When both sleepy and hungry, a coin flip picks one. num is 0 or 1, so the num == 1
-			// test always holds when num is non-zero. Variants are 1..4.
+			// When both sleepy and hungry, a coin flip picks one. coin is 0 or 1, so the coin == 1
+			// test always holds when coin is non-zero. Variants are 1..4.
 			if (VisitorBarManager.energyNow < 0.5 && VisitorBarManager.foodNow < 0.7f)
 			{
-				int num = UnityEngine.Random.Range(0, 2);
-				if (num != 0)
+				int coin = UnityEngine.Random.Range(0, 2);
+				if (coin != 0)
 				{
-					if (num == 1)
+					if (coin == 1)
 					{
 						random = UnityEngine.Random.Range(1, 5);
 						clip.SetFloat("HUNGRY", random);
