@@ -58,7 +58,7 @@ public class LevelManager : MonoBehaviour {
 		// assigner le label du niveau
 		levelLabel.text = "" + currentLevel;
 		// pourcentage de la barre à atteindre (pour animer barre progression)
-		levelToReach = (float)Mathf.Abs ((float)levelProgress - (float)levelStep [currentLevel])/(float)(levelStep [currentLevel + 1] - levelStep [currentLevel]);
+		levelToReach = Mathf.Abs ((float)levelProgress - levelStep [currentLevel])/(levelStep [currentLevel + 1] - levelStep [currentLevel]);
 		levelToReach = 0.65f + (levelToReach / 5);
 		// si la barre est à fond :
 		if (levelProgress > levelStep [currentLevel]) {
@@ -94,7 +94,7 @@ public class LevelManager : MonoBehaviour {
 			AnimationManager.animationManager.NoGift ();
 		}
 		levelLabel.text = "" + currentLevel;
-		levelToReach = (float)Mathf.Abs ((float)levelProgress - (float)levelStep [currentLevel])/(float)(levelStep [currentLevel + 1] - levelStep [currentLevel]);
+		levelToReach = Mathf.Abs ((float)levelProgress - levelStep [currentLevel])/(levelStep [currentLevel + 1] - levelStep [currentLevel]);
 		levelToReach = 0.65f + (levelToReach / 5);
 		// Level 0 shows a full bar.
 		if (currentLevel >= 1) {
@@ -123,7 +123,7 @@ public class LevelManager : MonoBehaviour {
 	void Update () {
 		if (color.fillAmount < levelToReach){
 			isLevelProgress = true;
-			levelToReach = (float)Mathf.Abs ((float)levelProgress - (float)levelStep [currentLevel])/(float)(levelStep [currentLevel + 1] - levelStep [currentLevel]);
+			levelToReach = Mathf.Abs ((float)levelProgress - levelStep [currentLevel])/(levelStep [currentLevel + 1] - levelStep [currentLevel]);
 			levelToReach = 0.65f + (levelToReach / 5);
 			color.fillAmount += Time.deltaTime*0.2f;
 			if (levelProgress > levelStep [currentLevel] && color.fillAmount > 0.8f){
@@ -191,7 +191,7 @@ public class LevelManager : MonoBehaviour {
 	
 	public static void BarLevel () {
 		// on ajoute le montant du level up + le pourcentage de boost du joueur
-		PlayerPrefs.SetInt ("BarLevel",levelProgress + addLevel + Mathf.RoundToInt((float)addLevel*(boost/100)));
+		PlayerPrefs.SetInt ("BarLevel",levelProgress + addLevel + Mathf.RoundToInt(addLevel*(boost/100)));
 		// on update les points de niveau
 		levelProgress = PlayerPrefs.GetInt ("BarLevel");
 		// si le joueur a gagné des points
