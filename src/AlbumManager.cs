@@ -154,71 +154,71 @@ public class AlbumManager : MonoBehaviour
 		switch (this.albumOrder)
 		{
 		case 1:
-			for (int i = 1; i < this.album1.Length; i++)
+			for (int sticker = 1; sticker < this.album1.Length; sticker++)
 			{
-				// Sticker i of the page uses prefab[i]. The resource path
+				// Each sticker of the page uses prefab[sticker]. The resource path
 				// "Stickers/AlbumN_StickerM" must exist and must contain both named children, or
 				// Find returns null and the call throws.
-				if (PlayerPrefs.GetInt("Album" + this.albumOrder + "_Notifs_Sticker" + i) == 2 && this.prefab[i] == null)
+				if (PlayerPrefs.GetInt("Album" + this.albumOrder + "_Notifs_Sticker" + sticker) == 2 && this.prefab[sticker] == null)
 				{
-					this.prefab[i] = NGUITools.AddChild(this.album1[i], Resources.Load("Stickers/Album" + this.albumOrder + "_Sticker" + i) as GameObject);
-					NGUITools.SetActive(this.prefab[i].transform.Find("Menu - Number").gameObject, false);
-					NGUITools.SetActive(this.album1[i].transform.Find("Hook").gameObject, false);
+					this.prefab[sticker] = NGUITools.AddChild(this.album1[sticker], Resources.Load("Stickers/Album" + this.albumOrder + "_Sticker" + sticker) as GameObject);
+					NGUITools.SetActive(this.prefab[sticker].transform.Find("Menu - Number").gameObject, false);
+					NGUITools.SetActive(this.album1[sticker].transform.Find("Hook").gameObject, false);
 				}
 			}
 			break;
 		case 2:
-			for (int j = 1; j < this.album2.Length; j++)
+			for (int sticker = 1; sticker < this.album2.Length; sticker++)
 			{
-				if (PlayerPrefs.GetInt("Album" + this.albumOrder + "_Notifs_Sticker" + j) == 2 && this.prefab[j] == null)
+				if (PlayerPrefs.GetInt("Album" + this.albumOrder + "_Notifs_Sticker" + sticker) == 2 && this.prefab[sticker] == null)
 				{
-					this.prefab[j] = NGUITools.AddChild(this.album2[j], Resources.Load("Stickers/Album" + this.albumOrder + "_Sticker" + j) as GameObject);
-					NGUITools.SetActive(this.prefab[j].transform.Find("Menu - Number").gameObject, false);
-					NGUITools.SetActive(this.album2[j].transform.Find("Hook").gameObject, false);
+					this.prefab[sticker] = NGUITools.AddChild(this.album2[sticker], Resources.Load("Stickers/Album" + this.albumOrder + "_Sticker" + sticker) as GameObject);
+					NGUITools.SetActive(this.prefab[sticker].transform.Find("Menu - Number").gameObject, false);
+					NGUITools.SetActive(this.album2[sticker].transform.Find("Hook").gameObject, false);
 				}
 			}
 			break;
 		case 3:
-			for (int k = 1; k < this.album3.Length; k++)
+			for (int sticker = 1; sticker < this.album3.Length; sticker++)
 			{
-				if (PlayerPrefs.GetInt("Album" + this.albumOrder + "_Notifs_Sticker" + k) == 2 && this.prefab[k] == null)
+				if (PlayerPrefs.GetInt("Album" + this.albumOrder + "_Notifs_Sticker" + sticker) == 2 && this.prefab[sticker] == null)
 				{
-					this.prefab[k] = NGUITools.AddChild(this.album3[k], Resources.Load("Stickers/Album" + this.albumOrder + "_Sticker" + k) as GameObject);
-					NGUITools.SetActive(this.prefab[k].transform.Find("Menu - Number").gameObject, false);
-					NGUITools.SetActive(this.album3[k].transform.Find("Hook").gameObject, false);
+					this.prefab[sticker] = NGUITools.AddChild(this.album3[sticker], Resources.Load("Stickers/Album" + this.albumOrder + "_Sticker" + sticker) as GameObject);
+					NGUITools.SetActive(this.prefab[sticker].transform.Find("Menu - Number").gameObject, false);
+					NGUITools.SetActive(this.album3[sticker].transform.Find("Hook").gameObject, false);
 				}
 			}
 			break;
 		case 4:
-			for (int l = 1; l < this.album4.Length; l++)
+			for (int sticker = 1; sticker < this.album4.Length; sticker++)
 			{
-				if (PlayerPrefs.GetInt("Album" + this.albumOrder + "_Notifs_Sticker" + l) == 2 && this.prefab[l] == null)
+				if (PlayerPrefs.GetInt("Album" + this.albumOrder + "_Notifs_Sticker" + sticker) == 2 && this.prefab[sticker] == null)
 				{
-					this.prefab[l] = NGUITools.AddChild(this.album4[l], Resources.Load("Stickers/Album" + this.albumOrder + "_Sticker" + l) as GameObject);
-					NGUITools.SetActive(this.prefab[l].transform.Find("Menu - Number").gameObject, false);
-					NGUITools.SetActive(this.album4[l].transform.Find("Hook").gameObject, false);
+					this.prefab[sticker] = NGUITools.AddChild(this.album4[sticker], Resources.Load("Stickers/Album" + this.albumOrder + "_Sticker" + sticker) as GameObject);
+					NGUITools.SetActive(this.prefab[sticker].transform.Find("Menu - Number").gameObject, false);
+					NGUITools.SetActive(this.album4[sticker].transform.Find("Hook").gameObject, false);
 				}
 			}
 			break;
 		case 5:
-			for (int m = 1; m < this.album5.Length; m++)
+			for (int sticker = 1; sticker < this.album5.Length; sticker++)
 			{
-				if (PlayerPrefs.GetInt("Album" + this.albumOrder + "_Notifs_Sticker" + m) == 2 && this.prefab[m] == null)
+				if (PlayerPrefs.GetInt("Album" + this.albumOrder + "_Notifs_Sticker" + sticker) == 2 && this.prefab[sticker] == null)
 				{
-					this.prefab[m] = NGUITools.AddChild(this.album5[m], Resources.Load("Stickers/Album" + this.albumOrder + "_Sticker" + m) as GameObject);
-					NGUITools.SetActive(this.prefab[m].transform.Find("Menu - Number").gameObject, false);
-					NGUITools.SetActive(this.album5[m].transform.Find("Hook").gameObject, false);
+					this.prefab[sticker] = NGUITools.AddChild(this.album5[sticker], Resources.Load("Stickers/Album" + this.albumOrder + "_Sticker" + sticker) as GameObject);
+					NGUITools.SetActive(this.prefab[sticker].transform.Find("Menu - Number").gameObject, false);
+					NGUITools.SetActive(this.album5[sticker].transform.Find("Hook").gameObject, false);
 				}
 			}
 			break;
 		case 6:
-			for (int n = 1; n < this.album6.Length; n++)
+			for (int sticker = 1; sticker < this.album6.Length; sticker++)
 			{
-				if (PlayerPrefs.GetInt("Album" + this.albumOrder + "_Notifs_Sticker" + n) == 2 && this.prefab[n] == null)
+				if (PlayerPrefs.GetInt("Album" + this.albumOrder + "_Notifs_Sticker" + sticker) == 2 && this.prefab[sticker] == null)
 				{
-					this.prefab[n] = NGUITools.AddChild(this.album6[n], Resources.Load("Stickers/Album" + this.albumOrder + "_Sticker" + n) as GameObject);
-					NGUITools.SetActive(this.prefab[n].transform.Find("Menu - Number").gameObject, false);
-					NGUITools.SetActive(this.album6[n].transform.Find("Hook").gameObject, false);
+					this.prefab[sticker] = NGUITools.AddChild(this.album6[sticker], Resources.Load("Stickers/Album" + this.albumOrder + "_Sticker" + sticker) as GameObject);
+					NGUITools.SetActive(this.prefab[sticker].transform.Find("Menu - Number").gameObject, false);
+					NGUITools.SetActive(this.album6[sticker].transform.Find("Hook").gameObject, false);
 				}
 			}
 			break;
@@ -396,55 +396,55 @@ public class AlbumManager : MonoBehaviour
 				switch (i)
 				{
 				case 1:
-					for (int j = 1; j < this.album1.Length; j++)
+					for (int sticker = 1; sticker < this.album1.Length; sticker++)
 					{
-						if (PlayerPrefs.GetInt("Album" + i + "_Notifs_Sticker" + j) == 1)
+						if (PlayerPrefs.GetInt("Album" + i + "_Notifs_Sticker" + sticker) == 1)
 						{
-							this.prefab[0] = NGUITools.AddChild(this.container.gameObject, Resources.Load("Stickers/Album" + i + "_Sticker" + j) as GameObject);
+							this.prefab[0] = NGUITools.AddChild(this.container.gameObject, Resources.Load("Stickers/Album" + i + "_Sticker" + sticker) as GameObject);
 							NGUITools.SetActive(this.tutorial, true);
 							return;
 						}
 					}
 					break;
 				case 2:
-					for (int k = 1; k < this.album2.Length; k++)
+					for (int sticker = 1; sticker < this.album2.Length; sticker++)
 					{
-						if (PlayerPrefs.GetInt("Album" + i + "_Notifs_Sticker" + k) == 1)
+						if (PlayerPrefs.GetInt("Album" + i + "_Notifs_Sticker" + sticker) == 1)
 						{
-							this.prefab[0] = NGUITools.AddChild(this.container.gameObject, Resources.Load("Stickers/Album" + i + "_Sticker" + k) as GameObject);
+							this.prefab[0] = NGUITools.AddChild(this.container.gameObject, Resources.Load("Stickers/Album" + i + "_Sticker" + sticker) as GameObject);
 							NGUITools.SetActive(this.tutorial, true);
 							return;
 						}
 					}
 					break;
 				case 3:
-					for (int l = 1; l < this.album3.Length; l++)
+					for (int sticker = 1; sticker < this.album3.Length; sticker++)
 					{
-						if (PlayerPrefs.GetInt("Album" + i + "_Notifs_Sticker" + l) == 1)
+						if (PlayerPrefs.GetInt("Album" + i + "_Notifs_Sticker" + sticker) == 1)
 						{
-							this.prefab[0] = NGUITools.AddChild(this.container.gameObject, Resources.Load("Stickers/Album" + i + "_Sticker" + l) as GameObject);
+							this.prefab[0] = NGUITools.AddChild(this.container.gameObject, Resources.Load("Stickers/Album" + i + "_Sticker" + sticker) as GameObject);
 							NGUITools.SetActive(this.tutorial, true);
 							return;
 						}
 					}
 					break;
 				case 4:
-					for (int m = 1; m < this.album4.Length; m++)
+					for (int sticker = 1; sticker < this.album4.Length; sticker++)
 					{
-						if (PlayerPrefs.GetInt("Album" + i + "_Notifs_Sticker" + m) == 1)
+						if (PlayerPrefs.GetInt("Album" + i + "_Notifs_Sticker" + sticker) == 1)
 						{
-							this.prefab[0] = NGUITools.AddChild(this.container.gameObject, Resources.Load("Stickers/Album" + i + "_Sticker" + m) as GameObject);
+							this.prefab[0] = NGUITools.AddChild(this.container.gameObject, Resources.Load("Stickers/Album" + i + "_Sticker" + sticker) as GameObject);
 							NGUITools.SetActive(this.tutorial, true);
 							return;
 						}
 					}
 					break;
 				case 5:
-					for (int n = 1; n < this.album5.Length; n++)
+					for (int sticker = 1; sticker < this.album5.Length; sticker++)
 					{
-						if (PlayerPrefs.GetInt("Album" + i + "_Notifs_Sticker" + n) == 1)
+						if (PlayerPrefs.GetInt("Album" + i + "_Notifs_Sticker" + sticker) == 1)
 						{
-							this.prefab[0] = NGUITools.AddChild(this.container.gameObject, Resources.Load("Stickers/Album" + i + "_Sticker" + n) as GameObject);
+							this.prefab[0] = NGUITools.AddChild(this.container.gameObject, Resources.Load("Stickers/Album" + i + "_Sticker" + sticker) as GameObject);
 							NGUITools.SetActive(this.tutorial, true);
 							return;
 						}
@@ -792,9 +792,9 @@ public class AlbumManager : MonoBehaviour
 		case 1:
 			if (PlayerPrefs.GetInt("Album" + this.albumOrder + "_Bonus") == 0)
 			{
-				for (int i = 1; i < this.album1.Length; i++)
+				for (int sticker = 1; sticker < this.album1.Length; sticker++)
 				{
-					if (PlayerPrefs.GetInt("Album" + this.albumOrder + "_Notifs_Sticker" + i) == 2)
+					if (PlayerPrefs.GetInt("Album" + this.albumOrder + "_Notifs_Sticker" + sticker) == 2)
 					{
 						this.isAlbumCompleted = true;
 					}
@@ -814,9 +814,9 @@ public class AlbumManager : MonoBehaviour
 		case 2:
 			if (PlayerPrefs.GetInt("Album" + this.albumOrder + "_Bonus") == 0)
 			{
-				for (int j = 1; j < this.album2.Length; j++)
+				for (int sticker = 1; sticker < this.album2.Length; sticker++)
 				{
-					if (PlayerPrefs.GetInt("Album" + this.albumOrder + "_Notifs_Sticker" + j) == 2)
+					if (PlayerPrefs.GetInt("Album" + this.albumOrder + "_Notifs_Sticker" + sticker) == 2)
 					{
 						this.isAlbumCompleted = true;
 					}
@@ -836,9 +836,9 @@ public class AlbumManager : MonoBehaviour
 		case 3:
 			if (PlayerPrefs.GetInt("Album" + this.albumOrder + "_Bonus") == 0)
 			{
-				for (int k = 1; k < this.album3.Length; k++)
+				for (int sticker = 1; sticker < this.album3.Length; sticker++)
 				{
-					if (PlayerPrefs.GetInt("Album" + this.albumOrder + "_Notifs_Sticker" + k) == 2)
+					if (PlayerPrefs.GetInt("Album" + this.albumOrder + "_Notifs_Sticker" + sticker) == 2)
 					{
 						this.isAlbumCompleted = true;
 					}
@@ -858,9 +858,9 @@ public class AlbumManager : MonoBehaviour
 		case 4:
 			if (PlayerPrefs.GetInt("Album" + this.albumOrder + "_Bonus") == 0)
 			{
-				for (int l = 1; l < this.album4.Length; l++)
+				for (int sticker = 1; sticker < this.album4.Length; sticker++)
 				{
-					if (PlayerPrefs.GetInt("Album" + this.albumOrder + "_Notifs_Sticker" + l) == 2)
+					if (PlayerPrefs.GetInt("Album" + this.albumOrder + "_Notifs_Sticker" + sticker) == 2)
 					{
 						this.isAlbumCompleted = true;
 					}
@@ -880,9 +880,9 @@ public class AlbumManager : MonoBehaviour
 		case 5:
 			if (PlayerPrefs.GetInt("Album" + this.albumOrder + "_Bonus") == 0)
 			{
-				for (int m = 1; m < this.album5.Length; m++)
+				for (int sticker = 1; sticker < this.album5.Length; sticker++)
 				{
-					if (PlayerPrefs.GetInt("Album" + this.albumOrder + "_Notifs_Sticker" + m) == 2)
+					if (PlayerPrefs.GetInt("Album" + this.albumOrder + "_Notifs_Sticker" + sticker) == 2)
 					{
 						this.isAlbumCompleted = true;
 					}
@@ -902,9 +902,9 @@ public class AlbumManager : MonoBehaviour
 		case 6:
 			if (PlayerPrefs.GetInt("Album" + this.albumOrder + "_Bonus") == 0)
 			{
-				for (int n = 1; n < this.album6.Length; n++)
+				for (int sticker = 1; sticker < this.album6.Length; sticker++)
 				{
-					if (PlayerPrefs.GetInt("Album" + this.albumOrder + "_Notifs_Sticker" + n) == 2)
+					if (PlayerPrefs.GetInt("Album" + this.albumOrder + "_Notifs_Sticker" + sticker) == 2)
 					{
 						this.isAlbumCompleted = true;
 					}
@@ -1313,97 +1313,97 @@ public class AlbumManager : MonoBehaviour
 			switch (i)
 			{
 			case 1:
-				for (int j = this.duplicateOrder; j < this.album1.Length; j++)
+				for (int sticker = this.duplicateOrder; sticker < this.album1.Length; sticker++)
 				{
-					if (j >= this.album1.Length - 1)
+					if (sticker >= this.album1.Length - 1)
 					{
 						this.duplicateOrder = 0;
 						this.albumDuplicateOrder++;
 					}
-					else if (PlayerPrefs.GetInt("Album1_Sticker" + j) > 0)
+					else if (PlayerPrefs.GetInt("Album1_Sticker" + sticker) > 0)
 					{
-						// Saving j + 1 makes the next call resume after the sticker now shown, not
+						// Saving sticker + 1 makes the next call resume after the sticker now shown, not
 						// on it.
-						this.duplicateOrder = j + 1;
+						this.duplicateOrder = sticker + 1;
 						this.isDuplicateExist = true;
-						this.duplicateCount.text = PlayerPrefs.GetInt("Album1_Sticker" + j).ToString();
-						this.prefab[0] = NGUITools.AddChild(this.sellStickersParent, Resources.Load("Stickers/Album1_Sticker" + j) as GameObject);
+						this.duplicateCount.text = PlayerPrefs.GetInt("Album1_Sticker" + sticker).ToString();
+						this.prefab[0] = NGUITools.AddChild(this.sellStickersParent, Resources.Load("Stickers/Album1_Sticker" + sticker) as GameObject);
 						this.GetDuplicatePrice();
 						return;
 					}
 				}
 				break;
 			case 2:
-				for (int k = this.duplicateOrder; k < this.album2.Length; k++)
+				for (int sticker = this.duplicateOrder; sticker < this.album2.Length; sticker++)
 				{
-					if (k >= this.album2.Length - 1)
+					if (sticker >= this.album2.Length - 1)
 					{
 						this.duplicateOrder = 0;
 						this.albumDuplicateOrder++;
 					}
-					else if (PlayerPrefs.GetInt("Album2_Sticker" + k) > 0)
+					else if (PlayerPrefs.GetInt("Album2_Sticker" + sticker) > 0)
 					{
-						this.duplicateOrder = k + 1;
+						this.duplicateOrder = sticker + 1;
 						this.isDuplicateExist = true;
-						this.duplicateCount.text = PlayerPrefs.GetInt("Album2_Sticker" + k).ToString();
-						this.prefab[0] = NGUITools.AddChild(this.sellStickersParent, Resources.Load("Stickers/Album2_Sticker" + k) as GameObject);
+						this.duplicateCount.text = PlayerPrefs.GetInt("Album2_Sticker" + sticker).ToString();
+						this.prefab[0] = NGUITools.AddChild(this.sellStickersParent, Resources.Load("Stickers/Album2_Sticker" + sticker) as GameObject);
 						this.GetDuplicatePrice();
 						return;
 					}
 				}
 				break;
 			case 3:
-				for (int l = this.duplicateOrder; l < this.album3.Length; l++)
+				for (int sticker = this.duplicateOrder; sticker < this.album3.Length; sticker++)
 				{
-					if (l >= this.album3.Length - 1)
+					if (sticker >= this.album3.Length - 1)
 					{
 						this.duplicateOrder = 0;
 						this.albumDuplicateOrder++;
 					}
-					else if (PlayerPrefs.GetInt("Album3_Sticker" + l) > 0)
+					else if (PlayerPrefs.GetInt("Album3_Sticker" + sticker) > 0)
 					{
-						this.duplicateOrder = l + 1;
+						this.duplicateOrder = sticker + 1;
 						this.isDuplicateExist = true;
-						this.duplicateCount.text = PlayerPrefs.GetInt("Album3_Sticker" + l).ToString();
-						this.prefab[0] = NGUITools.AddChild(this.sellStickersParent, Resources.Load("Stickers/Album3_Sticker" + l) as GameObject);
+						this.duplicateCount.text = PlayerPrefs.GetInt("Album3_Sticker" + sticker).ToString();
+						this.prefab[0] = NGUITools.AddChild(this.sellStickersParent, Resources.Load("Stickers/Album3_Sticker" + sticker) as GameObject);
 						this.GetDuplicatePrice();
 						return;
 					}
 				}
 				break;
 			case 4:
-				for (int m = this.duplicateOrder; m < this.album4.Length; m++)
+				for (int sticker = this.duplicateOrder; sticker < this.album4.Length; sticker++)
 				{
-					if (m >= this.album4.Length - 1)
+					if (sticker >= this.album4.Length - 1)
 					{
 						this.duplicateOrder = 0;
 						this.albumDuplicateOrder++;
 					}
-					else if (PlayerPrefs.GetInt("Album4_Sticker" + m) > 0)
+					else if (PlayerPrefs.GetInt("Album4_Sticker" + sticker) > 0)
 					{
-						this.duplicateOrder = m + 1;
+						this.duplicateOrder = sticker + 1;
 						this.isDuplicateExist = true;
-						this.duplicateCount.text = PlayerPrefs.GetInt("Album4_Sticker" + m).ToString();
-						this.prefab[0] = NGUITools.AddChild(this.sellStickersParent, Resources.Load("Stickers/Album4_Sticker" + m) as GameObject);
+						this.duplicateCount.text = PlayerPrefs.GetInt("Album4_Sticker" + sticker).ToString();
+						this.prefab[0] = NGUITools.AddChild(this.sellStickersParent, Resources.Load("Stickers/Album4_Sticker" + sticker) as GameObject);
 						this.GetDuplicatePrice();
 						return;
 					}
 				}
 				break;
 			case 5:
-				for (int n = this.duplicateOrder; n < this.album5.Length; n++)
+				for (int sticker = this.duplicateOrder; sticker < this.album5.Length; sticker++)
 				{
-					if (n >= this.album5.Length - 1)
+					if (sticker >= this.album5.Length - 1)
 					{
 						this.duplicateOrder = 0;
 						this.albumDuplicateOrder++;
 					}
-					else if (PlayerPrefs.GetInt("Album5_Sticker" + n) > 0)
+					else if (PlayerPrefs.GetInt("Album5_Sticker" + sticker) > 0)
 					{
-						this.duplicateOrder = n + 1;
+						this.duplicateOrder = sticker + 1;
 						this.isDuplicateExist = true;
-						this.duplicateCount.text = PlayerPrefs.GetInt("Album5_Sticker" + n).ToString();
-						this.prefab[0] = NGUITools.AddChild(this.sellStickersParent, Resources.Load("Stickers/Album5_Sticker" + n) as GameObject);
+						this.duplicateCount.text = PlayerPrefs.GetInt("Album5_Sticker" + sticker).ToString();
+						this.prefab[0] = NGUITools.AddChild(this.sellStickersParent, Resources.Load("Stickers/Album5_Sticker" + sticker) as GameObject);
 						this.GetDuplicatePrice();
 						return;
 					}
@@ -1735,95 +1735,95 @@ public class AlbumManager : MonoBehaviour
 			switch (i)
 			{
 			case 1:
-				for (int j = this.duplicateOrder; j >= 0; j--)
+				for (int sticker = this.duplicateOrder; sticker >= 0; sticker--)
 				{
-					if (j <= 0)
+					if (sticker <= 0)
 					{
 						this.duplicateOrder = this.album20.Length - 1;
 						this.albumDuplicateOrder--;
 					}
-					else if (PlayerPrefs.GetInt("Album1_Sticker" + j) > 0)
+					else if (PlayerPrefs.GetInt("Album1_Sticker" + sticker) > 0)
 					{
-						this.duplicateOrder = j - 1;
+						this.duplicateOrder = sticker - 1;
 						this.isDuplicateExist = true;
-						this.duplicateCount.text = PlayerPrefs.GetInt("Album1_Sticker" + j).ToString();
-						this.prefab[0] = NGUITools.AddChild(this.sellStickersParent, Resources.Load("Stickers/Album1_Sticker" + j) as GameObject);
+						this.duplicateCount.text = PlayerPrefs.GetInt("Album1_Sticker" + sticker).ToString();
+						this.prefab[0] = NGUITools.AddChild(this.sellStickersParent, Resources.Load("Stickers/Album1_Sticker" + sticker) as GameObject);
 						this.GetDuplicatePrice();
 						return;
 					}
 				}
 				break;
 			case 2:
-				for (int k = this.duplicateOrder; k >= 0; k--)
+				for (int sticker = this.duplicateOrder; sticker >= 0; sticker--)
 				{
-					if (k <= 0)
+					if (sticker <= 0)
 					{
 						this.duplicateOrder = this.album1.Length - 1;
 						this.albumDuplicateOrder--;
 					}
-					else if (PlayerPrefs.GetInt("Album2_Sticker" + k) > 0)
+					else if (PlayerPrefs.GetInt("Album2_Sticker" + sticker) > 0)
 					{
-						this.duplicateOrder = k - 1;
+						this.duplicateOrder = sticker - 1;
 						this.isDuplicateExist = true;
-						this.duplicateCount.text = PlayerPrefs.GetInt("Album2_Sticker" + k).ToString();
-						this.prefab[0] = NGUITools.AddChild(this.sellStickersParent, Resources.Load("Stickers/Album2_Sticker" + k) as GameObject);
+						this.duplicateCount.text = PlayerPrefs.GetInt("Album2_Sticker" + sticker).ToString();
+						this.prefab[0] = NGUITools.AddChild(this.sellStickersParent, Resources.Load("Stickers/Album2_Sticker" + sticker) as GameObject);
 						this.GetDuplicatePrice();
 						return;
 					}
 				}
 				break;
 			case 3:
-				for (int l = this.duplicateOrder; l >= 0; l--)
+				for (int sticker = this.duplicateOrder; sticker >= 0; sticker--)
 				{
-					if (l <= 0)
+					if (sticker <= 0)
 					{
 						this.duplicateOrder = this.album2.Length - 1;
 						this.albumDuplicateOrder--;
 					}
-					else if (PlayerPrefs.GetInt("Album3_Sticker" + l) > 0)
+					else if (PlayerPrefs.GetInt("Album3_Sticker" + sticker) > 0)
 					{
-						this.duplicateOrder = l - 1;
+						this.duplicateOrder = sticker - 1;
 						this.isDuplicateExist = true;
-						this.duplicateCount.text = PlayerPrefs.GetInt("Album3_Sticker" + l).ToString();
-						this.prefab[0] = NGUITools.AddChild(this.sellStickersParent, Resources.Load("Stickers/Album3_Sticker" + l) as GameObject);
+						this.duplicateCount.text = PlayerPrefs.GetInt("Album3_Sticker" + sticker).ToString();
+						this.prefab[0] = NGUITools.AddChild(this.sellStickersParent, Resources.Load("Stickers/Album3_Sticker" + sticker) as GameObject);
 						this.GetDuplicatePrice();
 						return;
 					}
 				}
 				break;
 			case 4:
-				for (int m = this.duplicateOrder; m >= 0; m--)
+				for (int sticker = this.duplicateOrder; sticker >= 0; sticker--)
 				{
-					if (m <= 0)
+					if (sticker <= 0)
 					{
 						this.duplicateOrder = this.album3.Length - 1;
 						this.albumDuplicateOrder--;
 					}
-					else if (PlayerPrefs.GetInt("Album4_Sticker" + m) > 0)
+					else if (PlayerPrefs.GetInt("Album4_Sticker" + sticker) > 0)
 					{
-						this.duplicateOrder = m - 1;
+						this.duplicateOrder = sticker - 1;
 						this.isDuplicateExist = true;
-						this.duplicateCount.text = PlayerPrefs.GetInt("Album4_Sticker" + m).ToString();
-						this.prefab[0] = NGUITools.AddChild(this.sellStickersParent, Resources.Load("Stickers/Album4_Sticker" + m) as GameObject);
+						this.duplicateCount.text = PlayerPrefs.GetInt("Album4_Sticker" + sticker).ToString();
+						this.prefab[0] = NGUITools.AddChild(this.sellStickersParent, Resources.Load("Stickers/Album4_Sticker" + sticker) as GameObject);
 						this.GetDuplicatePrice();
 						return;
 					}
 				}
 				break;
 			case 5:
-				for (int n = this.duplicateOrder; n >= 0; n--)
+				for (int sticker = this.duplicateOrder; sticker >= 0; sticker--)
 				{
-					if (n <= 0)
+					if (sticker <= 0)
 					{
 						this.duplicateOrder = this.album4.Length - 1;
 						this.albumDuplicateOrder--;
 					}
-					else if (PlayerPrefs.GetInt("Album5_Sticker" + n) > 0)
+					else if (PlayerPrefs.GetInt("Album5_Sticker" + sticker) > 0)
 					{
-						this.duplicateOrder = n - 1;
+						this.duplicateOrder = sticker - 1;
 						this.isDuplicateExist = true;
-						this.duplicateCount.text = PlayerPrefs.GetInt("Album5_Sticker" + n).ToString();
-						this.prefab[0] = NGUITools.AddChild(this.sellStickersParent, Resources.Load("Stickers/Album5_Sticker" + n) as GameObject);
+						this.duplicateCount.text = PlayerPrefs.GetInt("Album5_Sticker" + sticker).ToString();
+						this.prefab[0] = NGUITools.AddChild(this.sellStickersParent, Resources.Load("Stickers/Album5_Sticker" + sticker) as GameObject);
 						this.GetDuplicatePrice();
 						return;
 					}
