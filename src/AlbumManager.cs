@@ -2193,11 +2193,11 @@ public class AlbumManager : MonoBehaviour
 				case 1:
 					this.changeStickerRandom = UnityEngine.Random.Range(1, this.album1.Length);
 					PlayerPrefs.SetInt("Album1_Change_Sticker" + this.changeStickerRandom, 1);
-					for (int j = 0; j < this.randomChangeStickers.Length; j++)
+					for (int slot = 0; slot < this.randomChangeStickers.Length; slot++)
 					{
-						if (this.randomChangeStickers[j] == string.Empty)
+						if (this.randomChangeStickers[slot] == string.Empty)
 						{
-							this.randomChangeStickers[j] = "Album1_Change_Sticker" + this.changeStickerRandom;
+							this.randomChangeStickers[slot] = "Album1_Change_Sticker" + this.changeStickerRandom;
 							break;
 						}
 					}
@@ -2205,11 +2205,11 @@ public class AlbumManager : MonoBehaviour
 				case 2:
 					this.changeStickerRandom = UnityEngine.Random.Range(1, this.album2.Length);
 					PlayerPrefs.SetInt("Album2_Change_Sticker" + this.changeStickerRandom, 1);
-					for (int k = 0; k < this.randomChangeStickers.Length; k++)
+					for (int slot = 0; slot < this.randomChangeStickers.Length; slot++)
 					{
-						if (this.randomChangeStickers[k] == string.Empty)
+						if (this.randomChangeStickers[slot] == string.Empty)
 						{
-							this.randomChangeStickers[k] = "Album2_Change_Sticker" + this.changeStickerRandom;
+							this.randomChangeStickers[slot] = "Album2_Change_Sticker" + this.changeStickerRandom;
 							break;
 						}
 					}
@@ -2217,11 +2217,11 @@ public class AlbumManager : MonoBehaviour
 				case 3:
 					this.changeStickerRandom = UnityEngine.Random.Range(1, this.album3.Length);
 					PlayerPrefs.SetInt("Album3_Change_Sticker" + this.changeStickerRandom, 1);
-					for (int l = 0; l < this.randomChangeStickers.Length; l++)
+					for (int slot = 0; slot < this.randomChangeStickers.Length; slot++)
 					{
-						if (this.randomChangeStickers[l] == string.Empty)
+						if (this.randomChangeStickers[slot] == string.Empty)
 						{
-							this.randomChangeStickers[l] = "Album3_Change_Sticker" + this.changeStickerRandom;
+							this.randomChangeStickers[slot] = "Album3_Change_Sticker" + this.changeStickerRandom;
 							break;
 						}
 					}
@@ -2229,11 +2229,11 @@ public class AlbumManager : MonoBehaviour
 				case 4:
 					this.changeStickerRandom = UnityEngine.Random.Range(1, this.album4.Length);
 					PlayerPrefs.SetInt("Album4_Change_Sticker" + this.changeStickerRandom, 1);
-					for (int m = 0; m < this.randomChangeStickers.Length; m++)
+					for (int slot = 0; slot < this.randomChangeStickers.Length; slot++)
 					{
-						if (this.randomChangeStickers[m] == string.Empty)
+						if (this.randomChangeStickers[slot] == string.Empty)
 						{
-							this.randomChangeStickers[m] = "Album4_Change_Sticker" + this.changeStickerRandom;
+							this.randomChangeStickers[slot] = "Album4_Change_Sticker" + this.changeStickerRandom;
 							break;
 						}
 					}
@@ -2241,11 +2241,11 @@ public class AlbumManager : MonoBehaviour
 				case 5:
 					this.changeStickerRandom = UnityEngine.Random.Range(1, this.album5.Length);
 					PlayerPrefs.SetInt("Album5_Change_Sticker" + this.changeStickerRandom, 1);
-					for (int n = 0; n < this.randomChangeStickers.Length; n++)
+					for (int slot = 0; slot < this.randomChangeStickers.Length; slot++)
 					{
-						if (this.randomChangeStickers[n] == string.Empty)
+						if (this.randomChangeStickers[slot] == string.Empty)
 						{
-							this.randomChangeStickers[n] = "Album5_Change_Sticker" + this.changeStickerRandom;
+							this.randomChangeStickers[slot] = "Album5_Change_Sticker" + this.changeStickerRandom;
 							break;
 						}
 					}
