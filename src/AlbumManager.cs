@@ -2906,7 +2906,7 @@ public class AlbumManager : MonoBehaviour
 			}
 			// Only hours, minutes and seconds are shown. This is enough because the timer is never
 			// reset above 9000 seconds, which displays as "02:30:00".
-			string text = string.Format("{0:D2}:{1:D2}:{2:D2}", TimeSpan.FromSeconds((double)this.timer).Hours, TimeSpan.FromSeconds((double)this.timer).Minutes, TimeSpan.FromSeconds((double)this.timer).Seconds);
+			string text = string.Format("{0:D2}:{1:D2}:{2:D2}", TimeSpan.FromSeconds(this.timer).Hours, TimeSpan.FromSeconds(this.timer).Minutes, TimeSpan.FromSeconds(this.timer).Seconds);
 			this.stickerTimer.text = text;
 			return;
 		}
