@@ -787,7 +787,7 @@ public class Loader : MonoBehaviour
 	public void TeethGraphicsDestroy()
 	{
 		// The texture is detached from the shared material before unloading so it can be freed.
-		tools.SetTexture("_MainTex", (Texture) null);
+		tools.SetTexture("_MainTex", null);
 		Resources.UnloadUnusedAssets();
 	}
 	
