@@ -884,9 +884,9 @@ public class Controller : MonoBehaviour
         for (int i = translation.Length - 1; i >= 0; --i)
         {
             int rnd = Random.Range(0, i);
-            var tempGO = translation[rnd];
+            var temp = translation[rnd];
             translation[rnd] = translation[i];
-            translation[i] = tempGO;
+            translation[i] = temp;
         }
     }
     #endregion
