@@ -996,62 +996,62 @@ public class IDManager : MonoBehaviour
 
 	public void Home_ScreenAnalytic()
 	{
-		global::UnityEngine.Analytics.Analytics.CustomEvent("Home");
+		Analytics.CustomEvent("Home");
 	}
 
 	public void CustomHouse_ScreenAnalytic()
 	{
-		global::UnityEngine.Analytics.Analytics.CustomEvent("Deco");
+		Analytics.CustomEvent("Deco");
 	}
 
 	public void CustomPet_ScreenAnalytic()
 	{
-		global::UnityEngine.Analytics.Analytics.CustomEvent("Dressing");
+		Analytics.CustomEvent("Dressing");
 	}
 
 	public void Challenge_ScreenAnalytic()
 	{
-		global::UnityEngine.Analytics.Analytics.CustomEvent("Challenge");
+		Analytics.CustomEvent("Challenge");
 	}
 
 	public void WashTeeth_ScreenAnalytic()
 	{
-		global::UnityEngine.Analytics.Analytics.CustomEvent("Teeth");
+		Analytics.CustomEvent("Teeth");
 	}
 
 	public void Bathtub_ScreenAnalytic()
 	{
-		global::UnityEngine.Analytics.Analytics.CustomEvent("Bathtub");
+		Analytics.CustomEvent("Bathtub");
 	}
 
 	public void Wheel_ScreenAnalytic()
 	{
-		global::UnityEngine.Analytics.Analytics.CustomEvent("Wheel");
+		Analytics.CustomEvent("Wheel");
 	}
 
 	public void Market_ScreenAnalytic()
 	{
-		global::UnityEngine.Analytics.Analytics.CustomEvent("Market");
+		Analytics.CustomEvent("Market");
 	}
 
 	public void Photo_ScreenAnalytic()
 	{
-		global::UnityEngine.Analytics.Analytics.CustomEvent("Photo");
+		Analytics.CustomEvent("Photo");
 	}
 
 	public void Album_ScreenAnalytic()
 	{
-		global::UnityEngine.Analytics.Analytics.CustomEvent("Album");
+		Analytics.CustomEvent("Album");
 	}
 
 	public void Visit_ScreenAnalytic()
 	{
-		global::UnityEngine.Analytics.Analytics.CustomEvent("Visit");
+		Analytics.CustomEvent("Visit");
 	}
 
 	public void Missions_ScreenAnalytic()
 	{
-		global::UnityEngine.Analytics.Analytics.CustomEvent("Missions");
+		Analytics.CustomEvent("Missions");
 	}
 
 	public static void Notifs_Analytic()
